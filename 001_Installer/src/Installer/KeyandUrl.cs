@@ -1,0 +1,15 @@
+/*
+ * Holds a key string paired with a URL string.
+ */
+namespace Installer
+{
+  internal class KeyandUrl
+  {
+    public KeyandUrl()
+    {
+    }
+
+    public string Key { set; get; }
+    public string Url { set; get; }
+  }
+}

@@ -1,0 +1,8 @@
+namespace Transliteration
+{
+    public enum TransliterationType
+    {
+        Gost,
+        ISO
+    }
+}

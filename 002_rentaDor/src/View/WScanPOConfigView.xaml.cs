@@ -1,0 +1,27 @@
+/*
+ * Code-behind for the software scan settings window; when it closes, focus goes back to the first
+ * window in the application's window list.
+ */
+using System.Windows;
+using rentaDor.ViewModel;
+using Telerik.Windows.Controls;
+
+namespace rentaDor.View
+{
+    public partial class WScanPOConfigView
+    {
+        public WScanPOConfigView()
+        {
+            InitializeComponent();
+        }
+
+        #region Основное окно
+
+        private void WScanPOConfig_Closed(object sender, WindowClosedEventArgs e)
+        {
+            Application.Current.Windows[0].Focus();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace rentaDor.ViewModel.SettingsViewModels
+{
+    public class LocationCatalogViewModel : BaseSettingsDivisionViewModel
+    {
+        public LocationCatalogViewModel()
+        {
+            Name = "Помещения";
+        }
+    }
+}
