@@ -337,12 +337,12 @@ namespace rentaDor.ViewModel
             {
                 case "ru-RU":
                     {
-                        MainSettings.Language = Language.Russian;
+                        MainSettings.Language = Language.Ru;
                         break;
                     }
                 case "en-US":
                     {
-                        MainSettings.Language = Language.English;
+                        MainSettings.Language = Language.En;
                         break;
                     }
             }
