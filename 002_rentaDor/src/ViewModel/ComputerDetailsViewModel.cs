@@ -550,19 +550,19 @@ namespace rentaDor.ViewModel
                     // the order active, new, archived. The position in this list is what
                     // SelectedFieldIndex refers to.
                     Caption = Properties.Resources.Dashboard_SoftwareActive,
-                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)FilterSoftwareSearch.Active).Count().ToString(),
+                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)SoftwareStatus.Normal).Count().ToString(),
                     Vis = Visibility.Visible,
                 },
                 new DetailsSmallContentField()
                 {
                     Caption = Properties.Resources.Dashboard_SoftwareNew,
-                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)FilterSoftwareSearch.New).Count().ToString(),
+                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)SoftwareStatus.New).Count().ToString(),
                     Vis = Visibility.Visible,
                 },
                 new DetailsSmallContentField()
                 {
                     Caption = Properties.Resources.Dashboard_SoftwareArchive,
-                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)FilterSoftwareSearch.Archive).Count().ToString(),
+                    Value = repository.SoftwareInstallationOperations.SelectSoftWithFilterSearch(computer, (int)SoftwareStatus.Archive).Count().ToString(),
                     Vis = Visibility.Visible,
                 },
             };

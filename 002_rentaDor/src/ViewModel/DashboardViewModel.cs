@@ -96,12 +96,12 @@ namespace rentaDor.ViewModel
                         // Each tile counts computers with an empty search string and one
                         // ComputerStatus value, cast to byte as the count method expects.
                         Caption = Resources.DashBoard_Inventorised, Image = "pack://application:,,,/Images/ComputerTile/ComputerDashInventory38Black.png",
-                        ItemsCount = repository.ComputerOperations.CountComputerWithFilterSearch("",(byte)ComputerStatus.Inventorised)
+                        ItemsCount = repository.ComputerOperations.CountComputerWithFilterSearch("",(byte)Data.Enumerators.ComputerStatus.Inventoried)
                     },
                     new TileItem
                     {
                         Caption = Resources.DashBoard_NotInventorised, Image = "pack://application:,,,/Images/ComputerTile/ComputerDashNotInventory38Black.png",
-                        ItemsCount = repository.ComputerOperations.CountComputerWithFilterSearch("", (byte)ComputerStatus.NotInventorised)
+                        ItemsCount = repository.ComputerOperations.CountComputerWithFilterSearch("", (byte)Data.Enumerators.ComputerStatus.NotInventoried)
                     }
                 }
             });

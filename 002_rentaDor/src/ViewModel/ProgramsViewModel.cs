@@ -174,7 +174,7 @@ namespace rentaDor.ViewModel
         public static int CurrentFilterIndex
         {
             get { return _currentFilterIndex; }
-            set { Logging.WriteLog(LogTypeEnum.INFO, $"CurrentFilterIndex ChangeEvent: {_currentFilterIndex} -> {value}"); _currentFilterIndex = value; OnStaticPropertyChanged("CurrentFilterIndex"); }
+            set { Logging.WriteLog(LogTypeEnum.Info, $"CurrentFilterIndex ChangeEvent: {_currentFilterIndex} -> {value}"); _currentFilterIndex = value; OnStaticPropertyChanged("CurrentFilterIndex"); }
         }
 
         public Filter CurrentFilter
@@ -544,13 +544,13 @@ namespace rentaDor.ViewModel
             // with its stack trace and then rethrown to the caller.
             try
             {
-                Logging.WriteLog(LogTypeEnum.INFO, "Filter command start ");
+                Logging.WriteLog(LogTypeEnum.Info, "Filter command start ");
                 DataCollection.Clear();
                 DataCollection.InsertRange(GetDataCollection(GlobalSearchString));
             }
             catch (Exception e)
             {
-                Logging.WriteLog(LogTypeEnum.INFO, $"Filter Error {e.StackTrace}");
+                Logging.WriteLog(LogTypeEnum.Info, $"Filter Error {e.StackTrace}");
                 throw;
             }
         }

@@ -5,7 +5,7 @@
  * filter by. Text that does not parse yields 0.
  */
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using rentaDor.Data.Enumerators;
 using rentaDor.Data.Helpers;

@@ -8,7 +8,7 @@
  * added to a context.
  */
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -3,7 +3,7 @@
  * collection of hardware components assigned to that category.
  */
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 namespace rentaDor.Data.Model

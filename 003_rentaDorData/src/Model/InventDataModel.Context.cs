@@ -9,8 +9,8 @@
  */
 namespace rentaDor.Data.Model
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     /// <summary>
     /// Each instance tracks every entity it loads or is given, keyed by entity key, so a row read

@@ -8,9 +8,9 @@ namespace rentaDor.Data.Model
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="LicensingType")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="LicensingType")]
     [global::System.Serializable()]
-    public partial class LicensingType : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class LicensingType : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -31,7 +31,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int32 Id
         {
             get
@@ -44,7 +44,7 @@ namespace rentaDor.Data.Model
                 {
                     OnIdChanging(value);
                     ReportPropertyChanging("Id");
-                    _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    _Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     ReportPropertyChanged("Id");
                     OnIdChanged();
                 }
@@ -58,7 +58,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public global::System.String Name
         {
             get
@@ -69,7 +69,7 @@ namespace rentaDor.Data.Model
             {
                 OnNameChanging(value);
                 ReportPropertyChanging("Name");
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
                 ReportPropertyChanged("Name");
                 OnNameChanged();
             }
@@ -89,18 +89,18 @@ namespace rentaDor.Data.Model
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_SoftwareLibraries_LicensingType", "SoftwareLibrary")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::rentaDor.Data.Model.SoftwareLibrary> SoftwareLibraries
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_SoftwareLibraries_LicensingType", "SoftwareLibrary")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::rentaDor.Data.Model.SoftwareLibrary> SoftwareLibraries
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::rentaDor.Data.Model.SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_LicensingType", "SoftwareLibrary");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::rentaDor.Data.Model.SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_LicensingType", "SoftwareLibrary");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::rentaDor.Data.Model.SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_LicensingType", "SoftwareLibrary", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::rentaDor.Data.Model.SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_LicensingType", "SoftwareLibrary", value);
                 }
             }
         }
@@ -113,9 +113,9 @@ namespace rentaDor.Data.Model
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="Monitor")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="Monitor")]
     [global::System.Serializable()]
-    public partial class Monitor : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class Monitor : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -148,7 +148,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int64 Id
         {
             get
@@ -161,7 +161,7 @@ namespace rentaDor.Data.Model
                 {
                     OnIdChanging(value);
                     ReportPropertyChanging("Id");
-                    _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    _Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     ReportPropertyChanged("Id");
                     OnIdChanged();
                 }
@@ -175,7 +175,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Availability
         {
             get
@@ -186,7 +186,7 @@ namespace rentaDor.Data.Model
             {
                 OnAvailabilityChanging(value);
                 ReportPropertyChanging("Availability");
-                _Availability = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Availability");
+                _Availability = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Availability");
                 ReportPropertyChanged("Availability");
                 OnAvailabilityChanged();
             }
@@ -199,7 +199,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String PixelsPerXLogicalInch
         {
             get
@@ -210,7 +210,7 @@ namespace rentaDor.Data.Model
             {
                 OnPixelsPerXLogicalInchChanging(value);
                 ReportPropertyChanging("PixelsPerXLogicalInch");
-                _PixelsPerXLogicalInch = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PixelsPerXLogicalInch");
+                _PixelsPerXLogicalInch = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PixelsPerXLogicalInch");
                 ReportPropertyChanged("PixelsPerXLogicalInch");
                 OnPixelsPerXLogicalInchChanged();
             }
@@ -223,7 +223,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String PixelsPerYLogicalInch
         {
             get
@@ -234,7 +234,7 @@ namespace rentaDor.Data.Model
             {
                 OnPixelsPerYLogicalInchChanging(value);
                 ReportPropertyChanging("PixelsPerYLogicalInch");
-                _PixelsPerYLogicalInch = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PixelsPerYLogicalInch");
+                _PixelsPerYLogicalInch = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PixelsPerYLogicalInch");
                 ReportPropertyChanged("PixelsPerYLogicalInch");
                 OnPixelsPerYLogicalInchChanged();
             }
@@ -247,7 +247,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String ScreenHeight
         {
             get
@@ -258,7 +258,7 @@ namespace rentaDor.Data.Model
             {
                 OnScreenHeightChanging(value);
                 ReportPropertyChanging("ScreenHeight");
-                _ScreenHeight = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ScreenHeight");
+                _ScreenHeight = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ScreenHeight");
                 ReportPropertyChanged("ScreenHeight");
                 OnScreenHeightChanged();
             }
@@ -271,7 +271,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String ScreenWidth
         {
             get
@@ -282,7 +282,7 @@ namespace rentaDor.Data.Model
             {
                 OnScreenWidthChanging(value);
                 ReportPropertyChanging("ScreenWidth");
-                _ScreenWidth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ScreenWidth");
+                _ScreenWidth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ScreenWidth");
                 ReportPropertyChanged("ScreenWidth");
                 OnScreenWidthChanged();
             }
@@ -295,7 +295,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String StatusInfo
         {
             get
@@ -306,7 +306,7 @@ namespace rentaDor.Data.Model
             {
                 OnStatusInfoChanging(value);
                 ReportPropertyChanging("StatusInfo");
-                _StatusInfo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "StatusInfo");
+                _StatusInfo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "StatusInfo");
                 ReportPropertyChanged("StatusInfo");
                 OnStatusInfoChanged();
             }
@@ -319,7 +319,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Description
         {
             get
@@ -330,7 +330,7 @@ namespace rentaDor.Data.Model
             {
                 OnDescriptionChanging(value);
                 ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Description");
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Description");
                 ReportPropertyChanged("Description");
                 OnDescriptionChanged();
             }
@@ -343,7 +343,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String DeviceID
         {
             get
@@ -354,7 +354,7 @@ namespace rentaDor.Data.Model
             {
                 OnDeviceIDChanging(value);
                 ReportPropertyChanging("DeviceID");
-                _DeviceID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DeviceID");
+                _DeviceID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DeviceID");
                 ReportPropertyChanged("DeviceID");
                 OnDeviceIDChanged();
             }
@@ -367,7 +367,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String MonitorType
         {
             get
@@ -378,7 +378,7 @@ namespace rentaDor.Data.Model
             {
                 OnMonitorTypeChanging(value);
                 ReportPropertyChanging("MonitorType");
-                _MonitorType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "MonitorType");
+                _MonitorType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "MonitorType");
                 ReportPropertyChanged("MonitorType");
                 OnMonitorTypeChanged();
             }
@@ -391,7 +391,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Status
         {
             get
@@ -402,7 +402,7 @@ namespace rentaDor.Data.Model
             {
                 OnStatusChanging(value);
                 ReportPropertyChanging("Status");
-                _Status = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
+                _Status = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
                 ReportPropertyChanged("Status");
                 OnStatusChanged();
             }
@@ -415,7 +415,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int64 HardwareComputerId
         {
             get
@@ -426,7 +426,7 @@ namespace rentaDor.Data.Model
             {
                 OnHardwareComputerIdChanging(value);
                 ReportPropertyChanging("HardwareComputerId");
-                _HardwareComputerId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
+                _HardwareComputerId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
                 ReportPropertyChanged("HardwareComputerId");
                 OnHardwareComputerIdChanged();
             }
@@ -446,16 +446,16 @@ namespace rentaDor.Data.Model
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_Monitors_0_0", "HardwareComputer")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_Monitors_0_0", "HardwareComputer")]
         public global::rentaDor.Data.Model.HardwareComputer HardwareComputer
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer").Value = value;
             }
         }
         /// <summary>
@@ -463,17 +463,17 @@ namespace rentaDor.Data.Model
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::rentaDor.Data.Model.HardwareComputer> HardwareComputerReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::rentaDor.Data.Model.HardwareComputer> HardwareComputerReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_Monitors_0_0", "HardwareComputer", value);
                 }
             }
         }
@@ -486,9 +486,9 @@ namespace rentaDor.Data.Model
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="MotherBoard")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="MotherBoard")]
     [global::System.Serializable()]
-    public partial class MotherBoard : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class MotherBoard : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -522,7 +522,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.Int64 Id
         {
             get
@@ -535,7 +535,7 @@ namespace rentaDor.Data.Model
                 {
                     OnIdChanging(value);
                     ReportPropertyChanging("Id");
-                    _Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    _Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     ReportPropertyChanged("Id");
                     OnIdChanged();
                 }
@@ -549,7 +549,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String HostingBoard
         {
             get
@@ -560,7 +560,7 @@ namespace rentaDor.Data.Model
             {
                 OnHostingBoardChanging(value);
                 ReportPropertyChanging("HostingBoard");
-                _HostingBoard = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "HostingBoard");
+                _HostingBoard = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "HostingBoard");
                 ReportPropertyChanged("HostingBoard");
                 OnHostingBoardChanged();
             }
@@ -573,7 +573,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String HotSwappable
         {
             get
@@ -584,7 +584,7 @@ namespace rentaDor.Data.Model
             {
                 OnHotSwappableChanging(value);
                 ReportPropertyChanging("HotSwappable");
-                _HotSwappable = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "HotSwappable");
+                _HotSwappable = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "HotSwappable");
                 ReportPropertyChanged("HotSwappable");
                 OnHotSwappableChanged();
             }
@@ -597,7 +597,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Model
         {
             get
@@ -608,7 +608,7 @@ namespace rentaDor.Data.Model
             {
                 OnModelChanging(value);
                 ReportPropertyChanging("Model");
-                _Model = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Model");
+                _Model = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Model");
                 ReportPropertyChanged("Model");
                 OnModelChanged();
             }
@@ -621,7 +621,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String PoweredOn
         {
             get
@@ -632,7 +632,7 @@ namespace rentaDor.Data.Model
             {
                 OnPoweredOnChanging(value);
                 ReportPropertyChanging("PoweredOn");
-                _PoweredOn = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PoweredOn");
+                _PoweredOn = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PoweredOn");
                 ReportPropertyChanged("PoweredOn");
                 OnPoweredOnChanged();
             }
@@ -645,7 +645,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Product
         {
             get
@@ -656,7 +656,7 @@ namespace rentaDor.Data.Model
             {
                 OnProductChanging(value);
                 ReportPropertyChanging("Product");
-                _Product = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Product");
+                _Product = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Product");
                 ReportPropertyChanged("Product");
                 OnProductChanged();
             }
@@ -669,7 +669,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Removable
         {
             get
@@ -680,7 +680,7 @@ namespace rentaDor.Data.Model
             {
                 OnRemovableChanging(value);
                 ReportPropertyChanging("Removable");
-                _Removable = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Removable");
+                _Removable = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Removable");
                 ReportPropertyChanged("Removable");
                 OnRemovableChanged();
             }
@@ -693,7 +693,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Replaceable
         {
             get
@@ -704,7 +704,7 @@ namespace rentaDor.Data.Model
             {
                 OnReplaceableChanging(value);
                 ReportPropertyChanging("Replaceable");
-                _Replaceable = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Replaceable");
+                _Replaceable = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Replaceable");
                 ReportPropertyChanged("Replaceable");
                 OnReplaceableChanged();
             }
@@ -717,7 +717,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String RequiresDaughterBoard
         {
             get
@@ -728,7 +728,7 @@ namespace rentaDor.Data.Model
             {
                 OnRequiresDaughterBoardChanging(value);
                 ReportPropertyChanging("RequiresDaughterBoard");
-                _RequiresDaughterBoard = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "RequiresDaughterBoard");
+                _RequiresDaughterBoard = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "RequiresDaughterBoard");
                 ReportPropertyChanged("RequiresDaughterBoard");
                 OnRequiresDaughterBoardChanged();
             }
@@ -741,7 +741,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Status
         {
             get
@@ -752,7 +752,7 @@ namespace rentaDor.Data.Model
             {
                 OnStatusChanging(value);
                 ReportPropertyChanging("Status");
-                _Status = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
+                _Status = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
                 ReportPropertyChanged("Status");
                 OnStatusChanged();
             }
@@ -765,7 +765,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.String Version
         {
             get
@@ -776,7 +776,7 @@ namespace rentaDor.Data.Model
             {
                 OnVersionChanging(value);
                 ReportPropertyChanging("Version");
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Version");
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Version");
                 ReportPropertyChanged("Version");
                 OnVersionChanged();
             }
@@ -789,7 +789,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int64 HardwareComputerId
         {
             get
@@ -800,7 +800,7 @@ namespace rentaDor.Data.Model
             {
                 OnHardwareComputerIdChanging(value);
                 ReportPropertyChanging("HardwareComputerId");
-                _HardwareComputerId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
+                _HardwareComputerId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
                 ReportPropertyChanged("HardwareComputerId");
                 OnHardwareComputerIdChanged();
             }
@@ -813,7 +813,7 @@ namespace rentaDor.Data.Model
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public global::System.Int64 HardwareComputer_Id
         {
             get
@@ -824,7 +824,7 @@ namespace rentaDor.Data.Model
             {
                 OnHardwareComputer_IdChanging(value);
                 ReportPropertyChanging("HardwareComputer_Id");
-                _HardwareComputer_Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputer_Id");
+                _HardwareComputer_Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputer_Id");
                 ReportPropertyChanged("HardwareComputer_Id");
                 OnHardwareComputer_IdChanged();
             }
@@ -844,16 +844,16 @@ namespace rentaDor.Data.Model
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_MotherBoards_0_0", "HardwareComputer")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_MotherBoards_0_0", "HardwareComputer")]
         public global::rentaDor.Data.Model.HardwareComputer HardwareComputer
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer").Value = value;
             }
         }
         /// <summary>
@@ -861,17 +861,17 @@ namespace rentaDor.Data.Model
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.BrowsableAttribute(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::rentaDor.Data.Model.HardwareComputer> HardwareComputerReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::rentaDor.Data.Model.HardwareComputer> HardwareComputerReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::rentaDor.Data.Model.HardwareComputer>("InventDataModel.FK_MotherBoards_0_0", "HardwareComputer", value);
                 }
             }
         }

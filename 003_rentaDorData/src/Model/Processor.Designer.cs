@@ -7,10 +7,10 @@ namespace rentaDor.Data.Model
     /// <summary>
     /// Нет документации для EntityType "Processor".
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="Processor")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="Processor")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class Processor : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class Processor : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Фабричный метод
         
@@ -86,7 +86,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 Id
         {
@@ -100,7 +100,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnIdChanging(value);
                     this.ReportPropertyChanging("Id");
-                    this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     this.ReportPropertyChanged("Id");
                     this.OnIdChanged();
                 }
@@ -113,7 +113,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String AddressWidth
         {
@@ -125,7 +125,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnAddressWidthChanging(value);
                 this.ReportPropertyChanging("AddressWidth");
-                this._AddressWidth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "AddressWidth");
+                this._AddressWidth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "AddressWidth");
                 this.ReportPropertyChanged("AddressWidth");
                 this.OnAddressWidthChanged();
             }
@@ -137,7 +137,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Architecture
         {
@@ -149,7 +149,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnArchitectureChanging(value);
                 this.ReportPropertyChanging("Architecture");
-                this._Architecture = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Architecture");
+                this._Architecture = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Architecture");
                 this.ReportPropertyChanged("Architecture");
                 this.OnArchitectureChanged();
             }
@@ -161,7 +161,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Availability
         {
@@ -173,7 +173,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnAvailabilityChanging(value);
                 this.ReportPropertyChanging("Availability");
-                this._Availability = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Availability");
+                this._Availability = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Availability");
                 this.ReportPropertyChanged("Availability");
                 this.OnAvailabilityChanged();
             }
@@ -185,7 +185,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CpuStatus
         {
@@ -197,7 +197,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnCpuStatusChanging(value);
                 this.ReportPropertyChanging("CpuStatus");
-                this._CpuStatus = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CpuStatus");
+                this._CpuStatus = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CpuStatus");
                 this.ReportPropertyChanged("CpuStatus");
                 this.OnCpuStatusChanged();
             }
@@ -209,7 +209,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CurrentClockSpeed
         {
@@ -221,7 +221,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnCurrentClockSpeedChanging(value);
                 this.ReportPropertyChanging("CurrentClockSpeed");
-                this._CurrentClockSpeed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CurrentClockSpeed");
+                this._CurrentClockSpeed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CurrentClockSpeed");
                 this.ReportPropertyChanged("CurrentClockSpeed");
                 this.OnCurrentClockSpeedChanged();
             }
@@ -233,7 +233,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CurrentVoltage
         {
@@ -245,7 +245,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnCurrentVoltageChanging(value);
                 this.ReportPropertyChanging("CurrentVoltage");
-                this._CurrentVoltage = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CurrentVoltage");
+                this._CurrentVoltage = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "CurrentVoltage");
                 this.ReportPropertyChanged("CurrentVoltage");
                 this.OnCurrentVoltageChanged();
             }
@@ -257,7 +257,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DataWidth
         {
@@ -269,7 +269,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnDataWidthChanging(value);
                 this.ReportPropertyChanging("DataWidth");
-                this._DataWidth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DataWidth");
+                this._DataWidth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DataWidth");
                 this.ReportPropertyChanged("DataWidth");
                 this.OnDataWidthChanged();
             }
@@ -281,7 +281,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Description
         {
@@ -293,7 +293,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnDescriptionChanging(value);
                 this.ReportPropertyChanging("Description");
-                this._Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Description");
+                this._Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Description");
                 this.ReportPropertyChanged("Description");
                 this.OnDescriptionChanged();
             }
@@ -305,7 +305,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DeviceID
         {
@@ -317,7 +317,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnDeviceIDChanging(value);
                 this.ReportPropertyChanging("DeviceID");
-                this._DeviceID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DeviceID");
+                this._DeviceID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "DeviceID");
                 this.ReportPropertyChanged("DeviceID");
                 this.OnDeviceIDChanged();
             }
@@ -329,7 +329,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ExtClock
         {
@@ -341,7 +341,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnExtClockChanging(value);
                 this.ReportPropertyChanging("ExtClock");
-                this._ExtClock = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ExtClock");
+                this._ExtClock = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ExtClock");
                 this.ReportPropertyChanged("ExtClock");
                 this.OnExtClockChanged();
             }
@@ -353,7 +353,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Family
         {
@@ -365,7 +365,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnFamilyChanging(value);
                 this.ReportPropertyChanging("Family");
-                this._Family = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Family");
+                this._Family = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Family");
                 this.ReportPropertyChanged("Family");
                 this.OnFamilyChanged();
             }
@@ -377,7 +377,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String L2CacheSize
         {
@@ -389,7 +389,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnL2CacheSizeChanging(value);
                 this.ReportPropertyChanging("L2CacheSize");
-                this._L2CacheSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L2CacheSize");
+                this._L2CacheSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L2CacheSize");
                 this.ReportPropertyChanged("L2CacheSize");
                 this.OnL2CacheSizeChanged();
             }
@@ -401,7 +401,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String L2CacheSpeed
         {
@@ -413,7 +413,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnL2CacheSpeedChanging(value);
                 this.ReportPropertyChanging("L2CacheSpeed");
-                this._L2CacheSpeed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L2CacheSpeed");
+                this._L2CacheSpeed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L2CacheSpeed");
                 this.ReportPropertyChanged("L2CacheSpeed");
                 this.OnL2CacheSpeedChanged();
             }
@@ -425,7 +425,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String L3CacheSize
         {
@@ -437,7 +437,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnL3CacheSizeChanging(value);
                 this.ReportPropertyChanging("L3CacheSize");
-                this._L3CacheSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L3CacheSize");
+                this._L3CacheSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L3CacheSize");
                 this.ReportPropertyChanged("L3CacheSize");
                 this.OnL3CacheSizeChanged();
             }
@@ -449,7 +449,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String L3CacheSpeed
         {
@@ -461,7 +461,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnL3CacheSpeedChanging(value);
                 this.ReportPropertyChanging("L3CacheSpeed");
-                this._L3CacheSpeed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L3CacheSpeed");
+                this._L3CacheSpeed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "L3CacheSpeed");
                 this.ReportPropertyChanged("L3CacheSpeed");
                 this.OnL3CacheSpeedChanged();
             }
@@ -473,7 +473,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Level
         {
@@ -485,7 +485,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnLevelChanging(value);
                 this.ReportPropertyChanging("Level");
-                this._Level = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Level");
+                this._Level = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Level");
                 this.ReportPropertyChanged("Level");
                 this.OnLevelChanged();
             }
@@ -497,7 +497,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MaxClockSpeed
         {
@@ -509,7 +509,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnMaxClockSpeedChanging(value);
                 this.ReportPropertyChanging("MaxClockSpeed");
-                this._MaxClockSpeed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "MaxClockSpeed");
+                this._MaxClockSpeed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "MaxClockSpeed");
                 this.ReportPropertyChanged("MaxClockSpeed");
                 this.OnMaxClockSpeedChanged();
             }
@@ -521,7 +521,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfCores
         {
@@ -533,7 +533,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnNumberOfCoresChanging(value);
                 this.ReportPropertyChanging("NumberOfCores");
-                this._NumberOfCores = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "NumberOfCores");
+                this._NumberOfCores = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "NumberOfCores");
                 this.ReportPropertyChanged("NumberOfCores");
                 this.OnNumberOfCoresChanged();
             }
@@ -545,7 +545,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfLogicalProcessors
         {
@@ -557,7 +557,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnNumberOfLogicalProcessorsChanging(value);
                 this.ReportPropertyChanging("NumberOfLogicalProcessors");
-                this._NumberOfLogicalProcessors = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "NumberOfLogicalProcessors");
+                this._NumberOfLogicalProcessors = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "NumberOfLogicalProcessors");
                 this.ReportPropertyChanged("NumberOfLogicalProcessors");
                 this.OnNumberOfLogicalProcessorsChanged();
             }
@@ -569,7 +569,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PowerManagementSupported
         {
@@ -581,7 +581,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnPowerManagementSupportedChanging(value);
                 this.ReportPropertyChanging("PowerManagementSupported");
-                this._PowerManagementSupported = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PowerManagementSupported");
+                this._PowerManagementSupported = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "PowerManagementSupported");
                 this.ReportPropertyChanged("PowerManagementSupported");
                 this.OnPowerManagementSupportedChanged();
             }
@@ -593,7 +593,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ProcessorId
         {
@@ -605,7 +605,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnProcessorIdChanging(value);
                 this.ReportPropertyChanging("ProcessorId");
-                this._ProcessorId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProcessorId");
+                this._ProcessorId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProcessorId");
                 this.ReportPropertyChanged("ProcessorId");
                 this.OnProcessorIdChanged();
             }
@@ -617,7 +617,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ProcessorType
         {
@@ -629,7 +629,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnProcessorTypeChanging(value);
                 this.ReportPropertyChanging("ProcessorType");
-                this._ProcessorType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProcessorType");
+                this._ProcessorType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProcessorType");
                 this.ReportPropertyChanged("ProcessorType");
                 this.OnProcessorTypeChanged();
             }
@@ -641,7 +641,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Revision
         {
@@ -653,7 +653,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnRevisionChanging(value);
                 this.ReportPropertyChanging("Revision");
-                this._Revision = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Revision");
+                this._Revision = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Revision");
                 this.ReportPropertyChanged("Revision");
                 this.OnRevisionChanged();
             }
@@ -665,7 +665,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Role
         {
@@ -677,7 +677,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnRoleChanging(value);
                 this.ReportPropertyChanging("Role");
-                this._Role = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Role");
+                this._Role = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Role");
                 this.ReportPropertyChanged("Role");
                 this.OnRoleChanged();
             }
@@ -689,7 +689,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SocketDesignation
         {
@@ -701,7 +701,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnSocketDesignationChanging(value);
                 this.ReportPropertyChanging("SocketDesignation");
-                this._SocketDesignation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "SocketDesignation");
+                this._SocketDesignation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "SocketDesignation");
                 this.ReportPropertyChanged("SocketDesignation");
                 this.OnSocketDesignationChanged();
             }
@@ -713,7 +713,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Status
         {
@@ -725,7 +725,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnStatusChanging(value);
                 this.ReportPropertyChanging("Status");
-                this._Status = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
+                this._Status = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Status");
                 this.ReportPropertyChanged("Status");
                 this.OnStatusChanged();
             }
@@ -737,7 +737,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String StatusInfo
         {
@@ -749,7 +749,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnStatusInfoChanging(value);
                 this.ReportPropertyChanging("StatusInfo");
-                this._StatusInfo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "StatusInfo");
+                this._StatusInfo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "StatusInfo");
                 this.ReportPropertyChanged("StatusInfo");
                 this.OnStatusInfoChanged();
             }
@@ -761,7 +761,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 HardwareComputerId
         {
@@ -773,7 +773,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnHardwareComputerIdChanging(value);
                 this.ReportPropertyChanging("HardwareComputerId");
-                this._HardwareComputerId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
+                this._HardwareComputerId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "HardwareComputerId");
                 this.ReportPropertyChanged("HardwareComputerId");
                 this.OnHardwareComputerIdChanged();
             }
@@ -790,18 +790,18 @@ namespace rentaDor.Data.Model
         /// Нет документации для свойства EDM.
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_Processors_0_0", "HardwareComputer")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_Processors_0_0", "HardwareComputer")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public HardwareComputer HardwareComputer
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer").Value = value;
             }
         }
         /// <summary>
@@ -809,17 +809,17 @@ namespace rentaDor.Data.Model
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<HardwareComputer> HardwareComputerReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<HardwareComputer> HardwareComputerReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<HardwareComputer>("InventDataModel.FK_Processors_0_0", "HardwareComputer", value);
                 }
             }
         }
@@ -831,10 +831,10 @@ namespace rentaDor.Data.Model
     /// <summary>
     /// Нет документации для EntityType "SoftwareAgregation".
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareAgregation")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareAgregation")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class SoftwareAgregation : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class SoftwareAgregation : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Фабричный метод
         
@@ -860,7 +860,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 Id
         {
@@ -874,7 +874,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnIdChanging(value);
                     this.ReportPropertyChanging("Id");
-                    this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     this.ReportPropertyChanged("Id");
                     this.OnIdChanged();
                 }
@@ -887,7 +887,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ProgramVersion
         {
@@ -901,7 +901,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnProgramVersionChanging(value);
                     this.ReportPropertyChanging("ProgramVersion");
-                    this._ProgramVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProgramVersion");
+                    this._ProgramVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "ProgramVersion");
                     this.ReportPropertyChanged("ProgramVersion");
                     this.OnProgramVersionChanged();
                 }
@@ -914,7 +914,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Manufacturer
         {
@@ -926,7 +926,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnManufacturerChanging(value);
                 this.ReportPropertyChanging("Manufacturer");
-                this._Manufacturer = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Manufacturer");
+                this._Manufacturer = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Manufacturer");
                 this.ReportPropertyChanged("Manufacturer");
                 this.OnManufacturerChanged();
             }
@@ -938,7 +938,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Name
         {
@@ -952,7 +952,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnNameChanging(value);
                     this.ReportPropertyChanging("Name");
-                    this._Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
+                    this._Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
                     this.ReportPropertyChanged("Name");
                     this.OnNameChanged();
                 }
@@ -965,7 +965,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> TypeSoftware
         {
@@ -977,7 +977,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnTypeSoftwareChanging(value);
                 this.ReportPropertyChanging("TypeSoftware");
-                this._TypeSoftware = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TypeSoftware");
+                this._TypeSoftware = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TypeSoftware");
                 this.ReportPropertyChanged("TypeSoftware");
                 this.OnTypeSoftwareChanged();
             }
@@ -989,7 +989,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 InstallationCount
         {
@@ -1003,7 +1003,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnInstallationCountChanging(value);
                     this.ReportPropertyChanging("InstallationCount");
-                    this._InstallationCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "InstallationCount");
+                    this._InstallationCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "InstallationCount");
                     this.ReportPropertyChanged("InstallationCount");
                     this.OnInstallationCountChanged();
                 }
@@ -1016,7 +1016,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> NumberRights
         {
@@ -1028,7 +1028,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnNumberRightsChanging(value);
                 this.ReportPropertyChanging("NumberRights");
-                this._NumberRights = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "NumberRights");
+                this._NumberRights = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "NumberRights");
                 this.ReportPropertyChanged("NumberRights");
                 this.OnNumberRightsChanged();
             }
@@ -1040,7 +1040,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LicensongType
         {
@@ -1052,7 +1052,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnLicensongTypeChanging(value);
                 this.ReportPropertyChanging("LicensongType");
-                this._LicensongType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "LicensongType");
+                this._LicensongType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "LicensongType");
                 this.ReportPropertyChanged("LicensongType");
                 this.OnLicensongTypeChanged();
             }
@@ -1064,7 +1064,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SoftwareCategory
         {
@@ -1076,7 +1076,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnSoftwareCategoryChanging(value);
                 this.ReportPropertyChanging("SoftwareCategory");
-                this._SoftwareCategory = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "SoftwareCategory");
+                this._SoftwareCategory = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "SoftwareCategory");
                 this.ReportPropertyChanged("SoftwareCategory");
                 this.OnSoftwareCategoryChanged();
             }
@@ -1092,10 +1092,10 @@ namespace rentaDor.Data.Model
     /// <summary>
     /// Нет документации для EntityType "SoftwareCategory".
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareCategory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareCategory")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class SoftwareCategory : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class SoftwareCategory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Фабричный метод
         
@@ -1115,7 +1115,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 Id
         {
@@ -1129,7 +1129,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnIdChanging(value);
                     this.ReportPropertyChanging("Id");
-                    this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     this.ReportPropertyChanged("Id");
                     this.OnIdChanged();
                 }
@@ -1142,7 +1142,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Name
         {
@@ -1154,7 +1154,7 @@ namespace rentaDor.Data.Model
             {
                 this.OnNameChanging(value);
                 this.ReportPropertyChanging("Name");
-                this._Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
+                this._Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
                 this.ReportPropertyChanged("Name");
                 this.OnNameChanged();
             }
@@ -1171,20 +1171,20 @@ namespace rentaDor.Data.Model
         /// Нет документации для свойства EDM.
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("InventDataModel", "FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<SoftwareLibrary> SoftwareLibraries
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<SoftwareLibrary> SoftwareLibraries
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<SoftwareLibrary>("InventDataModel.FK_SoftwareLibraries_SoftwareCategory", "SoftwareLibrary", value);
                 }
             }
         }
@@ -1196,10 +1196,10 @@ namespace rentaDor.Data.Model
     /// <summary>
     /// Нет документации для EntityType "SoftwareIgnorable".
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareIgnorable")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareIgnorable")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class SoftwareIgnorable : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class SoftwareIgnorable : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Фабричный метод
         
@@ -1219,7 +1219,7 @@ namespace rentaDor.Data.Model
         /// <summary>
         /// Нет документации для свойства EDM.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 SoftwareLibraryId
         {
@@ -1233,7 +1233,7 @@ namespace rentaDor.Data.Model
                 {
                     this.OnSoftwareLibraryIdChanging(value);
                     this.ReportPropertyChanging("SoftwareLibraryId");
-                    this._SoftwareLibraryId = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "SoftwareLibraryId");
+                    this._SoftwareLibraryId = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "SoftwareLibraryId");
                     this.ReportPropertyChanged("SoftwareLibraryId");
                     this.OnSoftwareLibraryIdChanged();
                 }

@@ -4,8 +4,8 @@ namespace rentaDor.Data.Model
 {
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareUpdate")]
-    public class SoftwareUpdate : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="SoftwareUpdate")]
+    public class SoftwareUpdate : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         public static SoftwareUpdate CreateSoftwareUpdate(long id, string name, int installationCount)
         {
@@ -17,7 +17,7 @@ namespace rentaDor.Data.Model
         }
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public long Id
         {
             get
@@ -29,7 +29,7 @@ namespace rentaDor.Data.Model
                 if (this._Id != value)
                 {
                     this.ReportPropertyChanging("Id");
-                    this._Id = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
+                    this._Id = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Id");
                     this.ReportPropertyChanged("Id");
                 }
             }
@@ -37,7 +37,7 @@ namespace rentaDor.Data.Model
         private long _Id;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public string ProgramVersion
         {
             get
@@ -47,14 +47,14 @@ namespace rentaDor.Data.Model
             set
             {
                 this.ReportPropertyChanging("ProgramVersion");
-                this._ProgramVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "ProgramVersion");
+                this._ProgramVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "ProgramVersion");
                 this.ReportPropertyChanged("ProgramVersion");
             }
         }
         private string _ProgramVersion;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public string Manufacturer
         {
             get
@@ -64,14 +64,14 @@ namespace rentaDor.Data.Model
             set
             {
                 this.ReportPropertyChanging("Manufacturer");
-                this._Manufacturer = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Manufacturer");
+                this._Manufacturer = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Manufacturer");
                 this.ReportPropertyChanged("Manufacturer");
             }
         }
         private string _Manufacturer;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public string Name
         {
             get
@@ -81,14 +81,14 @@ namespace rentaDor.Data.Model
             set
             {
                 this.ReportPropertyChanging("Name");
-                this._Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
+                this._Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false, "Name");
                 this.ReportPropertyChanged("Name");
             }
         }
         private string _Name;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         public Nullable<long> TypeSoftware
         {
             get
@@ -98,14 +98,14 @@ namespace rentaDor.Data.Model
             set
             {
                 this.ReportPropertyChanging("TypeSoftware");
-                this._TypeSoftware = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TypeSoftware");
+                this._TypeSoftware = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TypeSoftware");
                 this.ReportPropertyChanged("TypeSoftware");
             }
         }
         private Nullable<long> _TypeSoftware;
 
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         public int InstallationCount
         {
             get
@@ -115,7 +115,7 @@ namespace rentaDor.Data.Model
             set
             {
                 this.ReportPropertyChanging("InstallationCount");
-                this._InstallationCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "InstallationCount");
+                this._InstallationCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "InstallationCount");
                 this.ReportPropertyChanged("InstallationCount");
             }
         }

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Xml.Serialization;
 
 #pragma warning disable 1591
@@ -12,7 +12,7 @@ namespace rentaDor.Data.Model
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="ComputerSystemProduct")]
     [global::System.Serializable()]
-    public partial class ComputerSystemProduct : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class ComputerSystemProduct : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -270,7 +270,7 @@ namespace rentaDor.Data.Model
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [EdmEntityTypeAttribute(NamespaceName="InventDataModel", Name="DiskDrive")]
     [global::System.Serializable()]
-    public partial class DiskDrive : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class DiskDrive : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     

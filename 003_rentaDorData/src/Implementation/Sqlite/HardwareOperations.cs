@@ -7,7 +7,7 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;

@@ -4,7 +4,7 @@
  * seeding runs each time a repository is created.
  */
 using System.Linq;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using rentaDor.Data.Abstractions;
 using rentaDor.Data.Model;
 using rentaDor.Data.Resources;

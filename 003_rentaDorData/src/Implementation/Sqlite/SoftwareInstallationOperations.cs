@@ -279,10 +279,10 @@ namespace rentaDor.Data.Implementation.Sqlite
                 // Entities still waiting to be inserted, such as items that failed earlier in
                 // CreateSoftwareInstallationsList, are detached. Otherwise the SaveChanges below
                 // would try to insert them again.
-                var addedObjectEntries = context.ObjectStateManager.GetObjectStateEntries(System.Data.EntityState.Added);
+                var addedObjectEntries = context.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added);
 
                 foreach (var entry in addedObjectEntries) {
-                    entry.ChangeState(System.Data.EntityState.Detached);
+                    entry.ChangeState(System.Data.Entity.EntityState.Detached);
                 }
                 // Find an existing computer - database content may be changed already
                 var computer = context.Computers.FirstOrDefault(comp => comp.Id == computerId);

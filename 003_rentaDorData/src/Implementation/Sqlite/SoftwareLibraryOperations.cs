@@ -7,7 +7,7 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Data;
+using System.Data.Entity;
 using System.Linq;
 using rentaDor.Data.Abstractions;
 using rentaDor.Data.Model;

@@ -1,0 +1,24 @@
+/*
+ * Connection settings for a Windows (integrated security) login. The connection string follows
+ * the server and database names as they are set.
+ */
+using System.Data.SqlClient;
+
+namespace rentaDor.Data.Model
+{
+    public class WindowsConnection : ConnectionSettings
+    {
+        public override void CheckAllData()
+        {
+            base.CheckAllData();
+            ConnectionString = CreateBuilder().ConnectionString;
+        }
+
+        protected override SqlConnectionStringBuilder CreateBuilder()
+        {
+            var builder = base.CreateBuilder();
+            builder.IntegratedSecurity = true;
+            return builder;
+        }
+    }
+}
