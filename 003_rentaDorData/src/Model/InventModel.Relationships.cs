@@ -1,0 +1,45 @@
+/*
+ * The model's relationships, which EF reads from the assembly to join entities that are not
+ * attached yet; each matches an Association of InventModel.csdl.
+ */
+using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Core.Objects.DataClasses;
+using rentaDor.Data.Model;
+
+[assembly: EdmSchemaAttribute()]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_BiosInfoes_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "BiosInfo", RelationshipMultiplicity.Many, typeof(BiosInfo), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Buses_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Bus", RelationshipMultiplicity.Many, typeof(Bus), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_CacheMemories_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "CacheMemory", RelationshipMultiplicity.Many, typeof(CacheMemory), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_ComputerAccounts_0_0", "Computer", RelationshipMultiplicity.One, typeof(Computer), "ComputerAccount", RelationshipMultiplicity.Many, typeof(ComputerAccount), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_ComputerAccounts_1_0", "Account", RelationshipMultiplicity.One, typeof(Account), "ComputerAccount", RelationshipMultiplicity.Many, typeof(ComputerAccount), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Computers_0_0", "AgentStatus", RelationshipMultiplicity.One, typeof(AgentStatus), "Computer", RelationshipMultiplicity.Many, typeof(Computer), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_ComputerSoftwareInstallationArchive", "Computer", RelationshipMultiplicity.One, typeof(Computer), "SoftwareInstallationArchive", RelationshipMultiplicity.Many, typeof(SoftwareInstallationArchive), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_ComputerSystemProducts_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "ComputerSystemProduct", RelationshipMultiplicity.Many, typeof(ComputerSystemProduct), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_DiskDrives_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "DiskDrive", RelationshipMultiplicity.Many, typeof(DiskDrive), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_DiskLogicals_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "DiskLogical", RelationshipMultiplicity.Many, typeof(DiskLogical), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_DiskPartitions_0_0", "DiskDrive", RelationshipMultiplicity.One, typeof(DiskDrive), "DiskPartition", RelationshipMultiplicity.Many, typeof(DiskPartition), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_HardwareComputers_0_0", "Computer", RelationshipMultiplicity.One, typeof(Computer), "HardwareComputer", RelationshipMultiplicity.Many, typeof(HardwareComputer), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_HardwareComputers_1_0", "HardwareType", RelationshipMultiplicity.One, typeof(HardwareType), "HardwareComputer", RelationshipMultiplicity.Many, typeof(HardwareComputer), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_IdeControllers_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "IdeController", RelationshipMultiplicity.Many, typeof(IdeController), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Keyboards_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Keyboard", RelationshipMultiplicity.Many, typeof(Keyboard), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_LicenseInfoLicenseProducts", "LicenseInfo", RelationshipMultiplicity.One, typeof(LicenseInfo), "LicenseProduct", RelationshipMultiplicity.Many, typeof(LicenseProduct), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Monitors_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Monitor", RelationshipMultiplicity.Many, typeof(Monitor), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_MotherBoards_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "MotherBoard", RelationshipMultiplicity.Many, typeof(MotherBoard), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_NetworkAdapterConfigs_NetworkAdapters", "NetworkAdapter", RelationshipMultiplicity.One, typeof(NetworkAdapter), "NetworkAdapterConfig", RelationshipMultiplicity.Many, typeof(NetworkAdapterConfig), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_NetworkAdapters_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "NetworkAdapter", RelationshipMultiplicity.Many, typeof(NetworkAdapter), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_OpticalDrives_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "OpticalDrive", RelationshipMultiplicity.Many, typeof(OpticalDrive), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_PhysicalMemories_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "PhysicalMemory", RelationshipMultiplicity.Many, typeof(PhysicalMemory), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_PointingDevices_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "PointingDevice", RelationshipMultiplicity.Many, typeof(PointingDevice), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Ports_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Port", RelationshipMultiplicity.Many, typeof(Port), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Printers_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Printer", RelationshipMultiplicity.Many, typeof(Printer), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_Processors_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "Processor", RelationshipMultiplicity.Many, typeof(Processor), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareInstallations_0_0", "Computer", RelationshipMultiplicity.One, typeof(Computer), "SoftwareInstallation", RelationshipMultiplicity.Many, typeof(SoftwareInstallation), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareLibraries_LicensingType", "LicensingType", RelationshipMultiplicity.ZeroOrOne, typeof(LicensingType), "SoftwareLibrary", RelationshipMultiplicity.Many, typeof(SoftwareLibrary), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareLibraries_SoftwareCategory", "SoftwareCategory", RelationshipMultiplicity.ZeroOrOne, typeof(SoftwareCategory), "SoftwareLibrary", RelationshipMultiplicity.Many, typeof(SoftwareLibrary), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareLibraryLicenseProducts", "SoftwareLibrary", RelationshipMultiplicity.One, typeof(SoftwareLibrary), "LicenseProduct", RelationshipMultiplicity.Many, typeof(LicenseProduct), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareLibrarySoftwareInstallation", "SoftwareLibrary", RelationshipMultiplicity.One, typeof(SoftwareLibrary), "SoftwareInstallation", RelationshipMultiplicity.Many, typeof(SoftwareInstallation), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoftwareLibrarySoftwareInstallationArchive", "SoftwareLibrary", RelationshipMultiplicity.One, typeof(SoftwareLibrary), "SoftwareInstallationArchive", RelationshipMultiplicity.Many, typeof(SoftwareInstallationArchive), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SoundDevices_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "SoundDevice", RelationshipMultiplicity.Many, typeof(SoundDevice), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_SystemSlots_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "SystemSlot", RelationshipMultiplicity.Many, typeof(SystemSlot), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_USBControllers_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "USBController", RelationshipMultiplicity.Many, typeof(USBController), true)]
+[assembly: EdmRelationshipAttribute("InventDataModel", "FK_VideoControllers_0_0", "HardwareComputer", RelationshipMultiplicity.One, typeof(HardwareComputer), "VideoController", RelationshipMultiplicity.Many, typeof(VideoController), true)]
