@@ -78,6 +78,7 @@ namespace DataBaseOperations.Workflow
         internal static void CreateTables(InventDataEntities context)
         {
             context.ExecuteStoreCommand(context.CreateDatabaseScript());
+            context.ExecuteStoreCommand(InventModelSchema.SoftwareAgregationsView);
         }
 
         /// <summary>
