@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using DataBaseOperations.Helper.Enumerators;
 using DataBaseOperations.Workflow;
 using MySql.Data.MySqlClient;
 using rentaDor.Data.Implementation.Sqlite;
@@ -42,6 +46,27 @@ namespace rentaDor.Tests
                 new Repository(context);
                 FirstDataBaseScript.CheckDataBase(context);
             }
+        }
+
+        [Fact]
+        public void StartReportsTheFailedStepAsErrorAndStops()
+        {
+            // A server that closes every connection: the rights check is the step that fails.
+            var server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            server.BeginAcceptTcpClient(r => server.EndAcceptTcpClient(r).Close(), null);
+            var reports = new List<KeyValuePair<OperationStep, string>>();
+            var script = new FirstDataBaseScript { ProcessResults = (step, message) => reports.Add(new KeyValuePair<OperationStep, string>(step, message)) };
+
+            script.Start(new ConnectionSettings
+            {
+                ConnectionString = "Data Source=127.0.0.1," + ((IPEndPoint)server.LocalEndpoint).Port + ";Initial Catalog=InventData;User ID=sa;Password=pass"
+            }, "InventData");
+            server.Stop();
+
+            Assert.Single(reports);
+            Assert.Equal(OperationStep.CheckUserRights, reports[0].Key);
+            Assert.StartsWith("Error", reports[0].Value);
         }
     }
 }
