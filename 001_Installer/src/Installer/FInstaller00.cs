@@ -292,7 +292,7 @@ namespace Installer
                     NeedDialog = false;
                 }
             }
-            if (NeedDialog)
+            if (NeedDialog && autoinstallpar.SilentInstall == "")
             {
                 //обьявляем новую форму выбора языка
                 FLanguageSelect FLSel = new FLanguageSelect();
@@ -512,6 +512,7 @@ namespace Installer
                 {
                     //Path
                     autoinstallpar.InstallPath = autoinstallpar.InstallPath.Trim();
+                    if (autoinstallpar.InstallPath == "") { autoinstallpar.InstallPath = FInstaller00.DordeRexAgentParam.InstallPath; }
                     if (autoinstallpar.InstallPath[autoinstallpar.InstallPath.Length - 1] != '\\')
                     {
                         autoinstallpar.InstallPath = autoinstallpar.InstallPath + "\\";
@@ -579,7 +580,7 @@ namespace Installer
             }
 
             //Обновляем агент
-            if (AutoUpdateAgent)
+            if (AutoUpdateAgent && FInstaller00.StatusInstall == "Update")
             {
                 F00BNext_Click(null, e);
             }

@@ -1156,6 +1156,7 @@ namespace Installer.DordeRexAgentForms
         /// </param>
         private void _installworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) { installcorrect = 2; this.BClose.Enabled = true; }
             switch (installcorrect)
             {
                 case 0:
@@ -1206,7 +1207,7 @@ namespace Installer.DordeRexAgentForms
                 this.F00BNext_Click(null, null);
             }
 
-            if (FInstaller00.AutoUpdateAgent)
+            else if (FInstaller00.AutoUpdateAgent)
             {
                 Thread.Sleep(1000);
                 this.F00BNext_Click(null, null);

@@ -123,9 +123,8 @@ namespace Installer.DordeRexAgentForms
         {
             CreateLTransparent(290, 23, 12, 20, resources.GetString("FormTitle"), "Microsoft Sans Serif", 12);
             
-            // The caption is the localized title followed directly by the project name, with no
-            // separator between them.
-            Text = resources.GetString("FormTitle") + FInstaller00.DordeRexAgentParam.ProjectName;
+            // The caption is the localized title followed by the project name.
+            Text = string.Format("{0} {1}", resources.GetString("FormTitle"), FInstaller00.DordeRexAgentParam.ProjectName);
         }
 
         private void BBack_Click(object sender, EventArgs e)
