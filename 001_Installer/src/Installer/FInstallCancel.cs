@@ -24,7 +24,8 @@ namespace Installer
 
         private void BYes_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            // Application.Exit from inside a modal dialog ends only the dialog's loop under Mono.
+            Environment.Exit(0);
         }
 
         private void BNo_Click(object sender, EventArgs e)

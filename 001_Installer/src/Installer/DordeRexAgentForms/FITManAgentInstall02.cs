@@ -1,6 +1,7 @@
 /*
  * Agent setup page between the options page (FITManAgentInstall01) and FITManAgentInstall03: tells
  * what the agent collects on this computer. Back, Next and Cancel work as on the other pages.
+ * FITManAgentInstall03 is the same page with its own texts and neighbours.
  */
 using System;
 using System.ComponentModel;
@@ -20,10 +21,11 @@ namespace Installer.DordeRexAgentForms
         private PictureBox PBLogo;
         private Label LInfo;
         private PictureBox pictureBox2;
-        private ComponentResourceManager resources = new ComponentResourceManager(typeof(FITManAgentInstall02));
+        private ComponentResourceManager resources;
 
         public FITManAgentInstall02()
         {
+            resources = new ComponentResourceManager(GetType());
             InitializeComponent();
             BackColor = Color.FromArgb(239, 239, 239);
             FInstaller00.GetPngResult(FInstaller00.LOGO, PBLogo);
@@ -40,7 +42,9 @@ namespace Installer.DordeRexAgentForms
         private void F00BNext_Click(object sender, EventArgs e)
         {
             closeapp = false;
-            var FA = new FITManAgentInstall03 { Left = Left, Top = Top };
+            var FA = NextPage();
+            FA.Left = Left;
+            FA.Top = Top;
             FA.Show();
             Close();
             closeapp = true;
@@ -49,10 +53,22 @@ namespace Installer.DordeRexAgentForms
         private void button2_Click(object sender, EventArgs e)
         {
             closeapp = false;
-            var FA = new FITManAgentInstall01 { Left = Left, Top = Top };
+            var FA = BackPage();
+            FA.Left = Left;
+            FA.Top = Top;
             FA.Show();
             Close();
             closeapp = true;
+        }
+
+        protected virtual Form NextPage()
+        {
+            return new FITManAgentInstall03();
+        }
+
+        protected virtual Form BackPage()
+        {
+            return new FITManAgentInstall01();
         }
 
         private void F00BCancel_Click(object sender, EventArgs e)
@@ -78,7 +94,7 @@ namespace Installer.DordeRexAgentForms
 
         private void InitializeComponent()
         {
-            var res = new ComponentResourceManager(typeof(FITManAgentInstall02));
+            var res = resources;
             button2 = new Button();
             F00BCancel = new Button();
             F00BNext = new Button();
@@ -111,7 +127,7 @@ namespace Installer.DordeRexAgentForms
             Controls.Add(F00BCancel);
             Controls.Add(F00BNext);
             Controls.Add(pictureBox2);
-            Name = "FITManAgentInstall02";
+            Name = GetType().Name;
             FormClosed += FITManAgentInstall02_FormClosed;
             Shown += FITManAgentInstall02_Shown;
             ((ISupportInitialize)PBLogo).EndInit();
