@@ -292,7 +292,7 @@ namespace Installer
                     NeedDialog = false;
                 }
             }
-            if (NeedDialog && autoinstallpar.SilentInstall == "")
+            if (NeedDialog && autoinstallpar.SilentInstall == "" && !AutoUpdateAgent)
             {
                 //обьявляем новую форму выбора языка
                 FLanguageSelect FLSel = new FLanguageSelect();
