@@ -4,8 +4,8 @@
  * run's end stops it and deletes the folder. Each fixture owns one database and builds its tables
  * as a new product database is built: the context's CreateDatabaseScript(), then
  * InventModelSchema.SoftwareAgregationsView. EF reaches MariaDB through the served MySql.Data.Entity
- * provider, registered by MariaDbConfiguration, over the library's own model with only the SSDL's
- * Provider and ProviderManifestToken swapped.
+ * provider, registered by MariaDbConfiguration with MariaDbQueryRewriter for two query forms it
+ * lacks, over the library's own model with only the SSDL's Provider and ProviderManifestToken swapped.
  * Another test class gets a database of its own from a fixture that names it:
  *     public class LicenceDbFixture : MariaDbFixture { public LicenceDbFixture() : base("licences") { } }
  *     public class LicenceTests : IClassFixture<LicenceDbFixture> { ... fixture.CreateDatabase(); new Repository(fixture.CreateContext()) ... }
@@ -13,11 +13,15 @@
 using System;
 using System.Data;
 using System.Data.Entity;
+using System.Data.Entity.Core.Common.CommandTrees;
+using System.Data.Entity.Core.Common.CommandTrees.ExpressionBuilder;
 using System.Data.Entity.Core.EntityClient;
 using System.Data.Entity.Core.Mapping;
 using System.Data.Entity.Core.Metadata.Edm;
+using System.Data.Entity.Infrastructure.Interception;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -33,6 +37,40 @@ namespace rentaDor.Tests
         {
             SetProviderFactory("MySql.Data.MySqlClient", new MySqlClientFactory());
             SetProviderServices("MySql.Data.MySqlClient", new MySqlProviderServices());
+            AddInterceptor(new MariaDbQueryRewriter());
+        }
+    }
+
+    /// <summary>
+    /// Restates for MySql.Data.Entity 6.9.5 two query forms that SQL Server runs and it cannot:
+    /// Contains with a parameter, which EF states as IndexOf(parameter, text) > 0 and the provider
+    /// writes as LIKE '%parameter name%', gets the parameter through CONCAT;
+    /// INTERSECT, which it lacks, becomes the distinct left rows that some right row equals.
+    /// </summary>
+    public class MariaDbQueryRewriter : DefaultExpressionVisitor, IDbCommandTreeInterceptor
+    {
+        public void TreeCreated(DbCommandTreeInterceptionContext interceptionContext)
+        {
+            if (interceptionContext.Result is DbQueryCommandTree query && query.DataSpace == DataSpace.CSpace)
+                interceptionContext.Result = new DbQueryCommandTree(query.MetadataWorkspace, query.DataSpace, query.Query.Accept(this));
+        }
+
+        public override DbExpression Visit(DbFunctionExpression expression)
+        {
+            if (expression.Function.FullName != "Edm.IndexOf") return base.Visit(expression);
+            return expression.Function.Invoke(expression.Arguments.Select(argument =>
+                argument is DbParameterReferenceExpression ? argument.Concat(DbExpression.FromString("")) : VisitExpression(argument)));
+        }
+
+        public override DbExpression Visit(DbIntersectExpression expression)
+        {
+            var left = VisitExpression(expression.Left).BindAs("IntersectLeft");
+            var right = VisitExpression(expression.Right).BindAs("IntersectRight");
+            var leftRow = ((CollectionType)left.Expression.ResultType.EdmType).TypeUsage.EdmType as RowType;
+            var rightRow = ((CollectionType)right.Expression.ResultType.EdmType).TypeUsage.EdmType as RowType;
+            var same = leftRow == null ? left.Variable.Equal(right.Variable)
+                : leftRow.Properties.Zip(rightRow.Properties, (l, r) => (DbExpression)left.Variable.Property(l.Name).Equal(right.Variable.Property(r.Name))).Aggregate((a, b) => a.And(b));
+            return left.Filter(right.Any(same)).Distinct();
         }
     }
 

@@ -16,7 +16,7 @@ namespace rentaDor.Data.Helpers
         /// </summary>
         public static bool WriteToLog = true;
 
-        public static string LogDirectory = "";
+        public static string LogDirectory = AppDomain.CurrentDomain.BaseDirectory;
 
         private static string _logEvents = $"logEvents_{DateTime.Now.ToString("yyyy.MM.dd")}.txt";
         private static string _logData = $"logData_{DateTime.Now.ToString("yyyy.MM.dd_HH-mm-ss.ffff")}.txt";
@@ -60,9 +60,7 @@ namespace rentaDor.Data.Helpers
 
             try
             {
-                // Directory and file name are joined by plain concatenation, so LogDirectory needs
-                // a trailing separator.
-                File.AppendAllText(LogDirectory + logFile,
+                File.AppendAllText(Path.Combine(LogDirectory, logFile),
                     $"{DateTime.Now.ToString("yyyy.MM.dd HH-mm-ss")}: {message}{Environment.NewLine}");
             }
             catch (Exception)

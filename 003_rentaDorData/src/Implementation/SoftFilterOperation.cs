@@ -44,7 +44,7 @@ namespace rentaDor.Data.Implementation
         public string SearchString
         {
             get { return _searchString; }
-            set { _searchString = value; }
+            set { _searchString = value?.ToLower(); }
         }
         public void CalculateFilter()
         {
@@ -61,9 +61,9 @@ namespace rentaDor.Data.Implementation
 
         public IEnumerable<SoftWithCount> GetDataSearch(int filterIndex)
         {
-            IQueryable<SoftwareLibrary> baseResult = null;
+            IQueryable<SoftwareLibrary> baseResult = _context.SoftwareLibraries;
 
-            // Only New, Archive and Normal assign baseResult; any other number leaves it null.
+            // New, Archive and Normal narrow baseResult; any other number keeps the whole catalogue.
             SoftwareStatus filter = (SoftwareStatus)filterIndex;
 
             switch (filter)

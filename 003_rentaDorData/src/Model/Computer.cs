@@ -46,10 +46,10 @@ namespace rentaDor.Data.Model
             get
             {
                 // A status of 0 uses the resource named after SoftwareType.Software. Any other
-                // value uses the name of the SoftwareType member with that number, and
+                // value uses the name of the ComputerStatus member with that number, and
                 // Enum.GetName gives null for a number that no member has.
                 return ComputerStatus != 0
-                    ? ResourcesHelper.GetResource("ComputerStatus", Enum.GetName(typeof(SoftwareType), ComputerStatus))
+                    ? ResourcesHelper.GetResource("ComputerStatus", Enum.GetName(typeof(Enumerators.ComputerStatus), ComputerStatus))
                     : ResourcesHelper.GetResource("ComputerStatus", SoftwareType.Software.ToString());
             }
         }

@@ -1,6 +1,6 @@
 /*
  * Connection settings for a SQL Server login. Its data are complete once user name and password
- * are given; the connection string follows every change.
+ * are given; the connection string follows every change once server and database are named.
  */
 using System;
 using System.Data.SqlClient;
@@ -37,7 +37,7 @@ namespace rentaDor.Data.Model
         public override void CheckAllData()
         {
             IsErrorsClear = !String.IsNullOrEmpty(_username) && !String.IsNullOrEmpty(_password);
-            ConnectionString = CreateBuilder().ConnectionString;
+            if (ServerName != null && DataBaseName != null) ConnectionString = CreateBuilder().ConnectionString;
         }
 
         protected override SqlConnectionStringBuilder CreateBuilder()

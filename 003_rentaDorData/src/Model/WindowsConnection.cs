@@ -1,6 +1,6 @@
 /*
  * Connection settings for a Windows (integrated security) login. The connection string follows
- * the server and database names as they are set.
+ * the server and database names once both are given.
  */
 using System.Data.SqlClient;
 
@@ -11,7 +11,7 @@ namespace rentaDor.Data.Model
         public override void CheckAllData()
         {
             base.CheckAllData();
-            ConnectionString = CreateBuilder().ConnectionString;
+            if (IsErrorsClear) ConnectionString = CreateBuilder().ConnectionString;
         }
 
         protected override SqlConnectionStringBuilder CreateBuilder()

@@ -76,7 +76,7 @@ namespace rentaDor.Data.Implementation.Sqlite {
 
                     context.SaveChanges();
 
-                    return item.Id;
+                    return computer.Id;
                 }
 
                 // A new computer gets AgentStatusId 1, the same value the rewrite branch sets.
@@ -127,6 +127,7 @@ namespace rentaDor.Data.Implementation.Sqlite {
 				installations.ForEach(action => context.SoftwareInstallationArchives.DeleteObject(action));
 			}
 			context.SaveChanges();
+			SoftwareInstallationOperations.CountInstallations(context);
 		}
 
 		public long GetComputerIdByName(string name) {
@@ -207,7 +208,7 @@ namespace rentaDor.Data.Implementation.Sqlite {
 			// before use.
 			return !String.IsNullOrEmpty(searchString)
 				? q.Count(r => r.Name.ToLower().Contains(searchString.ToLower()) ||
-							   r.MACAdress.ToLower().Contains(searchString.ToLower()) ||
+							   (r.MACAdress ?? "").ToLower().Contains(searchString.ToLower()) ||
 							   (!String.IsNullOrEmpty(r.OsInfo) &&
 								r.OsInfo.ToLower().Contains(searchString.ToLower())))
 				: q.Count();
@@ -215,14 +216,14 @@ namespace rentaDor.Data.Implementation.Sqlite {
 		}
 
 		public IEnumerable<Computer> SelectComputerWithFilterSearch(string searchString, int filterValue) {
-			searchString = searchString.ToLowerInvariant();
+			searchString = searchString?.ToLowerInvariant();
 			var q = context.Computers.Where(r => r.ComputerStatus == filterValue || filterValue == 0)
 				.Select(s => s).ToList();
 			// This uses the same predicate as CountComputerWithFilterSearch, so the count and the
 			// list agree.
 			return !String.IsNullOrEmpty(searchString)
 				? q.Where(r => r.Name.ToLower().Contains(searchString.ToLower()) ||
-							   r.MACAdress.ToLower().Contains(searchString.ToLower()) ||
+							   (r.MACAdress ?? "").ToLower().Contains(searchString.ToLower()) ||
 							   (!String.IsNullOrEmpty(r.OsInfo) &&
 								r.OsInfo.ToLower().Contains(searchString.ToLower())))
 				: q;

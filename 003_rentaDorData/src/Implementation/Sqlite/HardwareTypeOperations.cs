@@ -28,11 +28,9 @@ namespace rentaDor.Data.Implementation.Sqlite
         {
             get
             {
-                var types = context.HardwareTypes;
-                // The list is loaded and each tracked entity is renamed in place; the returned set
-                // is then enumerated again, and the context hands back those same tracked
-                // instances carrying the localized names.
-                types.ToList().ForEach(action => action.Name = GetName(action.Name));
+                // Read without tracking, so that the localized names never reach the database.
+                var types = context.HardwareTypes.Execute(MergeOption.NoTracking).ToList();
+                types.ForEach(action => action.Name = GetName(action.Name));
                 return types;
             }
         }

@@ -32,12 +32,12 @@ namespace rentaDor.Data.Implementation.Sqlite
         private InventDataEntities context;
         /// <summary>
         /// Sums InstallationCount over matching library rows. A filterValue of 0 matches every
-        /// software type. Fields are lowercased before Contains, but the search string is compared
-        /// as passed in.
+        /// software type. Fields and search string are lowercased before Contains.
         /// </summary>
         public int CountSoftWithFilterSearch(string searchString, int filterValue)
         {
             int count = 0;
+            searchString = searchString?.ToLower();
             var soft = (string.IsNullOrEmpty(searchString))
                         ? context.SoftwareLibraries.Where(gs => (gs.TypeSoftware == filterValue || filterValue == 0))
                         : context.SoftwareLibraries.Where(gs => (gs.TypeSoftware == filterValue || filterValue == 0)
@@ -59,6 +59,7 @@ namespace rentaDor.Data.Implementation.Sqlite
         /// </summary>
         public IEnumerable<SoftWithCount> SelectSoftWithFilterSearch(string searchString, int filterValue)
         {   //soft void for UC AllSoft: return list of soft
+            searchString = searchString?.ToLower();
             return string.IsNullOrEmpty(searchString)
                         ? context.SoftwareLibraries.Where(gs => gs.TypeSoftware == filterValue || filterValue == 0).Select(gs => new SoftWithCount
                         {
@@ -116,7 +117,7 @@ namespace rentaDor.Data.Implementation.Sqlite
                                DisplayName = si.SoftwareLibrary.Name,
                                DisplayVersion = si.SoftwareLibrary.ProgramVersion,
                                Publisher = si.SoftwareLibrary.Manufacturer,
-                               LicensongType = si.SoftwareLibrary.LicensingType.Name,
+                               LicensongType = si.SoftwareLibrary.LicensingType?.Name,
                                SoftwareCategory = si.SoftwareLibrary.SoftwareCategory.Name,
                                LicenseQuontity = 0
                            });
@@ -304,9 +305,11 @@ namespace rentaDor.Data.Implementation.Sqlite
 
                 }
                 // Removed installations are deleted through the context, not just taken out of the
-                // computer's collection.
+                // computer's collection, and kept as archive rows stamped with the time.
                 sisToRemove.ForEach(action => {
                     var soft = computer.SoftwareInstallations.FirstOrDefault(si => si.SoftwareLibraryId == action);
+                    context.SoftwareInstallationArchives.AddObject(new SoftwareInstallationArchive { ComputerId = soft.ComputerId, SoftwareLibraryId = soft.SoftwareLibraryId,
+                        ProgramPath = soft.ProgramPath, UninstallString = soft.UninstallString, AdditionalInformation = soft.AdditionalInformation, CreatedAt = soft.CreatedAt, LastupdateAt = DateTime.Now });
                     context.SoftwareInstallations.DeleteObject(soft);
                 });
                 sisToAdd.ForEach(action => {
@@ -316,6 +319,7 @@ namespace rentaDor.Data.Implementation.Sqlite
                 });
                
                 context.SaveChanges();
+                CountInstallations(context);
                 
             }
             catch (Exception e)
@@ -436,6 +440,15 @@ namespace rentaDor.Data.Implementation.Sqlite
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Stores in each catalogue row the number of its installations, which the filters read.
+        /// </summary>
+        internal static void CountInstallations(InventDataEntities context)
+        {
+            context.ExecuteStoreCommand("UPDATE SoftwareLibraries SET InstallationCount = " +
+                "(SELECT COUNT(*) FROM SoftwareInstallations WHERE SoftwareInstallations.SoftwareLibraryId = SoftwareLibraries.Id)");
         }
 
         /// <summary>

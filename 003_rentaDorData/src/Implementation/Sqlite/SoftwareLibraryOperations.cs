@@ -101,7 +101,7 @@ namespace rentaDor.Data.Implementation.Sqlite
             var librariesDictionary = this.SoftwareLibrariesDictionary.FirstOrDefault(sl => sl.Name == item.Name && sl.Manufacturer == item.Manufacturer && sl.ProgramVersion == item.Version);
             if (librariesDictionary == null)
             {
-                itemLibrary.LicensingTypeId = 0;
+                itemLibrary.LicensingTypeId = null;
                 itemLibrary.SoftwareCategoryId = 1; //unknown category
                 context.SoftwareLibraries.AddObject(itemLibrary);
                 context.SaveChanges();
