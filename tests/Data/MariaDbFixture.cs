@@ -2,8 +2,7 @@
  * The SQL Server stand-in for tests: MariaDB (Debian's mariadb-server). The first fixture starts one
  * mariadbd for the whole run, on 127.0.0.1 at a free port with a data folder of its own, and the
  * run's end stops it and deletes the folder. Each fixture owns one database and builds its tables
- * as a new product database is built: the context's CreateDatabaseScript(), then
- * InventModelSchema.SoftwareAgregationsView. EF reaches MariaDB through the served MySql.Data.Entity
+ * as a new product database is built, by InventModelSchema.CreateDatabaseObjects(context). EF reaches MariaDB through the served MySql.Data.Entity
  * provider, registered by MariaDbConfiguration with MariaDbQueryRewriter for two query forms it
  * lacks, over the library's own model with only the SSDL's Provider and ProviderManifestToken swapped.
  * Another test class gets a database of its own from a fixture that names it:
@@ -101,10 +100,7 @@ namespace rentaDor.Tests
             Execute($"DROP DATABASE IF EXISTS {DatabaseName}");
             Execute($"CREATE DATABASE {DatabaseName}");
             using (var context = CreateContext())
-            {
-                context.ExecuteStoreCommand(context.CreateDatabaseScript());
-                context.ExecuteStoreCommand(InventModelSchema.SoftwareAgregationsView);
-            }
+                InventModelSchema.CreateDatabaseObjects(context);
         }
 
         /// <summary>
