@@ -226,6 +226,21 @@ namespace rentaDor.Tests
         }
 
         [Fact]
+        public void HardwareItemThatFailsIsSkippedAndTheOthersAreStored()
+        {
+            var repository = NewRepository();
+            var id = repository.ComputerOperations.CreateOrUpdateComputerByName(new Computer { Name = "PC-01", ProcessorType = "" }, true);
+            var unknownType = new HardwareComputer { ComputerId = id, HardwareTypeId = 99, HardwareType_Id = 99, Manufacturer = "", Name = "?", Summary = "{}" };
+            unknownType.VideoControllers.Add(new VideoController());
+            var card = new HardwareComputer { ComputerId = id, HardwareTypeId = 25, HardwareType_Id = 25, Manufacturer = "", Name = "GeForce", Summary = "{}" };
+            card.VideoControllers.Add(new VideoController { VideoProcessor = "GeForce" });
+
+            repository.HardwareOperations.CreateUpdateComputerHardware(new[] { unknownType, card });
+
+            Assert.Equal("GeForce", NewRepository().context.VideoControllers.Single().VideoProcessor);
+        }
+
+        [Fact]
         public void RemovingComputersRemovesTheirRecordsAndCounts()
         {
             var repository = NewRepository();

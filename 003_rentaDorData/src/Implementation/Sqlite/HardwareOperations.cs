@@ -64,6 +64,10 @@ namespace rentaDor.Data.Implementation.Sqlite
                     }
                     catch (Exception e)
                     {
+                        // The failed item and its details leave the context, so that the next
+                        // save does not try them again.
+                        foreach (var entry in context.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Added))
+                            entry.ChangeState(System.Data.Entity.EntityState.Detached);
                         Logging.WriteLog(LogTypeEnum.LogEvents,
                             "AddHardwareItemError: " + item.Id + "  " + item.HardwareType_Id + "  " + e.StackTrace);
                         XmlSerializer xmlSerializer = new XmlSerializer(typeof(HardwareComputer));
