@@ -99,8 +99,10 @@ namespace rentaDor.Tests
         {
             Execute($"DROP DATABASE IF EXISTS {DatabaseName}");
             Execute($"CREATE DATABASE {DatabaseName}");
-            using (var context = CreateContext())
-                InventModelSchema.CreateDatabaseObjects(context);
+            // MySqlProviderServices writes its create scripts in shared state: one at a time.
+            lock (Workspace)
+                using (var context = CreateContext())
+                    InventModelSchema.CreateDatabaseObjects(context);
         }
 
         /// <summary>

@@ -3,9 +3,6 @@
  * cascades of the model, and the SoftwareAgregations view, which the model reads but cannot
  * create, follows it as a statement of its own.
  */
-using System.Data.Entity.Core.EntityClient;
-using rentaDor.Data.Implementation.Sqlite;
-
 namespace rentaDor.Data.Model
 {
     public static class InventModelSchema
@@ -21,23 +18,13 @@ namespace rentaDor.Data.Model
             "FROM SoftwareLibraries l LEFT JOIN LicensingTypes t ON t.Id = l.LicensingTypeId LEFT JOIN SoftwareCategories c ON c.Id = l.SoftwareCategoryId";
 
         /// <summary>
-        /// Builds the tables and the view in the empty database that the context connects to.
+        /// Builds the tables and the view in the empty database that the context connects to; for
+        /// SQL Server the context's connection string names the model as Repository(string) does.
         /// </summary>
         public static void CreateDatabaseObjects(InventDataEntities context)
         {
             context.ExecuteStoreCommand(context.CreateDatabaseScript());
             context.ExecuteStoreCommand(SoftwareAgregationsView);
-        }
-
-        /// <summary>
-        /// The same for an empty SQL Server database, given by a SqlClient connection string as
-        /// Repository(string) takes it.
-        /// </summary>
-        public static void CreateDatabaseObjects(string sqlConnectionString)
-        {
-            var entityBuilder = new EntityConnectionStringBuilder { Metadata = Repository.meta, Provider = "System.Data.SqlClient", ProviderConnectionString = sqlConnectionString };
-            using (var context = new InventDataEntities(entityBuilder.ConnectionString))
-                CreateDatabaseObjects(context);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace rentaDor.Data.Implementation.Sqlite
         /// Entity Framework metadata resource paths for the model, needed when an entity connection
         /// string is built from a plain provider connection string.
         /// </summary>
-        internal const string meta = @"res://*/Model.InventModel.csdl|res://*/Model.InventModel.ssdl|res://*/Model.InventModel.msl";
+        const string meta = @"res://*/Model.InventModel.csdl|res://*/Model.InventModel.ssdl|res://*/Model.InventModel.msl";
 
         public Repository()
         {
