@@ -1,7 +1,7 @@
 /*
- * What a new database needs beside the tables: the context's CreateDatabaseScript() makes the
- * tables, keys and cascades of the model, and this view, which the model reads as
- * SoftwareAgregations but cannot create, follows it as a statement of its own.
+ * What a new database needs: the context's CreateDatabaseScript() makes the tables, keys and
+ * cascades of the model, and the SoftwareAgregations view, which the model reads but cannot
+ * create, follows it as a statement of its own.
  */
 namespace rentaDor.Data.Model
 {
@@ -16,5 +16,15 @@ namespace rentaDor.Data.Model
             "(SELECT CAST(SUM(i.NumberRights) AS INTEGER) FROM LicenseProducts p JOIN LicenseInfoes i ON i.Id = p.LicenseInfoId " +
             "WHERE p.SoftwareLibraryId = l.Id AND i.IsArchive = 0) AS NumberRights, t.Name AS LicensongType, c.Name AS SoftwareCategory " +
             "FROM SoftwareLibraries l LEFT JOIN LicensingTypes t ON t.Id = l.LicensingTypeId LEFT JOIN SoftwareCategories c ON c.Id = l.SoftwareCategoryId";
+
+        /// <summary>
+        /// Builds the tables and the view in the empty database that the context connects to; for
+        /// SQL Server the context's connection string names the model as Repository(string) does.
+        /// </summary>
+        public static void CreateDatabaseObjects(InventDataEntities context)
+        {
+            context.ExecuteStoreCommand(context.CreateDatabaseScript());
+            context.ExecuteStoreCommand(SoftwareAgregationsView);
+        }
     }
 }
