@@ -12,7 +12,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows;
 using rentaDor.Abstractions;
-using rentaDor.DataBase.Classes.Context;
 using rentaDor.Enumerators;
 using rentaDor.Model;
 using rentaDor.ViewModel;

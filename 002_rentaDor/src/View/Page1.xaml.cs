@@ -22,7 +22,7 @@ using rentaDor.Helpers;
 
 namespace rentaDor.View
 {
-    public partial class Page1 : Page
+    public partial class Page1 : System.Windows.Controls.Page
     {
         public Page1()
         {

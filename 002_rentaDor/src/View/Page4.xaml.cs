@@ -23,7 +23,7 @@ namespace rentaDor.View
   /// <summary>
   /// Interaction logic for Page4.xaml
   /// </summary>
-  public partial class Page4 : Page
+  public partial class Page4 : System.Windows.Controls.Page
   {
     public Page4()
     {

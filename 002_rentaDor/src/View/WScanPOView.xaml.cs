@@ -13,7 +13,6 @@ using System;
 using System.Windows.Automation.Peers;
 using rentaDor.Enumerators;
 using rentaDor.Helpers;
-using rentaDor.Models;
 
 namespace rentaDor.View
 {

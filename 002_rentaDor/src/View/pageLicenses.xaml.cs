@@ -20,7 +20,7 @@ using rentaDor.Helpers;
 
 namespace rentaDor.View
 {
-    public partial class pageLicenses : Page
+    public partial class pageLicenses : System.Windows.Controls.Page
     {
         public pageLicenses()
         {

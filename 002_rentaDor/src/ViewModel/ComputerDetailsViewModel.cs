@@ -27,6 +27,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Threading;
 using rentaDor.Data.Enumerators;
+using HardwareType = rentaDor.Data.Enumerators.HardwareType;
 using Telerik.Windows.Controls;
 using Yandex.Metrica;
 

@@ -21,7 +21,7 @@ using System.Windows.Input;
 using rentaDor.Data.Model;
 using rentaDor.Implementations.Exporting;
 using rentaDor.Helpers;
-using rentaDor.Helpers.Navigation;
+using static rentaDor.Helpers.Navigation;
 using rentaDor.Implementations.Scan;
 using rentaDor.Implementations.SaveLong;
 using rentaDor.Model;

@@ -17,11 +17,11 @@ namespace rentaDor.ViewModel
 {
 	internal class ScanPOViewModel : INotifyPropertyChanged
 	{
-		private rentaDor.Model.RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo> _computers;
+		private RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo> _computers;
 
 		private rentaDor.Model.ScanPOInfo _currentComputer;
 
-		public rentaDor.Model.RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo> Computers
+		public RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo> Computers
 		{
 			get
 			{
@@ -55,12 +55,12 @@ namespace rentaDor.ViewModel
 				list.Add(new rentaDor.Model.ScanPOInfo()
 				{
 					ComputerName = selectedComputer,
-					Programs = new rentaDor.Model.RangeEnabledObservableCollection<rentaDor.Model.Program>()
+					Programs = new RangeEnabledObservableCollection<rentaDor.Model.Program>()
 				});
 			}
 			// The whole list is built first and then added with a single InsertRange call, not one
 			// Add per computer.
-			this.Computers = new rentaDor.Model.RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo>();
+			this.Computers = new RangeEnabledObservableCollection<rentaDor.Model.ScanPOInfo>();
 			this.Computers.InsertRange(list);
 			// With no selected computers, a blank ScanPOInfo becomes the current item, so
 			// CurrentComputer is not null after construction. Otherwise the first computer is

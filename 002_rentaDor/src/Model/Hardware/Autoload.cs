@@ -40,41 +40,41 @@ namespace rentaDor.Model.Hardware
             WmiParameters = new Dictionary<string, HardwareWmiParameter>
             {
                 { "Caption", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "Caption", false) },
+                    (ParameterType.WmiString, "Caption", false) },
                 { "Description", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "Description", false) },
+                    (ParameterType.WmiString, "Description", false) },
                 { "DHCPEnabled", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiBoolean, "DHCPEnabled", false) },
+                    (ParameterType.WmiBoolean, "DHCPEnabled", false) },
                 { "DHCPLeaseExpires", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiDateTime, "DHCPLeaseExpires", false) },
+                    (ParameterType.WmiDateTime, "DHCPLeaseExpires", false) },
                 { "DHCPLeaseObtained", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiDateTime, "DHCPLeaseObtained", false) },
+                    (ParameterType.WmiDateTime, "DHCPLeaseObtained", false) },
                 { "DHCPServer", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "DHCPServer", false) },
+                    (ParameterType.WmiString, "DHCPServer", false) },
                 { "DNSDomain", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "DNSDomain", false) },
+                    (ParameterType.WmiString, "DNSDomain", false) },
                 {"Index", new HardwareWmiParameter
                     (ParameterType.WmiUInt32, "Index", "HardwareProperty_IndexNetworkAdapterConfiguration", false) },
                 {"InterfaceIndex", new HardwareWmiParameter
                     (ParameterType.WmiUInt32, "InterfaceIndex", "HardwareProperty_IndexInterface", false) }, 
                 { "IPConnectionMetric", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiUInt32, "IPConnectionMetric", false) },
+                    (ParameterType.WmiUInt32, "IPConnectionMetric", false) },
                 { "IPEnabled", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiBoolean, "IPEnabled", false) },
+                    (ParameterType.WmiBoolean, "IPEnabled", false) },
                 { "IPFilterSecurityEnabled", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiBoolean, "IPFilterSecurityEnabled", false) },
+                    (ParameterType.WmiBoolean, "IPFilterSecurityEnabled", false) },
                 { "IPPortSecurityEnabled", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiBoolean, "IPPortSecurityEnabled", false) },
+                    (ParameterType.WmiBoolean, "IPPortSecurityEnabled", false) },
                 { "MACAddress", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "MACAddress", false) },
+                    (ParameterType.WmiString, "MACAddress", false) },
                 {"ServiceName", new HardwareWmiParameter
                     (ParameterType.WmiString, "ServiceName", false) },
                 { "SettingID", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiString, "SettingID", false) },
+                    (ParameterType.WmiString, "SettingID", false) },
                 { "TcpipNetbiosOptions", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiUInt32Values, "TcpipNetbiosOptions", false) },
+                    (ParameterType.WmiUInt32Values, "TcpipNetbiosOptions", false) },
                 { "TcpWindowSize", new HardwareWmiParameter
-                    (HardwareWmiClass.ParameterType.WmiUInt16, "TcpWindowSize", false) }
+                    (ParameterType.WmiUInt16, "TcpWindowSize", false) }
             };
         }
 

@@ -11,7 +11,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using rentaDor.ViewModel;
 using Telerik.Windows.Controls;
-using rentaDor.Strings;
 
 namespace rentaDor.View.SettingsViews
 {

@@ -24,7 +24,7 @@ namespace rentaDor.ViewModel.Wizard
 
 		private ScanOperations.Abstractions.BaseClass.RangeEnabledObservableCollection<SoftwareLibrary> _addedProducts;
 
-		private Model.RangeEnabledObservableCollection<BaseDetailsDivisionModel> _divisions;
+		private RangeEnabledObservableCollection<BaseDetailsDivisionModel> _divisions;
 
 		private BaseDetailsDivisionModel _currentDivision;
 
@@ -46,7 +46,7 @@ namespace rentaDor.ViewModel.Wizard
 		/// collection itself in Load.
 		/// </summary>
 		public ScanOperations.Abstractions.BaseClass.RangeEnabledObservableCollection<SoftwareLibrary> AddedProducts { get => _addedProducts; set => _addedProducts = value; }
-		public Model.RangeEnabledObservableCollection<BaseDetailsDivisionModel> Divisions
+		public RangeEnabledObservableCollection<BaseDetailsDivisionModel> Divisions
 		{
 			get
 			{
@@ -98,7 +98,7 @@ namespace rentaDor.ViewModel.Wizard
 				PathWidth = 24
 			};
 
-			this.Divisions = new Model.RangeEnabledObservableCollection<BaseDetailsDivisionModel>()
+			this.Divisions = new RangeEnabledObservableCollection<BaseDetailsDivisionModel>()
 			{
 				new LicenseDetailsDivisionModel()
 				{

@@ -14,7 +14,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using ScanOperations.Common;
 using rentaDor.Data.Catalog;
 using rentaDor.Data.Model;
 using rentaDor.Enumerators;
@@ -176,7 +175,7 @@ namespace rentaDor.ViewModel.Details.LicenseDetails
             // already in AddedProducts.
             GetFilteredCollection();
 
-            var divisions = new rentaDor.Model.RangeEnabledObservableCollection<BaseDetailsDivisionModel>();
+            var divisions = new RangeEnabledObservableCollection<BaseDetailsDivisionModel>();
             var di = new LicenseDetailsDivisionModel()
             {
                 Id = 0,

@@ -5,7 +5,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
-namespace rentaDor.Model
+namespace ScanOperations.Abstractions.BaseClass
 {
     /// <summary>
     /// An Observable Collection that supports Range operations (targeted notifications)

@@ -1,0 +1,9 @@
+/*
+ * A division of the licence details page.
+ */
+namespace rentaDor.ViewModel.Details.LicenseDetails
+{
+    public class LicenseDetailsDivisionModel : BaseDetailsDivisionModel
+    {
+    }
+}
