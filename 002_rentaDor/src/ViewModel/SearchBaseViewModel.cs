@@ -13,6 +13,12 @@ namespace rentaDor.ViewModel
 {
     public class SearchBaseViewModel : BaseViewModel
     {
+        // Positions of the search actions in SearchActions: clear, search, open panel, cancel.
+        public const int POSITION_SEARCH_ACTION_CLEAR = 0;
+        public const int POSITION_SEARCH_ACTION_SEARCH = 1;
+        public const int POSITION_SEARCH_ACTION_OPENSEARCHPANEL = 2;
+        public const int POSITION_SEARCH_ACTION_CANCEL = 3;
+
         private static Visibility _localSearchPanelVis;
         private static RangeEnabledObservableCollection<BAction> _searchActions;
         public static Visibility LocalSearchPanelVis

@@ -78,7 +78,7 @@ namespace rentaDor.Helpers.Registry
             input["sSubKeyName"] = subKey;
             if (valueName != null)
                 input["sValueName"] = valueName;
-            var context = new ManagementNamedValueSet
+            var context = new ManagementNamedValueCollection
             {
                 { "__ProviderArchitecture", _architecture },
                 { "__RequiredArchitecture", true }

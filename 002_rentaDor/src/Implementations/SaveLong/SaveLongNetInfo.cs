@@ -80,7 +80,7 @@ namespace rentaDor.Implementations.SaveLong {
                           if (computer == null) {
                               // A new record gets blank text fields, AgentStatusId 0 and
                               // ComputerStatus 2.
-                              repository.ComputerOperations.CreateOrUpdateComputerByName(new Computer {
+                              repository.ComputerOperations.CreateOrUpdateComputerByName(new Data.Model.Computer {
                                   Name = itItem.ComputerName,
                                   ProcessorType = "",
                                   LastupdateAt = DateTime.Now,

@@ -354,6 +354,7 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
         string _ip12;
         string _ip13;
         string _scanNetStatusString;
+        string _name;
         static bool _mainBusyIndicatorEnabled;
         static String _mainBusyIndicatorContent;
         
