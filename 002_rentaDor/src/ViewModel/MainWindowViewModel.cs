@@ -881,37 +881,42 @@ namespace rentaDor.ViewModel
             // second. The time makes two queries for the same page differ when they are built at
             // different seconds.
             String query = "";
+            // The pages read the query by position, so the search text is escaped: "&", "#" or
+            // "+" in it would otherwise split or end the query.
+            var search = Uri.EscapeDataString(GlobalSearchString ?? "");
+            // Only a back step restores the search text and scroll offsets of the list pages.
+            IsHistoryStep = HistoryType == 1;
             switch (page.Index)
             {
                 case 1:
                     // Indexes 1, 2, 3 and 7 are list pages, and each takes its filter from its own
                     // view model when filter is -1. For example, NavigateToPage(page, -1) with
                     // ComputersViewModel.CurrentFilterIndex 2 yields "...&filter=2&date=...".
-                    query = page.Url + "?globalsearch=" + GlobalSearchString + "&filter=" + (filter == -1 ? ComputersViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?globalsearch=" + search + "&filter=" + (filter == -1 ? ComputersViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 2:
-                    query = page.Url + "?globalsearch=" + GlobalSearchString + "&filter=" + (filter == -1 ? ProgramsViewModel.CurrentFilterIndex : filter) + "&date="+ DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?globalsearch=" + search + "&filter=" + (filter == -1 ? ProgramsViewModel.CurrentFilterIndex : filter) + "&date="+ DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 3:
-                    query = page.Url + "?globalsearch=" + GlobalSearchString + "&filter=" + (filter == -1 ? LicensesViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?globalsearch=" + search + "&filter=" + (filter == -1 ? LicensesViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 7:
-                    query = page.Url + "?globalsearch=" + GlobalSearchString + "&filter=" + (filter == -1 ? ScanNetViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?globalsearch=" + search + "&filter=" + (filter == -1 ? ScanNetViewModel.CurrentFilterIndex : filter) + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 4:
                     // Indexes 4, 5 and 6 are detail pages. They pass the selected item from
                     // AdditionalInfo instead of a filter.
-                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + GlobalSearchString + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + search + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 5:
-                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + GlobalSearchString + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + search + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 case 6:
-                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + GlobalSearchString + "&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?item=" + page.AdditionalInfo + "&globalsearch=" + search + "&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
                 default:
                     // Any other page gets filter 0, whatever filter was passed.
-                    query = page.Url + "?globalsearch=" + GlobalSearchString + "&filter=0&date=" + DateTime.Now.ToString("hh:mm:ss");
+                    query = page.Url + "?globalsearch=" + search + "&filter=0&date=" + DateTime.Now.ToString("hh:mm:ss");
                     break;
             }
 
@@ -1015,7 +1020,7 @@ namespace rentaDor.ViewModel
             }
         }
         /// <summary>
-        /// Set at the start of each back step. It is not cleared anywhere in this file.
+        /// True while a back step navigates; NavigateToPage clears it for any other navigation.
         /// </summary>
         public static Boolean IsHistoryStep = false;
         /// <summary>
