@@ -1,8 +1,9 @@
 /*
- * Hosts the wizard page; its code only builds the XAML tree, and its Loaded handler is empty.
+ * Hosts the add-licence wizard; once loaded it shows a new WizardAddLicenseViewModel.
  */
 using System.Windows;
 using System.Windows.Controls;
+using rentaDor.ViewModel.Wizard;
 
 namespace rentaDor.View
 {
@@ -18,6 +19,7 @@ namespace rentaDor.View
 
     private void Page_Loaded(object sender, RoutedEventArgs e)
     {
+      DataContext = new WizardAddLicenseViewModel();
     }
   }
 }

@@ -1,9 +1,10 @@
 /*
- * Code-behind for the settings page with the divisions list; it only loads the XAML, and its
- * Loaded handler does nothing.
+ * Code-behind for the settings page with the divisions list; once loaded it shows a new
+ * MainSettingsViewModel.
  */
 using System.Windows;
 using rentaDor.ViewModel;
+using rentaDor.ViewModel.SettingsViewModels;
 using Microsoft.Win32;
 
 namespace rentaDor.View.SettingsViews
@@ -19,7 +20,7 @@ namespace rentaDor.View.SettingsViews
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {
-
+            DataContext = new MainSettingsViewModel();
         }
 
         #endregion
