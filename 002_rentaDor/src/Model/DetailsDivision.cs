@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace rentaDor.Model
 {
-    class DetailsDivision:IDetail, INotifyPropertyChanged
+    public class DetailsDivision:IDetail, INotifyPropertyChanged
     {
         private int _id;
         private string _title;
