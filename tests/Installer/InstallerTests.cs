@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
 using System.Xml.Linq;
 using Settings;
 using Settings.Enumerators;
@@ -97,12 +99,18 @@ namespace rentaDor.Tests
         {
             Install();
 
-            foreach (var file in new[] { "rentaDor.exe", "rentaDor.exe.config", "EntityFramework.dll", "Newtonsoft.Json.dll", "Uninstall.exe",
-                                         "ru/rentaDor.resources.dll", "ru-RU/rentaDor.Data.resources.dll", "en-US/rentaDor.resources.dll", "components/vcredist_x86.exe" })
+            foreach (var file in new[] { "rentaDor.exe", "rentaDor.exe.config", "EntityFramework.dll", "EntityFramework.SqlServer.dll", "DotNetZip.dll", "Newtonsoft.Json.dll", "Uninstall.exe",
+                                         "ru/rentaDor.resources.dll", "ru-RU/rentaDor.Data.resources.dll", "ru-RU/rentaDor.resources.dll", "en-US/rentaDor.resources.dll", "components/vcredist_x86.exe" })
             {
                 Assert.True(File.Exists(Installed(file)), file);
             }
             AssertSettingsDllIsTheBuiltOne();
+            Assert.Equal("3.0.0.0", FileVersionInfo.GetVersionInfo(Installed("rentaDor.exe")).FileVersion);
+            var english = Assembly.Load(File.ReadAllBytes(Installed("en-US/rentaDor.resources.dll")));
+            using (var texts = new ResourceSet(english.GetManifestResourceStream("rentaDor.Properties.Resources.en-US.resources")))
+            {
+                Assert.Equal("Save", texts.GetString("Control_Save"));
+            }
             var config = new XmlSerilization<SettingsClass>().Deserialize(Path.Combine(ProgramData, "config.xml"));
             Assert.Equal(Language.Ru, config.Language);
             Assert.Equal("-", config.LastTimeUpdate);

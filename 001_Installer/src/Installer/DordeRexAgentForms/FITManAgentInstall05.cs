@@ -1910,7 +1910,9 @@ namespace Installer.DordeRexAgentForms
                 IO.ExtractFileFromResources(ITMANONLINE + "components.vcredist_x86.exe", "vcredist_x86.exe", INSTALLPATH + "components\\");
 
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "DataBaseOperations.dll", "DataBaseOperations.dll", INSTALLPATH));
+                ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "DotNetZip.dll", "DotNetZip.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "EntityFramework.dll", "EntityFramework.dll", INSTALLPATH));
+                ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "EntityFramework.SqlServer.dll", "EntityFramework.SqlServer.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "Ionic.Zip.dll", "Ionic.Zip.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "rentaDor.Data.dll", "rentaDor.Data.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "rentaDor.exe", "rentaDor.exe", INSTALLPATH));
@@ -2248,7 +2250,9 @@ namespace Installer.DordeRexAgentForms
                 IO.ExtractFileFromResources(ITMANONLINE + "components.vcredist_x86.exe", "vcredist_x86.exe", INSTALLPATH + "components\\");
 
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "DataBaseOperations.dll", "DataBaseOperations.dll", INSTALLPATH));
+                ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "DotNetZip.dll", "DotNetZip.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "EntityFramework.dll", "EntityFramework.dll", INSTALLPATH));
+                ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "EntityFramework.SqlServer.dll", "EntityFramework.SqlServer.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "Ionic.Zip.dll", "Ionic.Zip.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "rentaDor.Data.dll", "rentaDor.Data.dll", INSTALLPATH));
                 ExtractionResult.Add(IO.ExtractFileFromResources(ITMANONLINE + "rentaDor.exe", "rentaDor.exe", INSTALLPATH));
