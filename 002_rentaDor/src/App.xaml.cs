@@ -103,6 +103,16 @@ namespace rentaDor
             base.OnStartup(e);
         }
 
+        /// <summary>
+        /// A password box can't be bound: each box of the database-creation form hands its text to
+        /// the SQL account in its Tag.
+        /// </summary>
+        private void AccountPasswordChanged(object sender, RoutedEventArgs e)
+        {
+            var box = (System.Windows.Controls.PasswordBox)sender;
+            ((rentaDor.Data.Model.SqlAuthenticationConnection)box.Tag).Password = box.Password;
+        }
+
         protected override void OnExit(ExitEventArgs e)
         {
             // Reports the exit to the counter started in OnStartup.

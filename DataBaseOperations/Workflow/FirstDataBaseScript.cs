@@ -45,7 +45,7 @@ namespace DataBaseOperations.Workflow
                 {
                     SqlServerScripts.Execute(master, SqlServerScripts.CreateDataBase, new SqlParameter("@name", dataBaseName));
                     using (var context = CreateContext(_creationConnectionString))
-                        CreateTables(context);
+                        InventModelSchema.CreateDatabaseObjects(context);
                 })
                 && Run(OperationStep.FillDictionaries, () =>
                 {
@@ -73,12 +73,6 @@ namespace DataBaseOperations.Workflow
                 SqlServerScripts.Execute(_creationConnectionString, SqlServerScripts.CreateWorkingAccount,
                     new SqlParameter("@login", account.Username), new SqlParameter("@password", account.Password));
             return _userConnectionString = connection.ConnectionString;
-        }
-
-        internal static void CreateTables(InventDataEntities context)
-        {
-            context.ExecuteStoreCommand(context.CreateDatabaseScript());
-            context.ExecuteStoreCommand(InventModelSchema.SoftwareAgregationsView);
         }
 
         /// <summary>

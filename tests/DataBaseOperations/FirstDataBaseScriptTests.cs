@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using DataBaseOperations.Helper.Enumerators;
 using DataBaseOperations.Workflow;
-using MySql.Data.MySqlClient;
 using rentaDor.Data.Implementation.Sqlite;
 using rentaDor.Data.Model;
 using Xunit;
@@ -16,31 +15,20 @@ namespace rentaDor.Tests
         public DataBaseOperationsFixture() : base("database_operations") { }
     }
 
-    // MySqlProviderServices builds its create scripts in shared state: no other fixture may build
-    // tables at the same time.
-    [CollectionDefinition(nameof(FirstDataBaseScriptTests), DisableParallelization = true)]
-    public class FirstDataBaseScriptCollection { }
-
-    [Collection(nameof(FirstDataBaseScriptTests))]
     public class FirstDataBaseScriptTests : IClassFixture<DataBaseOperationsFixture>
     {
         private readonly DataBaseOperationsFixture _database;
 
         public FirstDataBaseScriptTests(DataBaseOperationsFixture database) => _database = database;
 
+        // The structure step builds the tables as the fixture does (InventModelSchema.CreateDatabaseObjects);
+        // the check step refuses them until the dictionaries step, a Repository, has filled the lookup tables.
         [Fact]
-        public void StructureAndDictionariesStepsGiveADatabaseThatPassesTheCheck()
+        public void CheckPassesOnlyOnceTheDictionariesStepFilledTheLookupTables()
         {
-            using (var connection = new MySqlConnection(_database.ConnectionString.Replace("Database=" + _database.DatabaseName + ";", "")))
-            using (var command = new MySqlCommand($"DROP DATABASE {_database.DatabaseName}; CREATE DATABASE {_database.DatabaseName}", connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-
+            _database.CreateDatabase();
             using (var context = _database.CreateContext())
             {
-                FirstDataBaseScript.CreateTables(context);
                 Assert.Throws<InvalidOperationException>(() => FirstDataBaseScript.CheckDataBase(context));
 
                 new Repository(context);

@@ -12,7 +12,7 @@ namespace rentaDor.Model
         /// <param name="nominative">Существительное в именительном падеже</param>
         /// <param name="singular">Существительное в родительном падеже единственного числа</param>
         /// <param name="plural">Существительное в родительном падеже множественного числа</param>
-        public static string Decline(this int num, string nominative, string singular, string plural)
+        public static string Decline(this int num, string nominative, string plural, string singular)
         {
             // When the last two digits are 11 to 19, the plural form is always used: for 112, 112
             // % 100 is 12 and 12 / 10 is 1, so plural is returned.

@@ -1284,7 +1284,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Создание БД.
+        ///   Looks up a localized string similar to 200.
         /// </summary>
         internal static string DataBase_CreateFirstColumnWidth {
             get {

@@ -105,10 +105,6 @@ namespace rentaDor.ViewModel
                     }
                 }
             });
-            // The card's word form is declined from totalSofts, counted with an empty search and
-            // filter 0, while the number shown on the card is FilterResult[0]. The two values come
-            // from different calls.
-            int totalSofts = repository.SoftwareInstallationOperations.CountSoftWithFilterSearch("", 0);
             // The search string is cleared before CalculateFilter so that FilterResult is computed
             // over all records. Index 0 is read as the card total, and indices 1 and 2 as the two
             // tiles below.
@@ -120,7 +116,7 @@ namespace rentaDor.ViewModel
                 Caption = Resources.DashBoard_TitleSoftware,
                 AdditionalInfo = $"{Resources.DashBoard_LastInventorised}: {repository.ComputerOperations.GetLastInventoryTime()}",
                 TotalItemsCount = repository.SoftwareInstallationOperations.FileOperation.FilterResult[0],
-                TotalItemsCountCaption = totalSofts.Decline(
+                TotalItemsCountCaption = repository.SoftwareInstallationOperations.FileOperation.FilterResult[0].Decline(
                     Resources.DeclineData_Software, Resources.DeclineData_Softwares, Resources.DeclineData_Softwares2),
                 SelectedItemIndex = -1,
                 TilesCollection = new RangeEnabledObservableCollection<TileItem>
@@ -183,8 +179,8 @@ namespace rentaDor.ViewModel
 
 
         /// <summary>
-        /// Codes 0, 1 and 2 come from picking a card, and 100, 101 and 201 are accepted as
-        /// alternates for the same cards. Any other value falls through the switch and nothing
+        /// Codes 0, 1 and 2 come from picking a card, and 100, 101 and 102 from picking a tile in
+        /// the same cards. Any other value falls through the switch and nothing
         /// happens. The page opened is always AllPages at the card index plus one. It gets
         /// SelectedItemIndex + 1, so "no tile" (-1) becomes 0 and the first tile becomes 1.
         /// </summary>
@@ -214,7 +210,7 @@ namespace rentaDor.ViewModel
                     MainWindowViewModel.NavigateToPage(page, DashBoardCollection[1].SelectedItemIndex + 1);
                     break;
                 case 2:
-                case 201:
+                case 102:
                     MainWindowViewModel.CurrentIndex = 2;
                     if (Convert.ToInt32(par) == 2 && DashBoardCollection[2].SelectedItemIndex != -1) return;
                     page = MainWindowViewModel.AllPages[3];
