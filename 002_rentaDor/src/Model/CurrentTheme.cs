@@ -113,6 +113,9 @@ namespace rentaDor.Model
             TileImageStatusOkDefault = ThemeColors[themeId].TileImageStatusOkDefault;
             TileImageStatusOkFocused = ThemeColors[themeId].TileImageStatusOkFocused;
             TileImageStatusOkSelected = ThemeColors[themeId].TileImageStatusOkSelected;
+            TileImageStatusErrorDefault = ThemeColors[themeId].TileImageStatusErrorDefault;
+            TileImageStatusErrorFocused = ThemeColors[themeId].TileImageStatusErrorFocused;
+            TileImageStatusErrorSelected = ThemeColors[themeId].TileImageStatusErrorSelected;
             //Таблица
             TableForegroundStatusDefault = ThemeColors[themeId].TableForegroundStatusDefault;
             TableForegroundStatusOk = ThemeColors[themeId].TableForegroundStatusOk;
@@ -155,6 +158,9 @@ namespace rentaDor.Model
                 TileImageStatusOkDefault = "StatusOkDefault.png", //иконка компьютера по умолчанию со статусом Ok
                 TileImageStatusOkFocused = "StatusOkFocused.png", //иконка компьютера по умолчанию со статусом Ok
                 TileImageStatusOkSelected = "StatusOkSelected.png", //иконка компьютера по умолчанию со статусом Ok
+                TileImageStatusErrorDefault = "StatusErrorDefault.png",
+                TileImageStatusErrorFocused = "StatusErrorFocused.png",
+                TileImageStatusErrorSelected = "StatusErrorSelected.png",
                  //Таблица
                 TableForegroundStatusDefault = "#797979", //цвет текста в таблице со статусом Default
                 TableForegroundStatusOk = "#0793dc", //цвет текста в таблице со статусом Ok

@@ -4461,7 +4461,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Доступ к компьютерам есть.
+        ///   Looks up a localized string similar to Доступ к компьютерам есть: {0}.
         /// </summary>
         internal static string Message_Allowed {
             get {
@@ -4479,7 +4479,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Проверка доступа к компьютерам.
+        ///   Looks up a localized string similar to Проверка доступа к компьютерам: {0} из {1}.
         /// </summary>
         internal static string Message_CheckForAllow {
             get {
@@ -4552,7 +4552,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Определены следующие IP адреса.
+        ///   Looks up a localized string similar to Определены следующие IP адреса: {0}.
         /// </summary>
         internal static string Message_Definitioned {
             get {
@@ -4561,7 +4561,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Определение IP адресов для диапазона.
+        ///   Looks up a localized string similar to Определение IP адресов для диапазона: {0} из {1}.
         /// </summary>
         internal static string Message_DefinitionNetNames {
             get {
@@ -4669,7 +4669,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Инвентаизация.
+        ///   Looks up a localized string similar to Инвентаизация: {0}.
         /// </summary>
         internal static string Message_Inventorisation {
             get {
@@ -4759,7 +4759,7 @@ namespace rentaDor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Сканирование сети завершено.
+        ///   Looks up a localized string similar to Сканирование сети завершено: {0}.
         /// </summary>
         internal static string Message_ScanComplated {
             get {

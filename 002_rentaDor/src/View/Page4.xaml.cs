@@ -190,14 +190,21 @@ namespace rentaDor.View
       // The sort args are kept in a static field that Unload sets back to null.
       ScanNetViewModel.DataCollectionSortingEventArgs = e;
     }
+    /// <summary>
+    /// Key-up in an octet box of the TCP panel: the point key and the arrows move between the boxes.
+    /// </summary>
     void TextOctetDecimalArrows_PreviewKeyUp(object sender, KeyEventArgs e)
     {
-
+      InputController.OctetControl(sender, e);
     }
 
+    /// <summary>
+    /// Leaving an octet box leaves a plain number in it: digits only, at most 255, blank as 0.
+    /// </summary>
     private void TextOctet1_LostFocus(object sender, RoutedEventArgs e)
     {
-
+      var octet = RegexExt.CheckIpOctet(sender);
+      ((TextBox)sender).Text = octet == "" ? "0" : int.Parse(octet).ToString();
     }
   }
 }

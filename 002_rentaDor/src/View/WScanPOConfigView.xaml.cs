@@ -3,6 +3,7 @@
  * window in the application's window list.
  */
 using System.Windows;
+using System.Windows.Controls;
 using rentaDor.ViewModel;
 using Telerik.Windows.Controls;
 
@@ -20,6 +21,14 @@ namespace rentaDor.View
         private void WScanPOConfig_Closed(object sender, WindowClosedEventArgs e)
         {
             Application.Current.Windows[0].Focus();
+        }
+
+        /// <summary>
+        /// A PasswordBox's password can't be bound, so each change is handed to the view model.
+        /// </summary>
+        private void Password_Changed(object sender, RoutedEventArgs e)
+        {
+            ((WScanPOConfigViewModel)DataContext).Password = ((PasswordBox)sender).Password;
         }
 
         #endregion

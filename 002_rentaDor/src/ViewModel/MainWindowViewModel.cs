@@ -352,7 +352,7 @@ namespace rentaDor.ViewModel
         public static String ScanSoftwarePassword { get; set; }
         public static String ScanSoftwareDomainName { get; set; }
         /// <summary>
-        /// Set by ScanNetCancel and cleared at start-up.
+        /// Set by either ScanNetCancel (this one or the TCP panel's) and cleared when a scan starts.
         /// </summary>
         public static Boolean ScanNetCancelFlag { get; set; }
 
@@ -1234,12 +1234,13 @@ namespace rentaDor.ViewModel
                 })));
         }
         /// <summary>
-        /// Sets the cancel flag and swaps the cancel elements: BScanNetCancelVis is collapsed and
-        /// TScanNetCancelVis is shown.
+        /// Sets the cancel flag, stops the running network scan and swaps the cancel elements:
+        /// BScanNetCancelVis is collapsed and TScanNetCancelVis is shown.
         /// </summary>
         public void ScanNetCancel()
         {
             ScanNetCancelFlag = true;
+            ScanNetSettings?.EndScanAction?.Invoke();
             BScanNetCancelVis = Visibility.Collapsed;
             TScanNetCancelVis = Visibility.Visible;
         }

@@ -1114,14 +1114,14 @@ namespace rentaDor.ViewModel
                         if (!item.IsSelected) item.IsSelected = true;
                     }
                     break;
-                // Index 100, the first selection button, sets its hover background and then marks
-                // every scanned item as selected.
+                // Index 100, the first selection button (cancel selection), sets its hover background
+                // and then clears the selection of every scanned item.
                 case 100:
                     SelectionActions[Convert.ToInt32(par) - 100].Background =
                         SelectionActions[Convert.ToInt32(par) - 100].BackgroundFocus;
                     foreach (var item in DataCollection)
                     {
-                        if (!item.IsSelected) item.IsSelected = true;
+                        if (item.IsSelected) item.IsSelected = false;
                     }
                     break;
                 // The second button acts as a toggle whose state is carried by its icon.
@@ -1311,9 +1311,10 @@ namespace rentaDor.ViewModel
         /// </summary>
         public void ScanNetRun()
         {
-            // Resets the chosen Filter object to All; CurrentFilterIndex is not updated by this
-            // assignment.
+            // Resets the filter to All, and the cancel flag of the previous scan.
             CurrentFilter = FiltersCollection[0];
+            CurrentFilterIndex = 0;
+            MainWindowViewModel.ScanNetCancelFlag = false;
 
             SearchActions[2].Vis = Visibility.Visible;
             SearchActions[3].Vis = Visibility.Collapsed;
@@ -1873,7 +1874,7 @@ namespace rentaDor.ViewModel
         /// </summary>
         private bool CheckDataItemForFilter(ScanNetInfo scanNetInfo)
         {
-            var isFilter = false;
+            var isFilter = true;
             var computers = repository.ComputerOperations.Computers;
 
             if (scanNetInfo != null)
@@ -1888,18 +1889,15 @@ namespace rentaDor.ViewModel
                             scanNetInfo.BDStatus.ToLower().Contains(GlobalSearchString.ToLower());
             }
 
-            // Index 1 keeps computers found in the database, 2 keeps those not in it, and any
-            // other index keeps everything.
+            // Of the items the search keeps, index 1 keeps computers found in the database, 2 keeps
+            // those not in it, and any other index keeps them all.
             switch (CurrentFilterIndex)
             {
                 case 1:
-                    isFilter = scanNetInfo.BDStatus == Resources.Message_Yes;
+                    isFilter = isFilter && scanNetInfo.BDStatus == Resources.Message_Yes;
                     break;
                 case 2:
-                    isFilter = scanNetInfo.BDStatus == Resources.Message_No;
-                    break;
-                default:
-                    isFilter = true;
+                    isFilter = isFilter && scanNetInfo.BDStatus == Resources.Message_No;
                     break;
             }
             

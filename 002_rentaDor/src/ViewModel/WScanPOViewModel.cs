@@ -269,9 +269,13 @@ namespace rentaDor.ViewModel
                 result.UserDomainName = GetQueryElement(oReturn, "Domain");
             }
 
-            // GetMacAddress takes no computer argument; its value is stored whichever machine is
-            // being scanned.
-            result.MACAddress = GetMacAddress();
+            // GetMacAddress reads this machine's interfaces; a remote computer's MAC comes from its
+            // first IP-enabled adapter over the same connection, in the same form (hex digits).
+            result.MACAddress = thislocalpc ? GetMacAddress() : "";
+            if (!thislocalpc)
+                foreach (ManagementObject oReturn in new ManagementObjectSearcher(oMs, new ObjectQuery("SELECT * FROM Win32_NetworkAdapterConfiguration WHERE IPEnabled = TRUE")).Get())
+                    if (result.MACAddress == "")
+                        result.MACAddress = GetQueryElement(oReturn, "MACAddress").Replace(":", "");
 
             // OSBits and MACAddress are left out of this check, so a filled MAC address alone does
             // not count as data. When all ten listed fields are empty, the caller gets only the

@@ -11,6 +11,7 @@
 using rentaDor.Data;
 using rentaDor.Model;
 using rentaDor.ViewModel;
+using rentaDor.ViewModel.ScanNetSettingsPanel;
 using ScanOperations.Abstractions.BaseClass;
 using Settings.Helpers;
 using System;
@@ -417,7 +418,7 @@ namespace rentaDor.Implementations.Scan
 
                     try
                     {
-                        p.SendAsync(stringAddressList[index], timeOut, bufc, ttloptions);
+                        p.SendAsync(stringAddressList[index], timeOut, bufc, ttloptions, null);
                     }
                     catch (Exception)
                     {
@@ -549,9 +550,9 @@ namespace rentaDor.Implementations.Scan
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {       
                 if (ScanNetType == 0)
-                    MainWindowViewModel.MainBusyIndicatorContent = Properties.Resources.ScanData_Checked;
+                    TcpSettingsViewModel.MainBusyIndicatorContent = Properties.Resources.ScanData_Checked;
                 else if (ScanNetType == 1)
-                    MainWindowViewModel.MainBusyIndicatorContent = string.Format("{0}\n{1}",
+                    TcpSettingsViewModel.MainBusyIndicatorContent = string.Format("{0}\n{1}",
                         string.Format(Properties.Resources.Message_DefinitionNetNames, result, totalcount),
                         string.Format(Properties.Resources.Message_Definitioned, resultsuccess));
             }

@@ -32,6 +32,7 @@ namespace rentaDor.Model.Hardware
                 { "DeviceID" , new HardwareWmiParameter(ParameterType.WmiString, "DeviceID",false) },
                 { "Name" , new HardwareWmiParameter(ParameterType.WmiString, "Name",false) },             
                 { "PowerManagementSupported" , new HardwareWmiParameter(ParameterType.WmiBoolean, "PowerManagementSupported",false) },
+                { "ProtocolSupported" , new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues, "ProtocolSupported",false) },
                 { "Status" , new HardwareWmiParameter(ParameterType.WmiString, "Status",true) },
                 { "StatusInfo" , new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues, "StatusInfo",false) },
             };

@@ -451,12 +451,14 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
         #endregion
 
         /// <summary>
-        /// The callback runs first. Then the cancel button is hidden and TScanNetCancelVis is
-        /// shown; both are static, so every instance sees the change.
+        /// The callback runs first and the cancel flag the result dialogs read is set. Then the
+        /// cancel button is hidden and TScanNetCancelVis is shown; both are static, so every
+        /// instance sees the change.
         /// </summary>
         public void ScanNetCancel()
         {
             EndScanAction?.Invoke();
+            MainWindowViewModel.ScanNetCancelFlag = true;
             BScanNetCancelVis = Visibility.Collapsed;
             TScanNetCancelVis = Visibility.Visible;
         }
