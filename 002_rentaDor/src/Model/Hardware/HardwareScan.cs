@@ -177,8 +177,11 @@ namespace rentaDor.Model.Hardware
 						// and the two are paired by position. With ValueMap {"1","2","3"} and
 						// Values {"Other","Unknown"}, only 1→Other and 2→Unknown are added,
 						// because pairing stops at the shorter list.
+						// The properties declared as WmiArrayUInt16ValueMapAndValues (StatusInfo,
+						// ProtocolSupported) hold one code in WMI and are read the same way.
 						case ParameterType.WmiUInt16ValueMapAndValues:
 						case ParameterType.WmiUInt32ValueMapAndValues:
+						case ParameterType.WmiArrayUInt16ValueMapAndValues:
 							managementClass.Options.UseAmendedQualifiers = true;
 							foreach (PropertyData property in managementClass.Properties)
 							{
@@ -218,7 +221,7 @@ namespace rentaDor.Model.Hardware
 								// A code found in the table returns its label.
 								if (dictionary.ContainsKey(q[parname].ToString()))
 								{
-									str = dictionary[Convert.ToInt16(q[parname]).ToString()];
+									str = dictionary[q[parname].ToString()];
 									break;
 								}
 								// A code missing from the map, for example a value of 5 when only
@@ -369,11 +372,11 @@ namespace rentaDor.Model.Hardware
 				{
 					managementObjectSearcher = new ManagementObjectSearcher(query);
 				}
-				// Get runs before the try block below, so an error it raises goes to the caller
-				// instead of being swallowed.
-				ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 				try
 				{
+					// A kind the computer can't answer for gives no records; the other kinds are
+					// still read.
+					ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 					if (objectCollection != null)
 					{
 						foreach (ManagementObject q in objectCollection)
