@@ -25,6 +25,21 @@ namespace Settings
         public bool ChecksUpdate { get; set; }
 
         /// <summary>
+        /// Address of the portal that "export to portal" sends computers to.
+        /// </summary>
+        public string PortalAddress { get; set; } = "https://app.portal.example";
+
+        /// <summary>
+        /// Address of the update server.
+        /// </summary>
+        public string UpdateAddress { get; set; } = "http://updates.example";
+
+        /// <summary>
+        /// The account signed in to the portal, null when none is.
+        /// </summary>
+        public string Account { get; set; }
+
+        /// <summary>
         /// The selected item of the language list; rebuilt from Language, not saved.
         /// </summary>
         [XmlIgnore]

@@ -26,6 +26,7 @@ namespace rentaDor.Tests
             {
                 Language = Language.En, LastTimeUpdate = "01.02.2026 10:11:12", ChecksUpdate = true,
                 ConnectionString = "Server=.;Database=Inv", F1 = Base64Converter.EncodingTo64(activation),
+                PortalAddress = "http://127.0.0.1:8080", UpdateAddress = "http://127.0.0.1:8081", Account = "user@example.org",
                 CurrentLanguage = new NamedStringIdentityItem { StringId = "en-US" }
             }, path);
 
@@ -37,6 +38,7 @@ namespace rentaDor.Tests
             Assert.Equal("Server=.;Database=Inv", read.ConnectionString);
             Assert.Equal(activation, Base64Converter.DecodeFrom64(read.F1));
             Assert.Null(read.CurrentLanguage);
+            Assert.Equal(new[] { "http://127.0.0.1:8080", "http://127.0.0.1:8081", "user@example.org" }, new[] { read.PortalAddress, read.UpdateAddress, read.Account });
         }
 
         [Fact]
@@ -50,6 +52,7 @@ namespace rentaDor.Tests
             {
                 Assert.Equal(Language.Ru, read.Language);
                 Assert.Equal("-", read.LastTimeUpdate);
+                Assert.Equal(new[] { "https://app.portal.example", "http://updates.example", null }, new[] { read.PortalAddress, read.UpdateAddress, read.Account });
             }
         }
 

@@ -1,10 +1,15 @@
 /*
- * Signs in (isLogin) or registers with the user's name, e-mail, phone and password. No sign-in
- * service is known to the program yet, so every attempt is refused and no sign-in is stored.
+ * Signs in (isLogin) or registers with the user's name, e-mail, phone and password through the
+ * portal's sign-in service, and stores the account it gives in the settings (config.xml): a stored
+ * account is a sign-in. The service refuses by throwing.
  */
 using System;
 using rentaDor.Abstractions;
 using rentaDor.Model;
+using rentaDor.ViewModel;
+using Settings;
+using Settings.Helpers;
+using SignInService;
 
 namespace rentaDor.Helpers
 {
@@ -19,12 +24,16 @@ namespace rentaDor.Helpers
 
         public void AuthorisationWork(RegistrationData data)
         {
-            throw new InvalidOperationException(_isLogin ? "No sign-in service is set." : "No registration service is set.");
+            var service = new PortalAccounts();
+            MainWindowViewModel.Settings.Account = _isLogin
+                ? service.SignIn(string.IsNullOrEmpty(data.UserName) ? data.Email : data.UserName, data.Password)
+                : service.Register(data.UserName, data.Email, data.Phone, data.Password);
+            new XmlSerilization<SettingsClass>().Serialize(MainWindowViewModel.Settings, BaseViewModel.Programdatapath() + "config.xml");
         }
 
         public bool IsAuthorisation()
         {
-            return false;
+            return !string.IsNullOrEmpty(MainWindowViewModel.Settings.Account);
         }
     }
 }

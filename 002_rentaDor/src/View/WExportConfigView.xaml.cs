@@ -1,5 +1,6 @@
 /*
- * Code-behind for the export settings window, which only loads its XAML layout.
+ * Code-behind for the export settings window: it hands the password box's text, which can't be
+ * bound, to the view model.
  */
 using System.Windows;
 using System.Windows.Controls;
@@ -13,6 +14,11 @@ namespace rentaDor.View
         public WExportConfigView()
         {
             InitializeComponent();
+        }
+
+        private void PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((WExportConfigViewModel)DataContext).Password = ((PasswordBox)sender).Password;
         }
     }
 }

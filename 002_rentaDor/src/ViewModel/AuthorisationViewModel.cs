@@ -57,6 +57,8 @@ namespace rentaDor.ViewModel
             // The hover commands expect the parameter text "Auth" or any text containing "Regist".
             CommandMouseEnter = new Command(ActionMouseEnter);
             CommandMouseLeave = new Command(ActionMouseLeave);
+            AuthorisationData = new RegistrationData();
+            Registration = new RegistrationData();
 
             // По умолчанию вкладка авторизации заполненная
             CommandShowAuthorization.Execute(true);
@@ -233,19 +235,18 @@ namespace rentaDor.ViewModel
         public Action CloseAction { get; set; }
 
         /// <summary>
-        /// The parameter's text is checked for "Login", and the negated result is the flag given to
-        /// the Registration worker. AuthorisationData and Registration must be set by the view
-        /// before the command runs. A null item, Email or Password throws before the try block.
+        /// The parameter's text is checked for "Login", and the result is the flag given to the
+        /// Registration worker. The data of the active tab needs an e-mail and a password.
         /// </summary>
         private void Authorisation(object obj)
         {
-            bool isLogin = !(obj.ToString().Contains("Login"));
+            bool isLogin = obj.ToString().Contains("Login");
             var item = IsAutorization ? AuthorisationData : Registration;
             IRegistrationWork<RegistrationData> worker = new Registration(isLogin);
 
             // Example: an empty Email with ErrorValidationAction set calls that action and returns
             // without contacting the worker.
-            if (item.Email.Length == 0 || item.Password.Length == 0)
+            if (string.IsNullOrEmpty(item.Email) || string.IsNullOrEmpty(item.Password))
             {
                 if (ErrorValidationAction != null)
                 {
@@ -254,6 +255,7 @@ namespace rentaDor.ViewModel
                 }
 
                 ShowMessage();
+                return;
             }
 
             // Any exception from AuthorisationWork counts as a failed attempt: ResultMessage

@@ -1517,6 +1517,7 @@ namespace rentaDor.ViewModel
             var listArgs = (List<string>)e.Argument;
             var userEmail = listArgs[0];
             var password = listArgs[1];
+            e.Result = userEmail;
 
             foreach (var computer in DataCollection.Where(pc => pc.IsSelected))
             {
@@ -1543,7 +1544,7 @@ namespace rentaDor.ViewModel
                         // Calls PostStr with the computer name, the agent_authorization action and
                         // the email as a form pair. A non-empty reply is saved as the computer's
                         // key together with its id and the account id.
-                        key = upload.PostStr("https://app.portal.example/agent-server", computer.Name, "agent_authorization", "email=" + userEmail);
+                        key = upload.PostStr(MainWindowViewModel.Settings.PortalAddress + "/agent-server", computer.Name, "agent_authorization", "email=" + userEmail);
                         if (!string.IsNullOrEmpty(key))
                         {
                             repository.ComputerAccountOperations.CreateComputerAccount(new rentaDor.Data.Model.ComputerAccount
@@ -1619,15 +1620,15 @@ namespace rentaDor.ViewModel
                         // key.
                         var temp1 = upload.CreateData(Programdatapath());
 
-                        upload.PostFile("https://app.portal.example/agent_server/index.php?action=container", key, "inventory_zip_upload");
+                        upload.PostFile(MainWindowViewModel.Settings.PortalAddress + "/agent_server/index.php?action=container", key, "inventory_zip_upload");
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Raised on the UI thread that started the worker. It clears the busy indicator and always
-        /// shows the completion alert, whether or not e.Error is set.
+        /// Raised on the UI thread that started the worker. It clears the busy indicator and shows
+        /// the completion alert with the account's e-mail, or the error that ended the upload.
         /// </summary>
         private void _workerExport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -1637,7 +1638,7 @@ namespace rentaDor.ViewModel
                 Owner = Application.Current.MainWindow,
                 DialogStartupLocation = WindowStartupLocation.CenterOwner,
                 Header = Properties.Resources.Message_ExportToPortalTitle,
-                Content = new ContentPresenter {   Content = Properties.Resources.Message_ExportToPortalCompleted}
+                Content = new ContentPresenter {   Content = e.Error != null ? e.Error.Message : Properties.Resources.Message_ExportToPortalCompleted.Replace("$login$", (string)e.Result)}
             }); 
         }
 

@@ -439,6 +439,11 @@ namespace rentaDor.ViewModel
             set { _commandAuthorization = value; }
         }
 
+        /// <summary>
+        /// Opens the authorisation window (AuthorisationShow).
+        /// </summary>
+        public ICommand CommandAuthorisationShow { get; set; }
+
         private ICommand _commandAuthorizationEnd;
         private ICommand _commandPageChanged;
         public ICommand CommandPageChanged
@@ -610,6 +615,7 @@ namespace rentaDor.ViewModel
             // Opens the purchase page in the default browser through the shell.
             CommandBuy = new Command((o => Process.Start(new ProcessStartInfo("http://allsoft.ru/software/business-managemet-crm-erp/pc-audit/dorderex-inventory/"))));
             CommandAuthorization = new Command(arg => RegistrationStart());
+            CommandAuthorisationShow = new Command(AuthorisationShow);
 
             CommandBreadCrumsMouseUp = new Command(BreadCrumsMouseUp);
             CommandCurrentDivisionChanged = new Command(arg => CurrentDivisionChanged());
@@ -1117,14 +1123,14 @@ namespace rentaDor.ViewModel
         }
 
         /// <summary>
-        /// Opens the authorisation window modally. The local variable is separate from the auth
-        /// field that auth_Closed clears.
+        /// Opens the authorisation window modally; auth_Closed refreshes the authorisation state
+        /// and clears the field.
         /// </summary>
         private void AuthorisationShow(Object par)
         {
-            var auth = new Authorisation();
-            auth.ShowDialog();
+            auth = new Authorisation();
             auth.Closed += new System.EventHandler<WindowClosedEventArgs>(auth_Closed);
+            auth.ShowDialog();
         }
 
         /// <summary>

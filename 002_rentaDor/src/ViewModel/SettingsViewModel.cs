@@ -391,13 +391,13 @@ namespace rentaDor.ViewModel
                         UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}.";
                         UpdateButtonCaption = _updateButtonCheck;
                         UpdateButtonEnabled = false;
-                        CheckUpdate("http://updates.example/index.php/+/basedModules/InventoryProCurrentVersion");
+                        CheckUpdate(MainSettings.UpdateAddress + "/index.php/+/basedModules/InventoryProCurrentVersion");
                         break;
                     }
                 case UpdateStatus.CheckError:
                     {
                         UpdateButtonEnabled = false;
-                        CheckUpdate("http://updates.example/index.php/+/basedModules/InventoryProCurrentVersion");
+                        CheckUpdate(MainSettings.UpdateAddress + "/index.php/+/basedModules/InventoryProCurrentVersion");
                         break;
                     }
                 case UpdateStatus.Load:
@@ -406,7 +406,7 @@ namespace rentaDor.ViewModel
                         UpdateButtonCaption = $"0 {_updateButtonLoaded}";
                         UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updateLoading}";
                         CurrentUpdateStatus = UpdateStatus.Loading;
-                        GetUpdate("http://updates.example/index.php/+/basedModules/InventoryProUpdate");
+                        GetUpdate(MainSettings.UpdateAddress + "/index.php/+/basedModules/InventoryProUpdate");
                         break;
                     }
                 case UpdateStatus.Loading:
@@ -423,50 +423,34 @@ namespace rentaDor.ViewModel
 
         public void CheckUpdate(string url)
         {
-            using (WebClient webClient = new WebClient())
+            MainSettings.LastTimeUpdate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
+            UpdateStatusDescription = _updateChecking;
+            CurrentUpdateStatus = UpdateCheck.GetStatus(url, AppVersion, out var strVersionUpdate);
+
+            if (CurrentUpdateStatus == UpdateStatus.Check)
             {
-                MainSettings.LastTimeUpdate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
-                CredentialCache credentials = new CredentialCache();
-                Uri uri = new Uri(url, UriKind.Absolute);
-                UpdateStatusDescription = _updateChecking;
-                string strVersionUpdate = AppVersion;
-
-                try
-                {
-                    strVersionUpdate = webClient.DownloadString(url);
-                    var localVersion = Version.Parse(AppVersion);
-                    var serverVersion = Version.Parse(strVersionUpdate);
-
-                    if (!(serverVersion > localVersion))
-                    {
-                        CurrentUpdateStatus = UpdateStatus.Check;
-                        UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_noUpdatesAvailable}";
-                        UpdateButtonCaption = _updateButtonCheck;
-                        UpdateButtonEnabled = true;
-                        SettingsButtonImage = _imDefault;
-                        SettingsButtonToolTip = string.Empty;
-                    }
-                    else
-                    {
-                        UpdateImButtonVis = Visibility.Visible;
-                        CurrentUpdateStatus = UpdateStatus.Load;
-                        UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updatesAvailable} {strVersionUpdate}";
-                        UpdateButtonCaption = _updateButtonLoad;
-                        UpdateButtonEnabled = true;
-                        SettingsButtonImage = _imNewEvent;
-                        SettingsButtonToolTip = $"{_updatesAvailable} {strVersionUpdate}.";
-                    }
-                }
-                catch (Exception ex)
-                {
-                    CurrentUpdateStatus = UpdateStatus.CheckError;
-                    UpdateButtonCaption = _updateButtonCheck;
-                    UpdateButtonEnabled = true;
-                    UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updateCheckError}";
-                    SettingsButtonImage = _imWarning;
-                    SettingsButtonToolTip = $"{_updateCheckError}";
-
-                }
+                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_noUpdatesAvailable}";
+                UpdateButtonCaption = _updateButtonCheck;
+                UpdateButtonEnabled = true;
+                SettingsButtonImage = _imDefault;
+                SettingsButtonToolTip = string.Empty;
+            }
+            else if (CurrentUpdateStatus == UpdateStatus.Load)
+            {
+                UpdateImButtonVis = Visibility.Visible;
+                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updatesAvailable} {strVersionUpdate}";
+                UpdateButtonCaption = _updateButtonLoad;
+                UpdateButtonEnabled = true;
+                SettingsButtonImage = _imNewEvent;
+                SettingsButtonToolTip = $"{_updatesAvailable} {strVersionUpdate}.";
+            }
+            else
+            {
+                UpdateButtonCaption = _updateButtonCheck;
+                UpdateButtonEnabled = true;
+                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updateCheckError}";
+                SettingsButtonImage = _imWarning;
+                SettingsButtonToolTip = $"{_updateCheckError}";
             }
         }
 
@@ -571,7 +555,8 @@ namespace rentaDor.ViewModel
                     CurrentUpdateStatus = UpdateStatus.Load;
                     return;
                 }
-                using (WebClient wc = new WebClient())
+                // The client is disposed when the download has ended (OnDownloadFileCompleted).
+                WebClient wc = new WebClient();
                 {
                     CredentialCache credentials = new CredentialCache();
                     Uri uri = new Uri(url, UriKind.Absolute);
@@ -595,6 +580,7 @@ namespace rentaDor.ViewModel
 
         void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             try
             {
                 if (e.Error != null)

@@ -38,8 +38,11 @@ namespace rentaDor.ViewModel.SettingsViewModels
         void InitializeViewModel()
         {
             
+            Name = Properties.Resources.MainSettingsData_LegalEntityCatalogHeader;
             CommandAddItem = new Command(o => AddItem());
             CommandEditItem = new Command(o => EditItem());
+            CommandDeleteItem = new Command(o => DeleteItem());
+            CommandRestoreItem = new Command(o => RestoreItem());
 
             Items = new RangeEnabledObservableCollection<TempCatalogModel>();
             Items.InsertRange(GetItems());
@@ -74,6 +77,8 @@ namespace rentaDor.ViewModel.SettingsViewModels
         
         public System.Windows.Input.ICommand CommandAddItem { get; set; }
         public System.Windows.Input.ICommand CommandEditItem { get; set; }
+        public System.Windows.Input.ICommand CommandDeleteItem { get; set; }
+        public System.Windows.Input.ICommand CommandRestoreItem { get; set; }
         public void DeleteItem()
         {
             ConfirmNotificationViewModel confirmNotificationViewModel = new ConfirmNotificationViewModel()
@@ -95,6 +100,7 @@ namespace rentaDor.ViewModel.SettingsViewModels
         {
             #region complexVariant
             CreateOrUpdateLegalEntity createOrUpdateLegalEntity = new CreateOrUpdateLegalEntity(null);
+            createOrUpdateLegalEntity.AfterConfirmAction = () => Items.Add(createOrUpdateLegalEntity.Item);
             MainWindowViewModel.CurrentNotificationViewModel.ChangeContent(createOrUpdateLegalEntity);
             MainWindowViewModel.CurrentNotificationViewModel.Show();
             #endregion
@@ -104,6 +110,8 @@ namespace rentaDor.ViewModel.SettingsViewModels
         {
             #region complexVariant
             CreateOrUpdateLegalEntity createOrUpdateLegalEntity = new CreateOrUpdateLegalEntity(CurrentItem);
+            var item = CurrentItem;
+            createOrUpdateLegalEntity.AfterConfirmAction = () => { item.Name = createOrUpdateLegalEntity.Item.Name; item.IsEnabled = createOrUpdateLegalEntity.Item.IsEnabled; };
             MainWindowViewModel.CurrentNotificationViewModel.ChangeContent(createOrUpdateLegalEntity);
             MainWindowViewModel.CurrentNotificationViewModel.Show();
             #endregion
