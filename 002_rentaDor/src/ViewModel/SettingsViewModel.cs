@@ -423,34 +423,50 @@ namespace rentaDor.ViewModel
 
         public void CheckUpdate(string url)
         {
-            MainSettings.LastTimeUpdate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
-            UpdateStatusDescription = _updateChecking;
-            CurrentUpdateStatus = UpdateCheck.GetStatus(url, AppVersion, out var strVersionUpdate);
+            using (WebClient webClient = new WebClient())
+            {
+                MainSettings.LastTimeUpdate = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
+                CredentialCache credentials = new CredentialCache();
+                Uri uri = new Uri(url, UriKind.Absolute);
+                UpdateStatusDescription = _updateChecking;
+                string strVersionUpdate = AppVersion;
 
-            if (CurrentUpdateStatus == UpdateStatus.Check)
-            {
-                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_noUpdatesAvailable}";
-                UpdateButtonCaption = _updateButtonCheck;
-                UpdateButtonEnabled = true;
-                SettingsButtonImage = _imDefault;
-                SettingsButtonToolTip = string.Empty;
-            }
-            else if (CurrentUpdateStatus == UpdateStatus.Load)
-            {
-                UpdateImButtonVis = Visibility.Visible;
-                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updatesAvailable} {strVersionUpdate}";
-                UpdateButtonCaption = _updateButtonLoad;
-                UpdateButtonEnabled = true;
-                SettingsButtonImage = _imNewEvent;
-                SettingsButtonToolTip = $"{_updatesAvailable} {strVersionUpdate}.";
-            }
-            else
-            {
-                UpdateButtonCaption = _updateButtonCheck;
-                UpdateButtonEnabled = true;
-                UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updateCheckError}";
-                SettingsButtonImage = _imWarning;
-                SettingsButtonToolTip = $"{_updateCheckError}";
+                try
+                {
+                    strVersionUpdate = webClient.DownloadString(url);
+                    var localVersion = Version.Parse(AppVersion);
+                    var serverVersion = Version.Parse(strVersionUpdate);
+
+                    if (!(serverVersion > localVersion))
+                    {
+                        CurrentUpdateStatus = UpdateStatus.Check;
+                        UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_noUpdatesAvailable}";
+                        UpdateButtonCaption = _updateButtonCheck;
+                        UpdateButtonEnabled = true;
+                        SettingsButtonImage = _imDefault;
+                        SettingsButtonToolTip = string.Empty;
+                    }
+                    else
+                    {
+                        UpdateImButtonVis = Visibility.Visible;
+                        CurrentUpdateStatus = UpdateStatus.Load;
+                        UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updatesAvailable} {strVersionUpdate}";
+                        UpdateButtonCaption = _updateButtonLoad;
+                        UpdateButtonEnabled = true;
+                        SettingsButtonImage = _imNewEvent;
+                        SettingsButtonToolTip = $"{_updatesAvailable} {strVersionUpdate}.";
+                    }
+                }
+                catch (Exception ex)
+                {
+                    CurrentUpdateStatus = UpdateStatus.CheckError;
+                    UpdateButtonCaption = _updateButtonCheck;
+                    UpdateButtonEnabled = true;
+                    UpdateStatusDescription = $"{_installVersion} {AppVersion}. {_lastUpdateDateCaption} {_lastUpdateString}. {_updateCheckError}";
+                    SettingsButtonImage = _imWarning;
+                    SettingsButtonToolTip = $"{_updateCheckError}";
+
+                }
             }
         }
 
