@@ -1,6 +1,6 @@
 /*
  * Shows one computer's details, building a new ComputerDetailsViewModel on each load from the
- * navigation query: the first parameter is the search text and the second is the computer name.
+ * navigation query: the first parameter is the computer name and the second is the search text.
  */
 using System;
 using System.Windows;
@@ -37,14 +37,20 @@ namespace rentaDor.View
         // model.
         if (nvc.Count > 0)
         {
-          globalSearch = nvc.GetValues(0)[0];
+          computerName = nvc.GetValues(0)[0];
         }
         if (nvc.Count > 1)
         {
-          computerName = nvc.GetValues(1)[0];
+          globalSearch = nvc.GetValues(1)[0];
         }
       }
-      this.DataContext = new ComputerDetailsViewModel(globalSearch, computerName);
+      this.DataContext = new ComputerDetailsViewModel(computerName, globalSearch);
+    }
+
+    private void DGPrograms_Sorting(object sender, DataGridSortingEventArgs e)
+    {
+      // The software CSV follows the grid's last sort.
+      ComputerDetailsViewModel.DataCollectionSortingEventArgs = e;
     }
 
   }

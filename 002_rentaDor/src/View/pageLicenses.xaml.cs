@@ -2,8 +2,8 @@
  * Licence list page. On load it reads a search string and filter index from the navigation query
  * and sets a LicensesViewModel as the data context. On a later dispatcher tick it loads the data,
  * and after back navigation it restores the tile offset at once and the table offset after a
- * further delay. Offsets come from MainWindowViewModel's Programs fields, sort arguments go to
- * ProgramsViewModel through a static field, and IsHistoryStep decides whether the query search and
+ * further delay. Offsets are kept in MainWindowViewModel's Licenses fields, sort arguments go to
+ * LicensesViewModel through a static field, and IsHistoryStep decides whether the query search and
  * the offsets are used.
  */
 using rentaDor.Model;
@@ -41,12 +41,11 @@ namespace rentaDor.View
         /// </summary>       
         private void RowCheckBox_Click(object sender, RoutedEventArgs e)
         {
-            // Walks up from the clicked checkbox to its DataGridRow and selects that row's item.
-            // An item that is not a Program sets SelectedItem to null.
+            // Walks up from the clicked checkbox to its DataGridRow and selects that row's licence.
             DataGridRow row = ((System.Windows.Controls.CheckBox)sender).ParentOfType<DataGridRow>();
             if (row != null)
             {
-                DGMain.SelectedItem = row.Item as Program;
+                DGMain.SelectedItem = row.Item as rentaDor.Data.Model.LicenseInfo;
             }
         }
         private void ScrollLBDivision_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
@@ -94,15 +93,15 @@ namespace rentaDor.View
                 System.Windows.Controls.ScrollViewer scrollViewer = GetScrollbar(DGMain);
                 if (scrollViewer != null)
                 {
-                    scrollViewer.ScrollToVerticalOffset(MainWindowViewModel.ProgramsScrollTable);
+                    scrollViewer.ScrollToVerticalOffset(MainWindowViewModel.LicensesScrollTable);
                 }
             }
         }
 
         private void DGMain_Sorting(object sender, DataGridSortingEventArgs e)
         {
-            // Stores the sort arguments in a static field of ProgramsViewModel.
-            ProgramsViewModel.DataCollectionSortingEventArgs = e;
+            // Stores the sort arguments in a static field of LicensesViewModel.
+            LicensesViewModel.DataCollectionSortingEventArgs = e;
         }
 
         private void DGMain_MouseDoubleClick(object sender, MouseButtonEventArgs e)
@@ -155,7 +154,7 @@ namespace rentaDor.View
                 // step.
                 if (MainWindowViewModel.IsHistoryStep == true)
                 {
-                    ScrollLBDivision.ScrollToHorizontalOffset(MainWindowViewModel.ProgramsScrollTiles);
+                    ScrollLBDivision.ScrollToHorizontalOffset(MainWindowViewModel.LicensesScrollTiles);
                     EnqueueDelayedSettingDataGridScroll();
                     MainWindowViewModel.IsHistoryStep = false;
                 }
@@ -165,7 +164,11 @@ namespace rentaDor.View
 
         private void PageLicenses_Unloaded(object sender, RoutedEventArgs e)
         {
-           
+            MainWindowViewModel.LicensesScrollTiles = ScrollLBDivision.HorizontalOffset;
+            ScrollViewer scrollViewer = GetScrollbar(DGMain);
+            if (scrollViewer != null)
+                MainWindowViewModel.LicensesScrollTable = scrollViewer.VerticalOffset;
+            LicensesViewModel.DataCollectionSortingEventArgs = null;
         }
 
         public void Connect(int connectionId, object target)

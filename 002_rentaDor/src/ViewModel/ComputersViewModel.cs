@@ -55,8 +55,7 @@ namespace rentaDor.ViewModel
         private BackgroundWorker _workerExport = new BackgroundWorker();
 
         /// <summary>
-        /// Read only once, when Export is built in InitializeViewModel. The exporter keeps the
-        /// value this field held at that moment.
+        /// The grid's last sort, which Page1 stores and ExportToCsv hands to the exporter.
         /// </summary>
         public static DataGridSortingEventArgs DataCollectionSortingEventArgs;
 
@@ -724,7 +723,7 @@ namespace rentaDor.ViewModel
             // Convert.ToInt32, so the view's CommandParameter must be convertible to an integer.
             CommandFilterChanged = new Command((arg) => FilterChanged());
             CommandSearchClear = new Command((arg) => SearchClear());
-            CommandViewTypeChanged = new Command((arg) => ViewTypeChanged(arg));
+            CommandViewTypeChanged = new Command((arg) => ViewTypeChanged(MainWindowViewModel.ComputersViewType = (string)arg));
             CommandTableMouseDoubleClick = new Command((arg) => TableMouseDoubleClick());
             CommandLocalActionMouseDown = new Command((arg) => LocalActionMouseDown(arg));
             CommandLocalActionMouseEnter = new Command((arg) => LocalActionMouseEnter(arg));
@@ -1353,11 +1352,12 @@ namespace rentaDor.ViewModel
         #region Export methods
 
         /// <summary>
-        /// Passes the extension and the format name straight to the exporter built in
-        /// InitializeViewModel.
+        /// Passes the extension and the format name to the exporter built in InitializeViewModel,
+        /// with the grid's current sort.
         /// </summary>
         public void ExportToCsv(string extension, string SelectedExportFormat)
         {
+            ((ExportComputers)Export).DataCollectionSortingEventArgs = DataCollectionSortingEventArgs;
             Export.Export(extension, SelectedExportFormat);
         }
 

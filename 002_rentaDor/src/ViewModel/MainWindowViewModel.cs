@@ -392,6 +392,8 @@ namespace rentaDor.ViewModel
         public static double ComputersScrollTable;
         public static double ProgramsScrollTable;
         public static double ScanNetScrollTable;
+        public static double LicensesScrollTiles;
+        public static double LicensesScrollTable;
         public static String ComputersViewType;
         public static String ProgramsViewType;
         public static String ScanNetViewType;

@@ -356,7 +356,7 @@ namespace rentaDor.ViewModel
             #region Command Init
             CommandFilterChanged = new Command(arg => FilterChanged());
             CommandSearchClear = new Command(arg => SearchClear());
-            CommandViewTypeChanged = new Command(arg => ViewTypeChanged(arg));
+            CommandViewTypeChanged = new Command(arg => ViewTypeChanged(MainWindowViewModel.ProgramsViewType = (string)arg));
             CommandTableMouseDoubleClick = new Command(arg => TableMouseDoubleClick());
 
             CommandLocalActionMouseDown = new Command(arg => LocalActionMouseDown(arg));
@@ -370,7 +370,7 @@ namespace rentaDor.ViewModel
             CommandSelectionActionMouseUp = new Command(arg => SelectionActionMouseUp(arg));
             CommandSetLocalActionsPanelVis = new Command(arg => SetLocalActionsPanelVis());
 
-            CommandSetLocalActionsPanelVis = new Command(arg => SetLocalActionsPanelVis());
+            CommandPageSizeChanged = new Command(arg => PageSizeChanged());
 
             CommandSearchActionMouseDown = new Command(arg => SearchActionMouseDown(arg));
             CommandSearchActionMouseEnter = new Command(arg => SearchActionMouseEnter(arg));
