@@ -191,8 +191,10 @@ namespace rentaDor.Tests
             // last step saves through the wizard's.
             var licence = new LicenseInfo { DateStartCustom = DateTime.Now, IsPerpetualCustom = true, NumberRightsCustom = 1, LicenseType = 0, NameForCustom = "Office 2016" };
             var step2 = NewRepository();
-            var office = step2.SoftwareLibraryCatalog.SoftwareLibrariesDictionaryForLicense.Single(p => p.Name == "Office");
-            licence = step2.LicensesInfoOperation.AddProductListToLicense(licence, new[] { office.Id });
+            var products = step2.SoftwareLibraryCatalog.SoftwareLibrariesDictionaryForLicense.ToDictionary(p => p.Name, p => p.Id);
+            licence = step2.LicensesInfoOperation.AddProductListToLicense(licence, new[] { products["Office"], products["7-Zip"] });
+            // Back to step 2, where 7-Zip is taken out again before the licence was ever saved.
+            licence = step2.LicensesInfoOperation.AddProductListToLicense(licence, new[] { products["Office"] });
             NewRepository().LicensesInfoOperation.CreateUpdateLicenseInfo(licence);
 
             var reread = NewRepository();
