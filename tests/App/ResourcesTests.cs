@@ -15,7 +15,7 @@ namespace rentaDor.Tests
         private static string[] Missing(string className)
         {
             return Program.GetType(className, true)
-                .GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
+                .GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)
                 .Where(property => property.PropertyType == typeof(string) && property.GetValue(null) == null)
                 .Select(property => property.Name)
                 .ToArray();
@@ -28,9 +28,9 @@ namespace rentaDor.Tests
             Assert.Empty(Missing("rentaDor.Localization.RadDataFilterResources"));
 
             var resources = Program.GetType("rentaDor.Properties.Resources", true);
-            Assert.Equal("Компьютеры", resources.GetProperty("BackMenu_Computers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+            Assert.Equal("Компьютеры", resources.GetProperty("BackMenu_Computers", BindingFlags.Static | BindingFlags.Public).GetValue(null));
             Assert.Equal("Сканирование сети завершено.\nПросканировано , найдено , не определено ",
-                resources.GetProperty("Message_ScanComplated1", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+                resources.GetProperty("Message_ScanComplated1", BindingFlags.Static | BindingFlags.Public).GetValue(null));
         }
     }
 }

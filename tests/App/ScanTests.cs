@@ -142,7 +142,7 @@ namespace rentaDor.Tests
             foreach (var (name, count) in new[] { ("Message_ScanComplated", 1), ("Message_CheckForAllow", 2), ("Message_Allowed", 1),
                 ("Message_DefinitionNetNames", 2), ("Message_Definitioned", 1), ("Message_Inventorisation", 1) })
             {
-                var text = (string)resources.GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                var text = (string)resources.GetProperty(name, BindingFlags.Static | BindingFlags.Public).GetValue(null);
                 var numbers = Enumerable.Range(0, count).Select(n => (object)(n + 700)).ToArray();
                 var shown = string.Format(text, numbers);
                 Assert.All(numbers, n => Assert.Contains(n.ToString(), shown));

@@ -12,7 +12,7 @@ namespace rentaDor.Properties {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class Resources {
+    public class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -26,7 +26,7 @@ namespace rentaDor.Properties {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
+        public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("rentaDor.Properties.Resources", typeof(Resources).Assembly);
@@ -41,7 +41,7 @@ namespace rentaDor.Properties {
         ///   resource lookups using this strongly typed resource class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
+        public static global::System.Globalization.CultureInfo Culture {
             get {
                 return resourceCulture;
             }
@@ -53,7 +53,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to О Программе.
         /// </summary>
-        internal static string AboutProgram {
+        public static string AboutProgram {
             get {
                 return ResourceManager.GetString("AboutProgram", resourceCulture);
             }
@@ -62,7 +62,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Авторизация.
         /// </summary>
-        internal static string Access_Autorization {
+        public static string Access_Autorization {
             get {
                 return ResourceManager.GetString("Access_Autorization", resourceCulture);
             }
@@ -71,7 +71,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Домен.
         /// </summary>
-        internal static string Access_Domain {
+        public static string Access_Domain {
             get {
                 return ResourceManager.GetString("Access_Domain", resourceCulture);
             }
@@ -80,7 +80,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Для доступа к функциям программы введите данные учетной записи.
         /// </summary>
-        internal static string Access_EnterUserAccount {
+        public static string Access_EnterUserAccount {
             get {
                 return ResourceManager.GetString("Access_EnterUserAccount", resourceCulture);
             }
@@ -89,7 +89,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Запустите инвентарезацию что что приступить к работе.
         /// </summary>
-        internal static string Access_InventorisationStart {
+        public static string Access_InventorisationStart {
             get {
                 return ResourceManager.GetString("Access_InventorisationStart", resourceCulture);
             }
@@ -98,7 +98,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пароль.
         /// </summary>
-        internal static string Access_Password {
+        public static string Access_Password {
             get {
                 return ResourceManager.GetString("Access_Password", resourceCulture);
             }
@@ -107,7 +107,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки.
         /// </summary>
-        internal static string Access_Settings {
+        public static string Access_Settings {
             get {
                 return ResourceManager.GetString("Access_Settings", resourceCulture);
             }
@@ -116,7 +116,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя пользователя.
         /// </summary>
-        internal static string Access_Username {
+        public static string Access_Username {
             get {
                 return ResourceManager.GetString("Access_Username", resourceCulture);
             }
@@ -125,7 +125,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Электронная почта.
         /// </summary>
-        internal static string Authorization_Email {
+        public static string Authorization_Email {
             get {
                 return ResourceManager.GetString("Authorization_Email", resourceCulture);
             }
@@ -134,7 +134,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ошибка авторизации.
         /// </summary>
-        internal static string Authorization_ErrorAuthorization {
+        public static string Authorization_ErrorAuthorization {
             get {
                 return ResourceManager.GetString("Authorization_ErrorAuthorization", resourceCulture);
             }
@@ -143,7 +143,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пароль и подтверждение пароля должны совпадать.
         /// </summary>
-        internal static string Authorization_ErrorCharacterPassword {
+        public static string Authorization_ErrorCharacterPassword {
             get {
                 return ResourceManager.GetString("Authorization_ErrorCharacterPassword", resourceCulture);
             }
@@ -152,7 +152,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Некорректно введен Email : например: mail@domain.ru.
         /// </summary>
-        internal static string Authorization_ErrorEmail {
+        public static string Authorization_ErrorEmail {
             get {
                 return ResourceManager.GetString("Authorization_ErrorEmail", resourceCulture);
             }
@@ -161,7 +161,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Не введено имя.
         /// </summary>
-        internal static string Authorization_ErrorName {
+        public static string Authorization_ErrorName {
             get {
                 return ResourceManager.GetString("Authorization_ErrorName", resourceCulture);
             }
@@ -170,7 +170,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Не введен пароль.
         /// </summary>
-        internal static string Authorization_ErrorPassword {
+        public static string Authorization_ErrorPassword {
             get {
                 return ResourceManager.GetString("Authorization_ErrorPassword", resourceCulture);
             }
@@ -179,7 +179,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ошибка регистрации. Возможно пользователь с таким именем или почтой уже существует.
         /// </summary>
-        internal static string Authorization_ErrorRegistration {
+        public static string Authorization_ErrorRegistration {
             get {
                 return ResourceManager.GetString("Authorization_ErrorRegistration", resourceCulture);
             }
@@ -188,7 +188,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Учетная запись.
         /// </summary>
-        internal static string Authorization_Header {
+        public static string Authorization_Header {
             get {
                 return ResourceManager.GetString("Authorization_Header", resourceCulture);
             }
@@ -197,7 +197,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to уже есть учетная запись.
         /// </summary>
-        internal static string Authorization_LabelButtonAuthorization {
+        public static string Authorization_LabelButtonAuthorization {
             get {
                 return ResourceManager.GetString("Authorization_LabelButtonAuthorization", resourceCulture);
             }
@@ -206,7 +206,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to нет учетной записи.
         /// </summary>
-        internal static string Authorization_LabelButtonRegistration {
+        public static string Authorization_LabelButtonRegistration {
             get {
                 return ResourceManager.GetString("Authorization_LabelButtonRegistration", resourceCulture);
             }
@@ -215,7 +215,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя пользователя (логин).
         /// </summary>
-        internal static string Authorization_Login {
+        public static string Authorization_Login {
             get {
                 return ResourceManager.GetString("Authorization_Login", resourceCulture);
             }
@@ -224,7 +224,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя пользователя.
         /// </summary>
-        internal static string Authorization_Name {
+        public static string Authorization_Name {
             get {
                 return ResourceManager.GetString("Authorization_Name", resourceCulture);
             }
@@ -233,7 +233,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пароль.
         /// </summary>
-        internal static string Authorization_Password {
+        public static string Authorization_Password {
             get {
                 return ResourceManager.GetString("Authorization_Password", resourceCulture);
             }
@@ -242,7 +242,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Номер телефона.
         /// </summary>
-        internal static string Authorization_Phone {
+        public static string Authorization_Phone {
             get {
                 return ResourceManager.GetString("Authorization_Phone", resourceCulture);
             }
@@ -251,7 +251,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Регистрация.
         /// </summary>
-        internal static string Authorization_Registration {
+        public static string Authorization_Registration {
             get {
                 return ResourceManager.GetString("Authorization_Registration", resourceCulture);
             }
@@ -260,7 +260,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to для авторизации введите имя пользователя (логин) и пароль.
         /// </summary>
-        internal static string Authorization_SubHeaderAuthorization01 {
+        public static string Authorization_SubHeaderAuthorization01 {
             get {
                 return ResourceManager.GetString("Authorization_SubHeaderAuthorization01", resourceCulture);
             }
@@ -269,7 +269,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to для регистрации введите имя , имя пользователя, email, телефон и пароль.
         /// </summary>
-        internal static string Authorization_SubHeaderRegistration01 {
+        public static string Authorization_SubHeaderRegistration01 {
             get {
                 return ResourceManager.GetString("Authorization_SubHeaderRegistration01", resourceCulture);
             }
@@ -278,7 +278,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доступ.
         /// </summary>
-        internal static string Authorization_ToolTip {
+        public static string Authorization_ToolTip {
             get {
                 return ResourceManager.GetString("Authorization_ToolTip", resourceCulture);
             }
@@ -287,7 +287,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключение лицензии.
         /// </summary>
-        internal static string BackMenu_AddLicense {
+        public static string BackMenu_AddLicense {
             get {
                 return ResourceManager.GetString("BackMenu_AddLicense", resourceCulture);
             }
@@ -296,7 +296,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютеры.
         /// </summary>
-        internal static string BackMenu_Computers {
+        public static string BackMenu_Computers {
             get {
                 return ResourceManager.GetString("BackMenu_Computers", resourceCulture);
             }
@@ -305,7 +305,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Аппаратное обеспечение.
         /// </summary>
-        internal static string BackMenu_Hardware {
+        public static string BackMenu_Hardware {
             get {
                 return ResourceManager.GetString("BackMenu_Hardware", resourceCulture);
             }
@@ -314,7 +314,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Лицензии.
         /// </summary>
-        internal static string BackMenu_Licenses {
+        public static string BackMenu_Licenses {
             get {
                 return ResourceManager.GetString("BackMenu_Licenses", resourceCulture);
             }
@@ -323,7 +323,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Инвентарезация.
         /// </summary>
-        internal static string BackMenu_Main {
+        public static string BackMenu_Main {
             get {
                 return ResourceManager.GetString("BackMenu_Main", resourceCulture);
             }
@@ -332,7 +332,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование сети.
         /// </summary>
-        internal static string BackMenu_NetScan {
+        public static string BackMenu_NetScan {
             get {
                 return ResourceManager.GetString("BackMenu_NetScan", resourceCulture);
             }
@@ -341,7 +341,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование сети 2.
         /// </summary>
-        internal static string BackMenu_NetScan2 {
+        public static string BackMenu_NetScan2 {
             get {
                 return ResourceManager.GetString("BackMenu_NetScan2", resourceCulture);
             }
@@ -350,7 +350,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование сети - результат.
         /// </summary>
-        internal static string BackMenu_NetScanFull {
+        public static string BackMenu_NetScanFull {
             get {
                 return ResourceManager.GetString("BackMenu_NetScanFull", resourceCulture);
             }
@@ -359,7 +359,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки.
         /// </summary>
-        internal static string BackMenu_Settings {
+        public static string BackMenu_Settings {
             get {
                 return ResourceManager.GetString("BackMenu_Settings", resourceCulture);
             }
@@ -368,7 +368,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Программное обеспечение.
         /// </summary>
-        internal static string BackMenu_Software {
+        public static string BackMenu_Software {
             get {
                 return ResourceManager.GetString("BackMenu_Software", resourceCulture);
             }
@@ -377,7 +377,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Купить полную версию.
         /// </summary>
-        internal static string Buy_ToolTip {
+        public static string Buy_ToolTip {
             get {
                 return ResourceManager.GetString("Buy_ToolTip", resourceCulture);
             }
@@ -386,7 +386,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все компьютеры.
         /// </summary>
-        internal static string ComputerData_AllComputers {
+        public static string ComputerData_AllComputers {
             get {
                 return ResourceManager.GetString("ComputerData_AllComputers", resourceCulture);
             }
@@ -395,7 +395,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Framework.
         /// </summary>
-        internal static string ComputerData_Framework {
+        public static string ComputerData_Framework {
             get {
                 return ResourceManager.GetString("ComputerData_Framework", resourceCulture);
             }
@@ -404,7 +404,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Framework.
         /// </summary>
-        internal static string ComputerData_Framework1 {
+        public static string ComputerData_Framework1 {
             get {
                 return ResourceManager.GetString("ComputerData_Framework1", resourceCulture);
             }
@@ -413,7 +413,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Данные аппаратного обеспечения.
         /// </summary>
-        internal static string ComputerData_Hardware {
+        public static string ComputerData_Hardware {
             get {
                 return ResourceManager.GetString("ComputerData_Hardware", resourceCulture);
             }
@@ -422,7 +422,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Данные о компьютере.
         /// </summary>
-        internal static string ComputerData_IsData {
+        public static string ComputerData_IsData {
             get {
                 return ResourceManager.GetString("ComputerData_IsData", resourceCulture);
             }
@@ -431,7 +431,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Данные об компьютере:.
         /// </summary>
-        internal static string ComputerData_IsData1 {
+        public static string ComputerData_IsData1 {
             get {
                 return ResourceManager.GetString("ComputerData_IsData1", resourceCulture);
             }
@@ -440,7 +440,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последняя инвентарезация.
         /// </summary>
-        internal static string ComputerData_LastSync {
+        public static string ComputerData_LastSync {
             get {
                 return ResourceManager.GetString("ComputerData_LastSync", resourceCulture);
             }
@@ -449,7 +449,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последняя инвентарезация.
         /// </summary>
-        internal static string ComputerData_LastSync1 {
+        public static string ComputerData_LastSync1 {
             get {
                 return ResourceManager.GetString("ComputerData_LastSync1", resourceCulture);
             }
@@ -458,7 +458,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to MAC адрес.
         /// </summary>
-        internal static string ComputerData_Mac {
+        public static string ComputerData_Mac {
             get {
                 return ResourceManager.GetString("ComputerData_Mac", resourceCulture);
             }
@@ -467,7 +467,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Mac.
         /// </summary>
-        internal static string ComputerData_Mac1 {
+        public static string ComputerData_Mac1 {
             get {
                 return ResourceManager.GetString("ComputerData_Mac1", resourceCulture);
             }
@@ -476,7 +476,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя (IP) компьютера.
         /// </summary>
-        internal static string ComputerData_Name {
+        public static string ComputerData_Name {
             get {
                 return ResourceManager.GetString("ComputerData_Name", resourceCulture);
             }
@@ -485,7 +485,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя.
         /// </summary>
-        internal static string ComputerData_Name1 {
+        public static string ComputerData_Name1 {
             get {
                 return ResourceManager.GetString("ComputerData_Name1", resourceCulture);
             }
@@ -494,7 +494,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Серийный номер.
         /// </summary>
-        internal static string ComputerData_OsEdition {
+        public static string ComputerData_OsEdition {
             get {
                 return ResourceManager.GetString("ComputerData_OsEdition", resourceCulture);
             }
@@ -503,7 +503,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Серийный номер.
         /// </summary>
-        internal static string ComputerData_OsEdition1 {
+        public static string ComputerData_OsEdition1 {
             get {
                 return ResourceManager.GetString("ComputerData_OsEdition1", resourceCulture);
             }
@@ -512,7 +512,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доп. информация об ОС.
         /// </summary>
-        internal static string ComputerData_OsInfo {
+        public static string ComputerData_OsInfo {
             get {
                 return ResourceManager.GetString("ComputerData_OsInfo", resourceCulture);
             }
@@ -521,7 +521,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доп. информация об ОС.
         /// </summary>
-        internal static string ComputerData_OsInfo1 {
+        public static string ComputerData_OsInfo1 {
             get {
                 return ResourceManager.GetString("ComputerData_OsInfo1", resourceCulture);
             }
@@ -530,7 +530,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Язык ОС.
         /// </summary>
-        internal static string ComputerData_OSLanguage {
+        public static string ComputerData_OSLanguage {
             get {
                 return ResourceManager.GetString("ComputerData_OSLanguage", resourceCulture);
             }
@@ -539,7 +539,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Язык ОС.
         /// </summary>
-        internal static string ComputerData_OSLanguage1 {
+        public static string ComputerData_OSLanguage1 {
             get {
                 return ResourceManager.GetString("ComputerData_OSLanguage1", resourceCulture);
             }
@@ -548,7 +548,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Производитель ОС.
         /// </summary>
-        internal static string ComputerData_OsManufacturer {
+        public static string ComputerData_OsManufacturer {
             get {
                 return ResourceManager.GetString("ComputerData_OsManufacturer", resourceCulture);
             }
@@ -557,7 +557,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Производитель ОС.
         /// </summary>
-        internal static string ComputerData_OsManufacturer1 {
+        public static string ComputerData_OsManufacturer1 {
             get {
                 return ResourceManager.GetString("ComputerData_OsManufacturer1", resourceCulture);
             }
@@ -566,7 +566,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операционная система.
         /// </summary>
-        internal static string ComputerData_OsName {
+        public static string ComputerData_OsName {
             get {
                 return ResourceManager.GetString("ComputerData_OsName", resourceCulture);
             }
@@ -575,7 +575,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операционная система.
         /// </summary>
-        internal static string ComputerData_OsName1 {
+        public static string ComputerData_OsName1 {
             get {
                 return ResourceManager.GetString("ComputerData_OsName1", resourceCulture);
             }
@@ -584,7 +584,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновления ОС.
         /// </summary>
-        internal static string ComputerData_OSUpdates {
+        public static string ComputerData_OSUpdates {
             get {
                 return ResourceManager.GetString("ComputerData_OSUpdates", resourceCulture);
             }
@@ -593,7 +593,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновления ОС.
         /// </summary>
-        internal static string ComputerData_OSUpdates1 {
+        public static string ComputerData_OSUpdates1 {
             get {
                 return ResourceManager.GetString("ComputerData_OSUpdates1", resourceCulture);
             }
@@ -602,7 +602,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Версия ОС.
         /// </summary>
-        internal static string ComputerData_OsVersion {
+        public static string ComputerData_OsVersion {
             get {
                 return ResourceManager.GetString("ComputerData_OsVersion", resourceCulture);
             }
@@ -611,7 +611,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Версия ОС.
         /// </summary>
-        internal static string ComputerData_OsVersion1 {
+        public static string ComputerData_OsVersion1 {
             get {
                 return ResourceManager.GetString("ComputerData_OsVersion1", resourceCulture);
             }
@@ -620,7 +620,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операционная система.
         /// </summary>
-        internal static string ComputerData_ProcessorArchitecture {
+        public static string ComputerData_ProcessorArchitecture {
             get {
                 return ResourceManager.GetString("ComputerData_ProcessorArchitecture", resourceCulture);
             }
@@ -629,7 +629,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операционная система.
         /// </summary>
-        internal static string ComputerData_ProcessorArchitecture1 {
+        public static string ComputerData_ProcessorArchitecture1 {
             get {
                 return ResourceManager.GetString("ComputerData_ProcessorArchitecture1", resourceCulture);
             }
@@ -638,7 +638,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пути реестра 32 бит.
         /// </summary>
-        internal static string ComputerData_Registr32 {
+        public static string ComputerData_Registr32 {
             get {
                 return ResourceManager.GetString("ComputerData_Registr32", resourceCulture);
             }
@@ -647,7 +647,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пути реестра 32 бит.
         /// </summary>
-        internal static string ComputerData_Registr321 {
+        public static string ComputerData_Registr321 {
             get {
                 return ResourceManager.GetString("ComputerData_Registr321", resourceCulture);
             }
@@ -656,7 +656,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пути реестра 64 бит.
         /// </summary>
-        internal static string ComputerData_Registr64 {
+        public static string ComputerData_Registr64 {
             get {
                 return ResourceManager.GetString("ComputerData_Registr64", resourceCulture);
             }
@@ -665,7 +665,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пути реестра 64 бит.
         /// </summary>
-        internal static string ComputerData_Registr641 {
+        public static string ComputerData_Registr641 {
             get {
                 return ResourceManager.GetString("ComputerData_Registr641", resourceCulture);
             }
@@ -674,7 +674,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Результат по фильтру для.
         /// </summary>
-        internal static string ComputerData_ResultFor {
+        public static string ComputerData_ResultFor {
             get {
                 return ResourceManager.GetString("ComputerData_ResultFor", resourceCulture);
             }
@@ -683,7 +683,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Результат по фильтру для.
         /// </summary>
-        internal static string ComputerData_ResultFor1 {
+        public static string ComputerData_ResultFor1 {
             get {
                 return ResourceManager.GetString("ComputerData_ResultFor1", resourceCulture);
             }
@@ -692,7 +692,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Титул.
         /// </summary>
-        internal static string ComputerData_Title {
+        public static string ComputerData_Title {
             get {
                 return ResourceManager.GetString("ComputerData_Title", resourceCulture);
             }
@@ -701,7 +701,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Титул.
         /// </summary>
-        internal static string ComputerData_Title1 {
+        public static string ComputerData_Title1 {
             get {
                 return ResourceManager.GetString("ComputerData_Title1", resourceCulture);
             }
@@ -710,7 +710,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пользователь.
         /// </summary>
-        internal static string ComputerData_Username {
+        public static string ComputerData_Username {
             get {
                 return ResourceManager.GetString("ComputerData_Username", resourceCulture);
             }
@@ -719,7 +719,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пользователь.
         /// </summary>
-        internal static string ComputerData_Username1 {
+        public static string ComputerData_Username1 {
             get {
                 return ResourceManager.GetString("ComputerData_Username1", resourceCulture);
             }
@@ -728,7 +728,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пользователь.
         /// </summary>
-        internal static string ComputerData_UsernameDomain {
+        public static string ComputerData_UsernameDomain {
             get {
                 return ResourceManager.GetString("ComputerData_UsernameDomain", resourceCulture);
             }
@@ -737,7 +737,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Добавить.
         /// </summary>
-        internal static string Control_Add {
+        public static string Control_Add {
             get {
                 return ResourceManager.GetString("Control_Add", resourceCulture);
             }
@@ -746,7 +746,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключить лицензию.
         /// </summary>
-        internal static string Control_AddLicense {
+        public static string Control_AddLicense {
             get {
                 return ResourceManager.GetString("Control_AddLicense", resourceCulture);
             }
@@ -755,7 +755,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Выделить все.
         /// </summary>
-        internal static string Control_All {
+        public static string Control_All {
             get {
                 return ResourceManager.GetString("Control_All", resourceCulture);
             }
@@ -764,7 +764,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Назад.
         /// </summary>
-        internal static string Control_Back {
+        public static string Control_Back {
             get {
                 return ResourceManager.GetString("Control_Back", resourceCulture);
             }
@@ -773,7 +773,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Купить.
         /// </summary>
-        internal static string Control_Buy {
+        public static string Control_Buy {
             get {
                 return ResourceManager.GetString("Control_Buy", resourceCulture);
             }
@@ -782,7 +782,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Отмена.
         /// </summary>
-        internal static string Control_Cancel {
+        public static string Control_Cancel {
             get {
                 return ResourceManager.GetString("Control_Cancel", resourceCulture);
             }
@@ -791,7 +791,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Отменить фильтр.
         /// </summary>
-        internal static string Control_CancelSearch {
+        public static string Control_CancelSearch {
             get {
                 return ResourceManager.GetString("Control_CancelSearch", resourceCulture);
             }
@@ -800,7 +800,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Отменить выделение.
         /// </summary>
-        internal static string Control_CanselSelection {
+        public static string Control_CanselSelection {
             get {
                 return ResourceManager.GetString("Control_CanselSelection", resourceCulture);
             }
@@ -809,7 +809,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Очистить.
         /// </summary>
-        internal static string Control_Clear {
+        public static string Control_Clear {
             get {
                 return ResourceManager.GetString("Control_Clear", resourceCulture);
             }
@@ -818,7 +818,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Очистить фильтр.
         /// </summary>
-        internal static string Control_ClearSearch {
+        public static string Control_ClearSearch {
             get {
                 return ResourceManager.GetString("Control_ClearSearch", resourceCulture);
             }
@@ -827,7 +827,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создать.
         /// </summary>
-        internal static string Control_Create {
+        public static string Control_Create {
             get {
                 return ResourceManager.GetString("Control_Create", resourceCulture);
             }
@@ -836,7 +836,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Удалить (Delete).
         /// </summary>
-        internal static string Control_Delete {
+        public static string Control_Delete {
             get {
                 return ResourceManager.GetString("Control_Delete", resourceCulture);
             }
@@ -845,7 +845,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Отключить лицензию.
         /// </summary>
-        internal static string Control_DeleteLicense {
+        public static string Control_DeleteLicense {
             get {
                 return ResourceManager.GetString("Control_DeleteLicense", resourceCulture);
             }
@@ -854,7 +854,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Редактировать.
         /// </summary>
-        internal static string Control_Edit {
+        public static string Control_Edit {
             get {
                 return ResourceManager.GetString("Control_Edit", resourceCulture);
             }
@@ -863,7 +863,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Выход.
         /// </summary>
-        internal static string Control_Exit {
+        public static string Control_Exit {
             get {
                 return ResourceManager.GetString("Control_Exit", resourceCulture);
             }
@@ -872,7 +872,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Экспорт.
         /// </summary>
-        internal static string Control_Export {
+        public static string Control_Export {
             get {
                 return ResourceManager.GetString("Control_Export", resourceCulture);
             }
@@ -881,7 +881,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Экспорт в Excel.
         /// </summary>
-        internal static string Control_ExportCSV {
+        public static string Control_ExportCSV {
             get {
                 return ResourceManager.GetString("Control_ExportCSV", resourceCulture);
             }
@@ -890,7 +890,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Файлы Excel (*.csv)|*.csv.
         /// </summary>
-        internal static string Control_FileFilter {
+        public static string Control_FileFilter {
             get {
                 return ResourceManager.GetString("Control_FileFilter", resourceCulture);
             }
@@ -899,7 +899,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Далее.
         /// </summary>
-        internal static string Control_Next {
+        public static string Control_Next {
             get {
                 return ResourceManager.GetString("Control_Next", resourceCulture);
             }
@@ -908,7 +908,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Окно поиска.
         /// </summary>
-        internal static string Control_OpenSearch {
+        public static string Control_OpenSearch {
             get {
                 return ResourceManager.GetString("Control_OpenSearch", resourceCulture);
             }
@@ -917,7 +917,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Экспорт на портал.
         /// </summary>
-        internal static string Control_PortalExport {
+        public static string Control_PortalExport {
             get {
                 return ResourceManager.GetString("Control_PortalExport", resourceCulture);
             }
@@ -926,7 +926,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Готов к работе.
         /// </summary>
-        internal static string Control_ReadyToWork {
+        public static string Control_ReadyToWork {
             get {
                 return ResourceManager.GetString("Control_ReadyToWork", resourceCulture);
             }
@@ -935,7 +935,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Восстановить.
         /// </summary>
-        internal static string Control_Restore {
+        public static string Control_Restore {
             get {
                 return ResourceManager.GetString("Control_Restore", resourceCulture);
             }
@@ -944,7 +944,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Повторное подключение.
         /// </summary>
-        internal static string Control_RestoreLicense {
+        public static string Control_RestoreLicense {
             get {
                 return ResourceManager.GetString("Control_RestoreLicense", resourceCulture);
             }
@@ -953,7 +953,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить.
         /// </summary>
-        internal static string Control_Save {
+        public static string Control_Save {
             get {
                 return ResourceManager.GetString("Control_Save", resourceCulture);
             }
@@ -962,7 +962,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить и закрыть.
         /// </summary>
-        internal static string Control_SaveAndClose {
+        public static string Control_SaveAndClose {
             get {
                 return ResourceManager.GetString("Control_SaveAndClose", resourceCulture);
             }
@@ -971,7 +971,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить просканированные компьютеры.
         /// </summary>
-        internal static string Control_SaveSelectedComputers {
+        public static string Control_SaveSelectedComputers {
             get {
                 return ResourceManager.GetString("Control_SaveSelectedComputers", resourceCulture);
             }
@@ -980,7 +980,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить просканированные компьютеры.
         /// </summary>
-        internal static string Control_SaveSelectedComputers1 {
+        public static string Control_SaveSelectedComputers1 {
             get {
                 return ResourceManager.GetString("Control_SaveSelectedComputers1", resourceCulture);
             }
@@ -989,7 +989,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить выбранные компьтеры.
         /// </summary>
-        internal static string Control_SaveSelectedComputers2 {
+        public static string Control_SaveSelectedComputers2 {
             get {
                 return ResourceManager.GetString("Control_SaveSelectedComputers2", resourceCulture);
             }
@@ -998,7 +998,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Поиск.
         /// </summary>
-        internal static string Control_Search {
+        public static string Control_Search {
             get {
                 return ResourceManager.GetString("Control_Search", resourceCulture);
             }
@@ -1007,7 +1007,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка ПО.
         /// </summary>
-        internal static string Control_SoftwareInventarisation {
+        public static string Control_SoftwareInventarisation {
             get {
                 return ResourceManager.GetString("Control_SoftwareInventarisation", resourceCulture);
             }
@@ -1016,7 +1016,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка ПО.
         /// </summary>
-        internal static string Control_SoftwareInventarisation1 {
+        public static string Control_SoftwareInventarisation1 {
             get {
                 return ResourceManager.GetString("Control_SoftwareInventarisation1", resourceCulture);
             }
@@ -1025,7 +1025,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка ПО.
         /// </summary>
-        internal static string Control_SoftwareInventarisation2 {
+        public static string Control_SoftwareInventarisation2 {
             get {
                 return ResourceManager.GetString("Control_SoftwareInventarisation2", resourceCulture);
             }
@@ -1034,7 +1034,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Начать инвентарезацию.
         /// </summary>
-        internal static string Control_StartInv {
+        public static string Control_StartInv {
             get {
                 return ResourceManager.GetString("Control_StartInv", resourceCulture);
             }
@@ -1043,7 +1043,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Начать сканирование.
         /// </summary>
-        internal static string Control_StartScaning {
+        public static string Control_StartScaning {
             get {
                 return ResourceManager.GetString("Control_StartScaning", resourceCulture);
             }
@@ -1052,7 +1052,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Остановить сканирование.
         /// </summary>
-        internal static string Control_StopScaning {
+        public static string Control_StopScaning {
             get {
                 return ResourceManager.GetString("Control_StopScaning", resourceCulture);
             }
@@ -1061,7 +1061,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Активна.
         /// </summary>
-        internal static string DashBoard_Active {
+        public static string DashBoard_Active {
             get {
                 return ResourceManager.GetString("DashBoard_Active", resourceCulture);
             }
@@ -1070,7 +1070,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Всех.
         /// </summary>
-        internal static string DashBoard_All {
+        public static string DashBoard_All {
             get {
                 return ResourceManager.GetString("DashBoard_All", resourceCulture);
             }
@@ -1079,7 +1079,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Приложения.
         /// </summary>
-        internal static string DashBoard_Application {
+        public static string DashBoard_Application {
             get {
                 return ResourceManager.GetString("DashBoard_Application", resourceCulture);
             }
@@ -1088,7 +1088,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Архивных.
         /// </summary>
-        internal static string DashBoard_Archive {
+        public static string DashBoard_Archive {
             get {
                 return ResourceManager.GetString("DashBoard_Archive", resourceCulture);
             }
@@ -1097,7 +1097,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Закончилась.
         /// </summary>
-        internal static string DashBoard_Ended {
+        public static string DashBoard_Ended {
             get {
                 return ResourceManager.GetString("DashBoard_Ended", resourceCulture);
             }
@@ -1106,7 +1106,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Заканчивается.
         /// </summary>
-        internal static string DashBoard_Ending {
+        public static string DashBoard_Ending {
             get {
                 return ResourceManager.GetString("DashBoard_Ending", resourceCulture);
             }
@@ -1115,7 +1115,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Игнорируемых образцов.
         /// </summary>
-        internal static string DashBoard_IgnoredPatterns {
+        public static string DashBoard_IgnoredPatterns {
             get {
                 return ResourceManager.GetString("DashBoard_IgnoredPatterns", resourceCulture);
             }
@@ -1124,7 +1124,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Игнорируемого ПО.
         /// </summary>
-        internal static string DashBoard_IgnoredSoftware {
+        public static string DashBoard_IgnoredSoftware {
             get {
                 return ResourceManager.GetString("DashBoard_IgnoredSoftware", resourceCulture);
             }
@@ -1133,7 +1133,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Учтенных.
         /// </summary>
-        internal static string DashBoard_Inventorised {
+        public static string DashBoard_Inventorised {
             get {
                 return ResourceManager.GetString("DashBoard_Inventorised", resourceCulture);
             }
@@ -1142,7 +1142,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Дата обновления.
         /// </summary>
-        internal static string DashBoard_LastEdit {
+        public static string DashBoard_LastEdit {
             get {
                 return ResourceManager.GetString("DashBoard_LastEdit", resourceCulture);
             }
@@ -1151,7 +1151,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последнее сканирование.
         /// </summary>
-        internal static string DashBoard_LastInventorised {
+        public static string DashBoard_LastInventorised {
             get {
                 return ResourceManager.GetString("DashBoard_LastInventorised", resourceCulture);
             }
@@ -1160,7 +1160,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последняя синхронизация.
         /// </summary>
-        internal static string DashBoard_LastSync {
+        public static string DashBoard_LastSync {
             get {
                 return ResourceManager.GetString("DashBoard_LastSync", resourceCulture);
             }
@@ -1169,7 +1169,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Лицензии.
         /// </summary>
-        internal static string DashBoard_License {
+        public static string DashBoard_License {
             get {
                 return ResourceManager.GetString("DashBoard_License", resourceCulture);
             }
@@ -1178,7 +1178,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Не учтенных.
         /// </summary>
-        internal static string DashBoard_NotInventorised {
+        public static string DashBoard_NotInventorised {
             get {
                 return ResourceManager.GetString("DashBoard_NotInventorised", resourceCulture);
             }
@@ -1187,7 +1187,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to ПО.
         /// </summary>
-        internal static string DashBoard_Software {
+        public static string DashBoard_Software {
             get {
                 return ResourceManager.GetString("DashBoard_Software", resourceCulture);
             }
@@ -1196,7 +1196,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Операционные системы.
         /// </summary>
-        internal static string DashBoard_Software_OS {
+        public static string DashBoard_Software_OS {
             get {
                 return ResourceManager.GetString("DashBoard_Software_OS", resourceCulture);
             }
@@ -1205,7 +1205,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновления.
         /// </summary>
-        internal static string DashBoard_Software_Updates {
+        public static string DashBoard_Software_Updates {
             get {
                 return ResourceManager.GetString("DashBoard_Software_Updates", resourceCulture);
             }
@@ -1214,7 +1214,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Основных.
         /// </summary>
-        internal static string Dashboard_SoftwareActive {
+        public static string Dashboard_SoftwareActive {
             get {
                 return ResourceManager.GetString("Dashboard_SoftwareActive", resourceCulture);
             }
@@ -1223,7 +1223,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Устаревших.
         /// </summary>
-        internal static string Dashboard_SoftwareArchive {
+        public static string Dashboard_SoftwareArchive {
             get {
                 return ResourceManager.GetString("Dashboard_SoftwareArchive", resourceCulture);
             }
@@ -1232,7 +1232,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Новых.
         /// </summary>
-        internal static string Dashboard_SoftwareNew {
+        public static string Dashboard_SoftwareNew {
             get {
                 return ResourceManager.GetString("Dashboard_SoftwareNew", resourceCulture);
             }
@@ -1241,7 +1241,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Логи.
         /// </summary>
-        internal static string DashBoard_Summary {
+        public static string DashBoard_Summary {
             get {
                 return ResourceManager.GetString("DashBoard_Summary", resourceCulture);
             }
@@ -1250,7 +1250,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютеры.
         /// </summary>
-        internal static string DashBoard_TitleComputers {
+        public static string DashBoard_TitleComputers {
             get {
                 return ResourceManager.GetString("DashBoard_TitleComputers", resourceCulture);
             }
@@ -1259,7 +1259,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Программное обеспечение.
         /// </summary>
-        internal static string DashBoard_TitleSoftware {
+        public static string DashBoard_TitleSoftware {
             get {
                 return ResourceManager.GetString("DashBoard_TitleSoftware", resourceCulture);
             }
@@ -1268,7 +1268,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Idьная аутентификация.
         /// </summary>
-        internal static string DataBase_Authentication {
+        public static string DataBase_Authentication {
             get {
                 return ResourceManager.GetString("DataBase_Authentication", resourceCulture);
             }
@@ -1277,7 +1277,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание БД завершено с ошибкой.
         /// </summary>
-        internal static string DataBase_CreateError {
+        public static string DataBase_CreateError {
             get {
                 return ResourceManager.GetString("DataBase_CreateError", resourceCulture);
             }
@@ -1286,7 +1286,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to 200.
         /// </summary>
-        internal static string DataBase_CreateFirstColumnWidth {
+        public static string DataBase_CreateFirstColumnWidth {
             get {
                 return ResourceManager.GetString("DataBase_CreateFirstColumnWidth", resourceCulture);
             }
@@ -1295,7 +1295,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание БД.
         /// </summary>
-        internal static string DataBase_CreateHeader {
+        public static string DataBase_CreateHeader {
             get {
                 return ResourceManager.GetString("DataBase_CreateHeader", resourceCulture);
             }
@@ -1304,7 +1304,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание БД.
         /// </summary>
-        internal static string DataBase_CreateSubHeader {
+        public static string DataBase_CreateSubHeader {
             get {
                 return ResourceManager.GetString("DataBase_CreateSubHeader", resourceCulture);
             }
@@ -1313,7 +1313,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание базы данных.
         /// </summary>
-        internal static string DataBase_Creation {
+        public static string DataBase_Creation {
             get {
                 return ResourceManager.GetString("DataBase_Creation", resourceCulture);
             }
@@ -1322,7 +1322,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Аккаунт пользователя под которым был совершенен вход в базу данных.
         /// </summary>
-        internal static string DataBase_CreationAccountForConnect {
+        public static string DataBase_CreationAccountForConnect {
             get {
                 return ResourceManager.GetString("DataBase_CreationAccountForConnect", resourceCulture);
             }
@@ -1331,7 +1331,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Аккаунт который будет создан для работы с базой данной.
         /// </summary>
-        internal static string DataBase_CreationAccountToCreate {
+        public static string DataBase_CreationAccountToCreate {
             get {
                 return ResourceManager.GetString("DataBase_CreationAccountToCreate", resourceCulture);
             }
@@ -1340,7 +1340,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Для работы с базой данных будет использоваться созданная УЗ.
         /// </summary>
-        internal static string DataBase_CreationAccountUseOne {
+        public static string DataBase_CreationAccountUseOne {
             get {
                 return ResourceManager.GetString("DataBase_CreationAccountUseOne", resourceCulture);
             }
@@ -1349,7 +1349,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка прав пользователя.
         /// </summary>
-        internal static string DataBase_CreationCheckingUserRights {
+        public static string DataBase_CreationCheckingUserRights {
             get {
                 return ResourceManager.GetString("DataBase_CreationCheckingUserRights", resourceCulture);
             }
@@ -1358,7 +1358,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание структуры базы данных.
         /// </summary>
-        internal static string DataBase_CreationCreatingDatabaseStructure {
+        public static string DataBase_CreationCreatingDatabaseStructure {
             get {
                 return ResourceManager.GetString("DataBase_CreationCreatingDatabaseStructure", resourceCulture);
             }
@@ -1367,7 +1367,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Генерирование новолго ключа для базы данных.
         /// </summary>
-        internal static string DataBase_CreationCreatingKeyDatabase {
+        public static string DataBase_CreationCreatingKeyDatabase {
             get {
                 return ResourceManager.GetString("DataBase_CreationCreatingKeyDatabase", resourceCulture);
             }
@@ -1376,7 +1376,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание процедур и функций базы данных.
         /// </summary>
-        internal static string DataBase_CreationCreatingProceduresAndFunctions {
+        public static string DataBase_CreationCreatingProceduresAndFunctions {
             get {
                 return ResourceManager.GetString("DataBase_CreationCreatingProceduresAndFunctions", resourceCulture);
             }
@@ -1385,7 +1385,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка целостности данных.
         /// </summary>
-        internal static string DataBase_CreationDataIntegrityCheck {
+        public static string DataBase_CreationDataIntegrityCheck {
             get {
                 return ResourceManager.GetString("DataBase_CreationDataIntegrityCheck", resourceCulture);
             }
@@ -1394,7 +1394,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание завершено с ошибкой.
         /// </summary>
-        internal static string DataBase_CreationError {
+        public static string DataBase_CreationError {
             get {
                 return ResourceManager.GetString("DataBase_CreationError", resourceCulture);
             }
@@ -1403,7 +1403,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Заполнение справочников базы данных.
         /// </summary>
-        internal static string DataBase_CreationFillingDictionaries {
+        public static string DataBase_CreationFillingDictionaries {
             get {
                 return ResourceManager.GetString("DataBase_CreationFillingDictionaries", resourceCulture);
             }
@@ -1412,7 +1412,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Процесс создания базы данных.
         /// </summary>
-        internal static string DataBase_CreationSubHeader {
+        public static string DataBase_CreationSubHeader {
             get {
                 return ResourceManager.GetString("DataBase_CreationSubHeader", resourceCulture);
             }
@@ -1421,7 +1421,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Создание завершено успешно.
         /// </summary>
-        internal static string DataBase_CreationSuccess {
+        public static string DataBase_CreationSuccess {
             get {
                 return ResourceManager.GetString("DataBase_CreationSuccess", resourceCulture);
             }
@@ -1430,7 +1430,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ожидается создание базы данных.
         /// </summary>
-        internal static string DataBase_CreationWaiting {
+        public static string DataBase_CreationWaiting {
             get {
                 return ResourceManager.GetString("DataBase_CreationWaiting", resourceCulture);
             }
@@ -1439,7 +1439,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя базы данных.
         /// </summary>
-        internal static string DataBase_DatabaseName {
+        public static string DataBase_DatabaseName {
             get {
                 return ResourceManager.GetString("DataBase_DatabaseName", resourceCulture);
             }
@@ -1448,7 +1448,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пароль.
         /// </summary>
-        internal static string DataBase_Password {
+        public static string DataBase_Password {
             get {
                 return ResourceManager.GetString("DataBase_Password", resourceCulture);
             }
@@ -1457,7 +1457,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя сервера.
         /// </summary>
-        internal static string DataBase_ServerName {
+        public static string DataBase_ServerName {
             get {
                 return ResourceManager.GetString("DataBase_ServerName", resourceCulture);
             }
@@ -1466,7 +1466,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя пользователя.
         /// </summary>
-        internal static string DataBase_UserName {
+        public static string DataBase_UserName {
             get {
                 return ResourceManager.GetString("DataBase_UserName", resourceCulture);
             }
@@ -1475,7 +1475,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютер.
         /// </summary>
-        internal static string DeclineData_Computer {
+        public static string DeclineData_Computer {
             get {
                 return ResourceManager.GetString("DeclineData_Computer", resourceCulture);
             }
@@ -1484,7 +1484,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютеров.
         /// </summary>
-        internal static string DeclineData_Computers {
+        public static string DeclineData_Computers {
             get {
                 return ResourceManager.GetString("DeclineData_Computers", resourceCulture);
             }
@@ -1493,7 +1493,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютеры.
         /// </summary>
-        internal static string DeclineData_Computers2 {
+        public static string DeclineData_Computers2 {
             get {
                 return ResourceManager.GetString("DeclineData_Computers2", resourceCulture);
             }
@@ -1502,7 +1502,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to день.
         /// </summary>
-        internal static string DeclineData_Day {
+        public static string DeclineData_Day {
             get {
                 return ResourceManager.GetString("DeclineData_Day", resourceCulture);
             }
@@ -1511,7 +1511,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to дней.
         /// </summary>
-        internal static string DeclineData_Days {
+        public static string DeclineData_Days {
             get {
                 return ResourceManager.GetString("DeclineData_Days", resourceCulture);
             }
@@ -1520,7 +1520,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to дня.
         /// </summary>
-        internal static string DeclineData_Days2 {
+        public static string DeclineData_Days2 {
             get {
                 return ResourceManager.GetString("DeclineData_Days2", resourceCulture);
             }
@@ -1529,7 +1529,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to час.
         /// </summary>
-        internal static string DeclineData_Hour {
+        public static string DeclineData_Hour {
             get {
                 return ResourceManager.GetString("DeclineData_Hour", resourceCulture);
             }
@@ -1538,7 +1538,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to часов.
         /// </summary>
-        internal static string DeclineData_Hours {
+        public static string DeclineData_Hours {
             get {
                 return ResourceManager.GetString("DeclineData_Hours", resourceCulture);
             }
@@ -1547,7 +1547,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to часа.
         /// </summary>
-        internal static string DeclineData_Hours2 {
+        public static string DeclineData_Hours2 {
             get {
                 return ResourceManager.GetString("DeclineData_Hours2", resourceCulture);
             }
@@ -1556,7 +1556,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to лицензия.
         /// </summary>
-        internal static string DeclineData_License {
+        public static string DeclineData_License {
             get {
                 return ResourceManager.GetString("DeclineData_License", resourceCulture);
             }
@@ -1565,7 +1565,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to лицензий.
         /// </summary>
-        internal static string DeclineData_Licenses {
+        public static string DeclineData_Licenses {
             get {
                 return ResourceManager.GetString("DeclineData_Licenses", resourceCulture);
             }
@@ -1574,7 +1574,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to лицензии.
         /// </summary>
-        internal static string DeclineData_Licenses2 {
+        public static string DeclineData_Licenses2 {
             get {
                 return ResourceManager.GetString("DeclineData_Licenses2", resourceCulture);
             }
@@ -1583,7 +1583,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to программа.
         /// </summary>
-        internal static string DeclineData_Software {
+        public static string DeclineData_Software {
             get {
                 return ResourceManager.GetString("DeclineData_Software", resourceCulture);
             }
@@ -1592,7 +1592,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to программ.
         /// </summary>
-        internal static string DeclineData_Softwares {
+        public static string DeclineData_Softwares {
             get {
                 return ResourceManager.GetString("DeclineData_Softwares", resourceCulture);
             }
@@ -1601,7 +1601,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to программы.
         /// </summary>
-        internal static string DeclineData_Softwares2 {
+        public static string DeclineData_Softwares2 {
             get {
                 return ResourceManager.GetString("DeclineData_Softwares2", resourceCulture);
             }
@@ -1610,7 +1610,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Код страны.
         /// </summary>
-        internal static string DetailedInfo_CountryCode {
+        public static string DetailedInfo_CountryCode {
             get {
                 return ResourceManager.GetString("DetailedInfo_CountryCode", resourceCulture);
             }
@@ -1619,7 +1619,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Код страны.
         /// </summary>
-        internal static string DetailedInfo_CountryCode1 {
+        public static string DetailedInfo_CountryCode1 {
             get {
                 return ResourceManager.GetString("DetailedInfo_CountryCode1", resourceCulture);
             }
@@ -1628,7 +1628,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Архитектура ОС.
         /// </summary>
-        internal static string DetailedInfo_OsArchitecture {
+        public static string DetailedInfo_OsArchitecture {
             get {
                 return ResourceManager.GetString("DetailedInfo_OsArchitecture", resourceCulture);
             }
@@ -1637,7 +1637,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Язык ОС.
         /// </summary>
-        internal static string DetailedInfo_OsLanguage {
+        public static string DetailedInfo_OsLanguage {
             get {
                 return ResourceManager.GetString("DetailedInfo_OsLanguage", resourceCulture);
             }
@@ -1646,7 +1646,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пакет обновления ОС.
         /// </summary>
-        internal static string DetailedInfo_OsUpdatePackage {
+        public static string DetailedInfo_OsUpdatePackage {
             get {
                 return ResourceManager.GetString("DetailedInfo_OsUpdatePackage", resourceCulture);
             }
@@ -1655,7 +1655,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Процессор.
         /// </summary>
-        internal static string DetailedInfo_Processor {
+        public static string DetailedInfo_Processor {
             get {
                 return ResourceManager.GetString("DetailedInfo_Processor", resourceCulture);
             }
@@ -1664,7 +1664,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подробная информация.
         /// </summary>
-        internal static string DetailedInfo_Title {
+        public static string DetailedInfo_Title {
             get {
                 return ResourceManager.GetString("DetailedInfo_Title", resourceCulture);
             }
@@ -1673,7 +1673,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Приложения.
         /// </summary>
-        internal static string Filter_Applications {
+        public static string Filter_Applications {
             get {
                 return ResourceManager.GetString("Filter_Applications", resourceCulture);
             }
@@ -1682,7 +1682,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to ОС:.
         /// </summary>
-        internal static string Filter_OS {
+        public static string Filter_OS {
             get {
                 return ResourceManager.GetString("Filter_OS", resourceCulture);
             }
@@ -1691,7 +1691,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Результат по фильтру для.
         /// </summary>
-        internal static string Filter_ResultFor {
+        public static string Filter_ResultFor {
             get {
                 return ResourceManager.GetString("Filter_ResultFor", resourceCulture);
             }
@@ -1700,7 +1700,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все ПО.
         /// </summary>
-        internal static string Filter_Software {
+        public static string Filter_Software {
             get {
                 return ResourceManager.GetString("Filter_Software", resourceCulture);
             }
@@ -1709,7 +1709,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновления ОС.
         /// </summary>
-        internal static string Filter_Updates {
+        public static string Filter_Updates {
             get {
                 return ResourceManager.GetString("Filter_Updates", resourceCulture);
             }
@@ -1718,7 +1718,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все.
         /// </summary>
-        internal static string Filters_All {
+        public static string Filters_All {
             get {
                 return ResourceManager.GetString("Filters_All", resourceCulture);
             }
@@ -1727,7 +1727,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ранее найденные.
         /// </summary>
-        internal static string Filters_InDataBase {
+        public static string Filters_InDataBase {
             get {
                 return ResourceManager.GetString("Filters_InDataBase", resourceCulture);
             }
@@ -1736,7 +1736,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Не найденные.
         /// </summary>
-        internal static string Filters_NotInDataBase {
+        public static string Filters_NotInDataBase {
             get {
                 return ResourceManager.GetString("Filters_NotInDataBase", resourceCulture);
             }
@@ -1745,7 +1745,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все.
         /// </summary>
-        internal static string Hardware_All {
+        public static string Hardware_All {
             get {
                 return ResourceManager.GetString("Hardware_All", resourceCulture);
             }
@@ -1754,7 +1754,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доступ.
         /// </summary>
-        internal static string HardwareProperty_Access {
+        public static string HardwareProperty_Access {
             get {
                 return ResourceManager.GetString("HardwareProperty_Access", resourceCulture);
             }
@@ -1763,7 +1763,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Adapter Compatibility.
         /// </summary>
-        internal static string HardwareProperty_AdapterCompatibility {
+        public static string HardwareProperty_AdapterCompatibility {
             get {
                 return ResourceManager.GetString("HardwareProperty_AdapterCompatibility", resourceCulture);
             }
@@ -1772,7 +1772,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Adapter DAC Type.
         /// </summary>
-        internal static string HardwareProperty_AdapterDACType {
+        public static string HardwareProperty_AdapterDACType {
             get {
                 return ResourceManager.GetString("HardwareProperty_AdapterDACType", resourceCulture);
             }
@@ -1781,7 +1781,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Объем памяти.
         /// </summary>
-        internal static string HardwareProperty_AdapterRAM {
+        public static string HardwareProperty_AdapterRAM {
             get {
                 return ResourceManager.GetString("HardwareProperty_AdapterRAM", resourceCulture);
             }
@@ -1790,7 +1790,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип адаптера.
         /// </summary>
-        internal static string HardwareProperty_AdapterType {
+        public static string HardwareProperty_AdapterType {
             get {
                 return ResourceManager.GetString("HardwareProperty_AdapterType", resourceCulture);
             }
@@ -1799,7 +1799,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Address Width.
         /// </summary>
-        internal static string HardwareProperty_AddressWidth {
+        public static string HardwareProperty_AddressWidth {
             get {
                 return ResourceManager.GetString("HardwareProperty_AddressWidth", resourceCulture);
             }
@@ -1808,7 +1808,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Architecture.
         /// </summary>
-        internal static string HardwareProperty_Architecture {
+        public static string HardwareProperty_Architecture {
             get {
                 return ResourceManager.GetString("HardwareProperty_Architecture", resourceCulture);
             }
@@ -1817,7 +1817,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ассоциативность.
         /// </summary>
-        internal static string HardwareProperty_Associativity {
+        public static string HardwareProperty_Associativity {
             get {
                 return ResourceManager.GetString("HardwareProperty_Associativity", resourceCulture);
             }
@@ -1826,7 +1826,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доступность.
         /// </summary>
-        internal static string HardwareProperty_Availability {
+        public static string HardwareProperty_Availability {
             get {
                 return ResourceManager.GetString("HardwareProperty_Availability", resourceCulture);
             }
@@ -1835,7 +1835,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to BankLabel.
         /// </summary>
-        internal static string HardwareProperty_BankLabel {
+        public static string HardwareProperty_BankLabel {
             get {
                 return ResourceManager.GetString("HardwareProperty_BankLabel", resourceCulture);
             }
@@ -1844,7 +1844,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Бинарный.
         /// </summary>
-        internal static string HardwareProperty_Binary {
+        public static string HardwareProperty_Binary {
             get {
                 return ResourceManager.GetString("HardwareProperty_Binary", resourceCulture);
             }
@@ -1853,7 +1853,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Характеристики BIOS.
         /// </summary>
-        internal static string HardwareProperty_BiosCharacteristics {
+        public static string HardwareProperty_BiosCharacteristics {
             get {
                 return ResourceManager.GetString("HardwareProperty_BiosCharacteristics", resourceCulture);
             }
@@ -1862,7 +1862,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Block Size.
         /// </summary>
-        internal static string HardwareProperty_BlockSize {
+        public static string HardwareProperty_BlockSize {
             get {
                 return ResourceManager.GetString("HardwareProperty_BlockSize", resourceCulture);
             }
@@ -1871,7 +1871,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Загрузка.
         /// </summary>
-        internal static string HardwareProperty_Bootable {
+        public static string HardwareProperty_Bootable {
             get {
                 return ResourceManager.GetString("HardwareProperty_Bootable", resourceCulture);
             }
@@ -1880,7 +1880,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Загрузка раздела.
         /// </summary>
-        internal static string HardwareProperty_BootPartition {
+        public static string HardwareProperty_BootPartition {
             get {
                 return ResourceManager.GetString("HardwareProperty_BootPartition", resourceCulture);
             }
@@ -1889,7 +1889,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Bus Num.
         /// </summary>
-        internal static string HardwareProperty_BusNum {
+        public static string HardwareProperty_BusNum {
             get {
                 return ResourceManager.GetString("HardwareProperty_BusNum", resourceCulture);
             }
@@ -1898,7 +1898,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Bus Type.
         /// </summary>
-        internal static string HardwareProperty_BusType {
+        public static string HardwareProperty_BusType {
             get {
                 return ResourceManager.GetString("HardwareProperty_BusType", resourceCulture);
             }
@@ -1907,7 +1907,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Bytes Per Sector.
         /// </summary>
-        internal static string HardwareProperty_BytesPerSector {
+        public static string HardwareProperty_BytesPerSector {
             get {
                 return ResourceManager.GetString("HardwareProperty_BytesPerSector", resourceCulture);
             }
@@ -1916,7 +1916,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип кэша.
         /// </summary>
-        internal static string HardwareProperty_CacheType {
+        public static string HardwareProperty_CacheType {
             get {
                 return ResourceManager.GetString("HardwareProperty_CacheType", resourceCulture);
             }
@@ -1925,7 +1925,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Capacity.
         /// </summary>
-        internal static string HardwareProperty_Capacity {
+        public static string HardwareProperty_Capacity {
             get {
                 return ResourceManager.GetString("HardwareProperty_Capacity", resourceCulture);
             }
@@ -1934,7 +1934,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Caption.
         /// </summary>
-        internal static string HardwareProperty_Caption {
+        public static string HardwareProperty_Caption {
             get {
                 return ResourceManager.GetString("HardwareProperty_Caption", resourceCulture);
             }
@@ -1943,7 +1943,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сжатие.
         /// </summary>
-        internal static string HardwareProperty_Compressed {
+        public static string HardwareProperty_Compressed {
             get {
                 return ResourceManager.GetString("HardwareProperty_Compressed", resourceCulture);
             }
@@ -1952,7 +1952,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Метод сжатия.
         /// </summary>
-        internal static string HardwareProperty_CompressionMethod {
+        public static string HardwareProperty_CompressionMethod {
             get {
                 return ResourceManager.GetString("HardwareProperty_CompressionMethod", resourceCulture);
             }
@@ -1961,7 +1961,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип разъема.
         /// </summary>
-        internal static string HardwareProperty_ConnectorType {
+        public static string HardwareProperty_ConnectorType {
             get {
                 return ResourceManager.GetString("HardwareProperty_ConnectorType", resourceCulture);
             }
@@ -1970,7 +1970,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Состояние процессора.
         /// </summary>
-        internal static string HardwareProperty_CpuStatus {
+        public static string HardwareProperty_CpuStatus {
             get {
                 return ResourceManager.GetString("HardwareProperty_CpuStatus", resourceCulture);
             }
@@ -1979,7 +1979,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Текущие биты на писксель.
         /// </summary>
-        internal static string HardwareProperty_CurrentBitsPerPixel {
+        public static string HardwareProperty_CurrentBitsPerPixel {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentBitsPerPixel", resourceCulture);
             }
@@ -1988,7 +1988,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Частота процессора.
         /// </summary>
-        internal static string HardwareProperty_CurrentClockSpeed {
+        public static string HardwareProperty_CurrentClockSpeed {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentClockSpeed", resourceCulture);
             }
@@ -1997,7 +1997,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Текущее горизонтальное разрешение.
         /// </summary>
-        internal static string HardwareProperty_CurrentHorizontalResolution {
+        public static string HardwareProperty_CurrentHorizontalResolution {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentHorizontalResolution", resourceCulture);
             }
@@ -2006,7 +2006,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Current Number Of Colors.
         /// </summary>
-        internal static string HardwareProperty_CurrentNumberOfColors {
+        public static string HardwareProperty_CurrentNumberOfColors {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentNumberOfColors", resourceCulture);
             }
@@ -2015,7 +2015,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Текущая частота обновления экрана.
         /// </summary>
-        internal static string HardwareProperty_CurrentRefreshRate {
+        public static string HardwareProperty_CurrentRefreshRate {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentRefreshRate", resourceCulture);
             }
@@ -2024,7 +2024,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Current Scan Mode.
         /// </summary>
-        internal static string HardwareProperty_CurrentScanMode {
+        public static string HardwareProperty_CurrentScanMode {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentScanMode", resourceCulture);
             }
@@ -2033,7 +2033,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Current Usage.
         /// </summary>
-        internal static string HardwareProperty_CurrentUsage {
+        public static string HardwareProperty_CurrentUsage {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentUsage", resourceCulture);
             }
@@ -2042,7 +2042,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Текущее вертикальное разрешение.
         /// </summary>
-        internal static string HardwareProperty_CurrentVerticalResolution {
+        public static string HardwareProperty_CurrentVerticalResolution {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentVerticalResolution", resourceCulture);
             }
@@ -2051,7 +2051,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Текущее напрежение.
         /// </summary>
-        internal static string HardwareProperty_CurrentVoltage {
+        public static string HardwareProperty_CurrentVoltage {
             get {
                 return ResourceManager.GetString("HardwareProperty_CurrentVoltage", resourceCulture);
             }
@@ -2060,7 +2060,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Data Width.
         /// </summary>
-        internal static string HardwareProperty_DataWidth {
+        public static string HardwareProperty_DataWidth {
             get {
                 return ResourceManager.GetString("HardwareProperty_DataWidth", resourceCulture);
             }
@@ -2069,7 +2069,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Default.
         /// </summary>
-        internal static string HardwareProperty_Default {
+        public static string HardwareProperty_Default {
             get {
                 return ResourceManager.GetString("HardwareProperty_Default", resourceCulture);
             }
@@ -2078,7 +2078,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Default Priority.
         /// </summary>
-        internal static string HardwareProperty_DefaultPriority {
+        public static string HardwareProperty_DefaultPriority {
             get {
                 return ResourceManager.GetString("HardwareProperty_DefaultPriority", resourceCulture);
             }
@@ -2087,7 +2087,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Описание.
         /// </summary>
-        internal static string HardwareProperty_Description {
+        public static string HardwareProperty_Description {
             get {
                 return ResourceManager.GetString("HardwareProperty_Description", resourceCulture);
             }
@@ -2096,7 +2096,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Device ID.
         /// </summary>
-        internal static string HardwareProperty_DeviceID {
+        public static string HardwareProperty_DeviceID {
             get {
                 return ResourceManager.GetString("HardwareProperty_DeviceID", resourceCulture);
             }
@@ -2105,7 +2105,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Device Interface.
         /// </summary>
-        internal static string HardwareProperty_DeviceInterface {
+        public static string HardwareProperty_DeviceInterface {
             get {
                 return ResourceManager.GetString("HardwareProperty_DeviceInterface", resourceCulture);
             }
@@ -2114,7 +2114,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Device Locator.
         /// </summary>
-        internal static string HardwareProperty_DeviceLocator {
+        public static string HardwareProperty_DeviceLocator {
             get {
                 return ResourceManager.GetString("HardwareProperty_DeviceLocator", resourceCulture);
             }
@@ -2123,7 +2123,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DHCP Enabled.
         /// </summary>
-        internal static string HardwareProperty_DHCPEnabled {
+        public static string HardwareProperty_DHCPEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_DHCPEnabled", resourceCulture);
             }
@@ -2132,7 +2132,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DHCP Lease Expires.
         /// </summary>
-        internal static string HardwareProperty_DHCPLeaseExpires {
+        public static string HardwareProperty_DHCPLeaseExpires {
             get {
                 return ResourceManager.GetString("HardwareProperty_DHCPLeaseExpires", resourceCulture);
             }
@@ -2141,7 +2141,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DHCP Lease Obtained.
         /// </summary>
-        internal static string HardwareProperty_DHCPLeaseObtained {
+        public static string HardwareProperty_DHCPLeaseObtained {
             get {
                 return ResourceManager.GetString("HardwareProperty_DHCPLeaseObtained", resourceCulture);
             }
@@ -2150,7 +2150,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DHCP Server.
         /// </summary>
-        internal static string HardwareProperty_DHCPServer {
+        public static string HardwareProperty_DHCPServer {
             get {
                 return ResourceManager.GetString("HardwareProperty_DHCPServer", resourceCulture);
             }
@@ -2159,7 +2159,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Direct.
         /// </summary>
-        internal static string HardwareProperty_Direct {
+        public static string HardwareProperty_Direct {
             get {
                 return ResourceManager.GetString("HardwareProperty_Direct", resourceCulture);
             }
@@ -2168,7 +2168,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Disk Index.
         /// </summary>
-        internal static string HardwareProperty_DiskIndex {
+        public static string HardwareProperty_DiskIndex {
             get {
                 return ResourceManager.GetString("HardwareProperty_DiskIndex", resourceCulture);
             }
@@ -2177,7 +2177,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Использовано.
         /// </summary>
-        internal static string HardwareProperty_DiskSpaceUsed {
+        public static string HardwareProperty_DiskSpaceUsed {
             get {
                 return ResourceManager.GetString("HardwareProperty_DiskSpaceUsed", resourceCulture);
             }
@@ -2186,7 +2186,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Dither Type.
         /// </summary>
-        internal static string HardwareProperty_DitherType {
+        public static string HardwareProperty_DitherType {
             get {
                 return ResourceManager.GetString("HardwareProperty_DitherType", resourceCulture);
             }
@@ -2195,7 +2195,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DMA Support.
         /// </summary>
-        internal static string HardwareProperty_DMASupport {
+        public static string HardwareProperty_DMASupport {
             get {
                 return ResourceManager.GetString("HardwareProperty_DMASupport", resourceCulture);
             }
@@ -2204,7 +2204,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to DNS Domain.
         /// </summary>
-        internal static string HardwareProperty_DNSDomain {
+        public static string HardwareProperty_DNSDomain {
             get {
                 return ResourceManager.GetString("HardwareProperty_DNSDomain", resourceCulture);
             }
@@ -2213,7 +2213,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Drive.
         /// </summary>
-        internal static string HardwareProperty_Drive {
+        public static string HardwareProperty_Drive {
             get {
                 return ResourceManager.GetString("HardwareProperty_Drive", resourceCulture);
             }
@@ -2222,7 +2222,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Driver Date.
         /// </summary>
-        internal static string HardwareProperty_DriverDate {
+        public static string HardwareProperty_DriverDate {
             get {
                 return ResourceManager.GetString("HardwareProperty_DriverDate", resourceCulture);
             }
@@ -2231,7 +2231,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Driver Name.
         /// </summary>
-        internal static string HardwareProperty_DriverName {
+        public static string HardwareProperty_DriverName {
             get {
                 return ResourceManager.GetString("HardwareProperty_DriverName", resourceCulture);
             }
@@ -2240,7 +2240,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Driver Version.
         /// </summary>
-        internal static string HardwareProperty_DriverVersion {
+        public static string HardwareProperty_DriverVersion {
             get {
                 return ResourceManager.GetString("HardwareProperty_DriverVersion", resourceCulture);
             }
@@ -2249,7 +2249,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Drive Type.
         /// </summary>
-        internal static string HardwareProperty_DriveType {
+        public static string HardwareProperty_DriveType {
             get {
                 return ResourceManager.GetString("HardwareProperty_DriveType", resourceCulture);
             }
@@ -2258,7 +2258,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Enable BIDI.
         /// </summary>
-        internal static string HardwareProperty_EnableBIDI {
+        public static string HardwareProperty_EnableBIDI {
             get {
                 return ResourceManager.GetString("HardwareProperty_EnableBIDI", resourceCulture);
             }
@@ -2267,7 +2267,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Error Correct Type.
         /// </summary>
-        internal static string HardwareProperty_ErrorCorrectType {
+        public static string HardwareProperty_ErrorCorrectType {
             get {
                 return ResourceManager.GetString("HardwareProperty_ErrorCorrectType", resourceCulture);
             }
@@ -2276,7 +2276,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Внешний clock процессора.
         /// </summary>
-        internal static string HardwareProperty_ExtClock {
+        public static string HardwareProperty_ExtClock {
             get {
                 return ResourceManager.GetString("HardwareProperty_ExtClock", resourceCulture);
             }
@@ -2285,7 +2285,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Extended Detected Error State.
         /// </summary>
-        internal static string HardwareProperty_ExtendedDetectedErrorState {
+        public static string HardwareProperty_ExtendedDetectedErrorState {
             get {
                 return ResourceManager.GetString("HardwareProperty_ExtendedDetectedErrorState", resourceCulture);
             }
@@ -2294,7 +2294,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Extended Printer Status.
         /// </summary>
-        internal static string HardwareProperty_ExtendedPrinterStatus {
+        public static string HardwareProperty_ExtendedPrinterStatus {
             get {
                 return ResourceManager.GetString("HardwareProperty_ExtendedPrinterStatus", resourceCulture);
             }
@@ -2303,7 +2303,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Family.
         /// </summary>
-        internal static string HardwareProperty_Family {
+        public static string HardwareProperty_Family {
             get {
                 return ResourceManager.GetString("HardwareProperty_Family", resourceCulture);
             }
@@ -2312,7 +2312,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to File System.
         /// </summary>
-        internal static string HardwareProperty_FileSystem {
+        public static string HardwareProperty_FileSystem {
             get {
                 return ResourceManager.GetString("HardwareProperty_FileSystem", resourceCulture);
             }
@@ -2321,7 +2321,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Firmware Revision.
         /// </summary>
-        internal static string HardwareProperty_FirmwareRevision {
+        public static string HardwareProperty_FirmwareRevision {
             get {
                 return ResourceManager.GetString("HardwareProperty_FirmwareRevision", resourceCulture);
             }
@@ -2330,7 +2330,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Form Factor.
         /// </summary>
-        internal static string HardwareProperty_FormFactor {
+        public static string HardwareProperty_FormFactor {
             get {
                 return ResourceManager.GetString("HardwareProperty_FormFactor", resourceCulture);
             }
@@ -2339,7 +2339,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Остаток.
         /// </summary>
-        internal static string HardwareProperty_FreeSpace {
+        public static string HardwareProperty_FreeSpace {
             get {
                 return ResourceManager.GetString("HardwareProperty_FreeSpace", resourceCulture);
             }
@@ -2348,7 +2348,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to GUID.
         /// </summary>
-        internal static string HardwareProperty_GUID {
+        public static string HardwareProperty_GUID {
             get {
                 return ResourceManager.GetString("HardwareProperty_GUID", resourceCulture);
             }
@@ -2357,7 +2357,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Hardware Type.
         /// </summary>
-        internal static string HardwareProperty_HardwareType {
+        public static string HardwareProperty_HardwareType {
             get {
                 return ResourceManager.GetString("HardwareProperty_HardwareType", resourceCulture);
             }
@@ -2366,7 +2366,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Скрытый.
         /// </summary>
-        internal static string HardwareProperty_Hidden {
+        public static string HardwareProperty_Hidden {
             get {
                 return ResourceManager.GetString("HardwareProperty_Hidden", resourceCulture);
             }
@@ -2375,7 +2375,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Горизонтальное разрешение.
         /// </summary>
-        internal static string HardwareProperty_HorizontalResolution {
+        public static string HardwareProperty_HorizontalResolution {
             get {
                 return ResourceManager.GetString("HardwareProperty_HorizontalResolution", resourceCulture);
             }
@@ -2384,7 +2384,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Материнская плата.
         /// </summary>
-        internal static string HardwareProperty_HostingBoard {
+        public static string HardwareProperty_HostingBoard {
             get {
                 return ResourceManager.GetString("HardwareProperty_HostingBoard", resourceCulture);
             }
@@ -2393,7 +2393,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Hot-Swappable.
         /// </summary>
-        internal static string HardwareProperty_HotSwappable {
+        public static string HardwareProperty_HotSwappable {
             get {
                 return ResourceManager.GetString("HardwareProperty_HotSwappable", resourceCulture);
             }
@@ -2402,7 +2402,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Id.
         /// </summary>
-        internal static string HardwareProperty_Id {
+        public static string HardwareProperty_Id {
             get {
                 return ResourceManager.GetString("HardwareProperty_Id", resourceCulture);
             }
@@ -2411,7 +2411,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Идентификационный номер.
         /// </summary>
-        internal static string HardwareProperty_IdentifyingNumber {
+        public static string HardwareProperty_IdentifyingNumber {
             get {
                 return ResourceManager.GetString("HardwareProperty_IdentifyingNumber", resourceCulture);
             }
@@ -2420,7 +2420,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Индекс.
         /// </summary>
-        internal static string HardwareProperty_IndexDrive {
+        public static string HardwareProperty_IndexDrive {
             get {
                 return ResourceManager.GetString("HardwareProperty_IndexDrive", resourceCulture);
             }
@@ -2429,7 +2429,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Индекс.
         /// </summary>
-        internal static string HardwareProperty_IndexInterface {
+        public static string HardwareProperty_IndexInterface {
             get {
                 return ResourceManager.GetString("HardwareProperty_IndexInterface", resourceCulture);
             }
@@ -2438,7 +2438,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Индекс.
         /// </summary>
-        internal static string HardwareProperty_IndexNetworkAdapter {
+        public static string HardwareProperty_IndexNetworkAdapter {
             get {
                 return ResourceManager.GetString("HardwareProperty_IndexNetworkAdapter", resourceCulture);
             }
@@ -2447,7 +2447,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Индекс.
         /// </summary>
-        internal static string HardwareProperty_IndexNetworkAdapterConfiguration {
+        public static string HardwareProperty_IndexNetworkAdapterConfiguration {
             get {
                 return ResourceManager.GetString("HardwareProperty_IndexNetworkAdapterConfiguration", resourceCulture);
             }
@@ -2456,7 +2456,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Индекс.
         /// </summary>
-        internal static string HardwareProperty_IndexPartition {
+        public static string HardwareProperty_IndexPartition {
             get {
                 return ResourceManager.GetString("HardwareProperty_IndexPartition", resourceCulture);
             }
@@ -2465,7 +2465,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Installable Languages.
         /// </summary>
-        internal static string HardwareProperty_InstallableLanguages {
+        public static string HardwareProperty_InstallableLanguages {
             get {
                 return ResourceManager.GetString("HardwareProperty_InstallableLanguages", resourceCulture);
             }
@@ -2474,7 +2474,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Установлена.
         /// </summary>
-        internal static string HardwareProperty_Installed {
+        public static string HardwareProperty_Installed {
             get {
                 return ResourceManager.GetString("HardwareProperty_Installed", resourceCulture);
             }
@@ -2483,7 +2483,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Installed Size.
         /// </summary>
-        internal static string HardwareProperty_InstalledSize {
+        public static string HardwareProperty_InstalledSize {
             get {
                 return ResourceManager.GetString("HardwareProperty_InstalledSize", resourceCulture);
             }
@@ -2492,7 +2492,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Interface Type.
         /// </summary>
-        internal static string HardwareProperty_InterfaceType {
+        public static string HardwareProperty_InterfaceType {
             get {
                 return ResourceManager.GetString("HardwareProperty_InterfaceType", resourceCulture);
             }
@@ -2501,7 +2501,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Interleave Data Depth.
         /// </summary>
-        internal static string HardwareProperty_InterleaveDataDepth {
+        public static string HardwareProperty_InterleaveDataDepth {
             get {
                 return ResourceManager.GetString("HardwareProperty_InterleaveDataDepth", resourceCulture);
             }
@@ -2510,7 +2510,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Interleave Position.
         /// </summary>
-        internal static string HardwareProperty_InterleavePosition {
+        public static string HardwareProperty_InterleavePosition {
             get {
                 return ResourceManager.GetString("HardwareProperty_InterleavePosition", resourceCulture);
             }
@@ -2519,7 +2519,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP Connection Metric.
         /// </summary>
-        internal static string HardwareProperty_IPConnectionMetric {
+        public static string HardwareProperty_IPConnectionMetric {
             get {
                 return ResourceManager.GetString("HardwareProperty_IPConnectionMetric", resourceCulture);
             }
@@ -2528,7 +2528,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP Enabled.
         /// </summary>
-        internal static string HardwareProperty_IPEnabled {
+        public static string HardwareProperty_IPEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_IPEnabled", resourceCulture);
             }
@@ -2537,7 +2537,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP Filter Security Enabled.
         /// </summary>
-        internal static string HardwareProperty_IPFilterSecurityEnabled {
+        public static string HardwareProperty_IPFilterSecurityEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_IPFilterSecurityEnabled", resourceCulture);
             }
@@ -2546,7 +2546,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP Port Security Enabled.
         /// </summary>
-        internal static string HardwareProperty_IPPortSecurityEnabled {
+        public static string HardwareProperty_IPPortSecurityEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_IPPortSecurityEnabled", resourceCulture);
             }
@@ -2555,7 +2555,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Размер L2 кэша.
         /// </summary>
-        internal static string HardwareProperty_L2CacheSize {
+        public static string HardwareProperty_L2CacheSize {
             get {
                 return ResourceManager.GetString("HardwareProperty_L2CacheSize", resourceCulture);
             }
@@ -2564,7 +2564,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to L2 CacheSpeed.
         /// </summary>
-        internal static string HardwareProperty_L2CacheSpeed {
+        public static string HardwareProperty_L2CacheSpeed {
             get {
                 return ResourceManager.GetString("HardwareProperty_L2CacheSpeed", resourceCulture);
             }
@@ -2573,7 +2573,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Размер L3 кэша.
         /// </summary>
-        internal static string HardwareProperty_L3CacheSize {
+        public static string HardwareProperty_L3CacheSize {
             get {
                 return ResourceManager.GetString("HardwareProperty_L3CacheSize", resourceCulture);
             }
@@ -2582,7 +2582,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to L3 CacheSpeed.
         /// </summary>
-        internal static string HardwareProperty_L3CacheSpeed {
+        public static string HardwareProperty_L3CacheSpeed {
             get {
                 return ResourceManager.GetString("HardwareProperty_L3CacheSpeed", resourceCulture);
             }
@@ -2591,7 +2591,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Layout.
         /// </summary>
-        internal static string HardwareProperty_Layout {
+        public static string HardwareProperty_Layout {
             get {
                 return ResourceManager.GetString("HardwareProperty_Layout", resourceCulture);
             }
@@ -2600,7 +2600,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Уровень кэш-памяти.
         /// </summary>
-        internal static string HardwareProperty_LevelCacheMemory {
+        public static string HardwareProperty_LevelCacheMemory {
             get {
                 return ResourceManager.GetString("HardwareProperty_LevelCacheMemory", resourceCulture);
             }
@@ -2609,7 +2609,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Уровень процессора.
         /// </summary>
-        internal static string HardwareProperty_LevelProcessor {
+        public static string HardwareProperty_LevelProcessor {
             get {
                 return ResourceManager.GetString("HardwareProperty_LevelProcessor", resourceCulture);
             }
@@ -2618,7 +2618,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Limit.
         /// </summary>
-        internal static string HardwareProperty_Limit {
+        public static string HardwareProperty_Limit {
             get {
                 return ResourceManager.GetString("HardwareProperty_Limit", resourceCulture);
             }
@@ -2627,7 +2627,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Local.
         /// </summary>
-        internal static string HardwareProperty_Local {
+        public static string HardwareProperty_Local {
             get {
                 return ResourceManager.GetString("HardwareProperty_Local", resourceCulture);
             }
@@ -2636,7 +2636,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Location.
         /// </summary>
-        internal static string HardwareProperty_Location {
+        public static string HardwareProperty_Location {
             get {
                 return ResourceManager.GetString("HardwareProperty_Location", resourceCulture);
             }
@@ -2645,7 +2645,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to MAC адрес.
         /// </summary>
-        internal static string HardwareProperty_MACAddress {
+        public static string HardwareProperty_MACAddress {
             get {
                 return ResourceManager.GetString("HardwareProperty_MACAddress", resourceCulture);
             }
@@ -2654,7 +2654,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Производитель.
         /// </summary>
-        internal static string HardwareProperty_Manufacturer {
+        public static string HardwareProperty_Manufacturer {
             get {
                 return ResourceManager.GetString("HardwareProperty_Manufacturer", resourceCulture);
             }
@@ -2663,7 +2663,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Макс. частота процессора.
         /// </summary>
-        internal static string HardwareProperty_MaxClockSpeed {
+        public static string HardwareProperty_MaxClockSpeed {
             get {
                 return ResourceManager.GetString("HardwareProperty_MaxClockSpeed", resourceCulture);
             }
@@ -2672,7 +2672,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Max Data Width.
         /// </summary>
-        internal static string HardwareProperty_MaxDataWidth {
+        public static string HardwareProperty_MaxDataWidth {
             get {
                 return ResourceManager.GetString("HardwareProperty_MaxDataWidth", resourceCulture);
             }
@@ -2681,7 +2681,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Maximum Component Length.
         /// </summary>
-        internal static string HardwareProperty_MaximumComponentLength {
+        public static string HardwareProperty_MaximumComponentLength {
             get {
                 return ResourceManager.GetString("HardwareProperty_MaximumComponentLength", resourceCulture);
             }
@@ -2690,7 +2690,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Макс. частота обновления экрана.
         /// </summary>
-        internal static string HardwareProperty_MaxRefreshRate {
+        public static string HardwareProperty_MaxRefreshRate {
             get {
                 return ResourceManager.GetString("HardwareProperty_MaxRefreshRate", resourceCulture);
             }
@@ -2699,7 +2699,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Media Loaded.
         /// </summary>
-        internal static string HardwareProperty_MediaLoaded {
+        public static string HardwareProperty_MediaLoaded {
             get {
                 return ResourceManager.GetString("HardwareProperty_MediaLoaded", resourceCulture);
             }
@@ -2708,7 +2708,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Media Type.
         /// </summary>
-        internal static string HardwareProperty_MediaTypeDiskDrive {
+        public static string HardwareProperty_MediaTypeDiskDrive {
             get {
                 return ResourceManager.GetString("HardwareProperty_MediaTypeDiskDrive", resourceCulture);
             }
@@ -2717,7 +2717,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Media Type.
         /// </summary>
-        internal static string HardwareProperty_MediaTypeLogicalDrive {
+        public static string HardwareProperty_MediaTypeLogicalDrive {
             get {
                 return ResourceManager.GetString("HardwareProperty_MediaTypeLogicalDrive", resourceCulture);
             }
@@ -2726,7 +2726,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Media Type.
         /// </summary>
-        internal static string HardwareProperty_MediaTypeOpticalDrive {
+        public static string HardwareProperty_MediaTypeOpticalDrive {
             get {
                 return ResourceManager.GetString("HardwareProperty_MediaTypeOpticalDrive", resourceCulture);
             }
@@ -2735,7 +2735,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Memory Type.
         /// </summary>
-        internal static string HardwareProperty_MemoryType {
+        public static string HardwareProperty_MemoryType {
             get {
                 return ResourceManager.GetString("HardwareProperty_MemoryType", resourceCulture);
             }
@@ -2744,7 +2744,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Mfr Assigned Revision Level.
         /// </summary>
-        internal static string HardwareProperty_MfrAssignedRevisionLevel {
+        public static string HardwareProperty_MfrAssignedRevisionLevel {
             get {
                 return ResourceManager.GetString("HardwareProperty_MfrAssignedRevisionLevel", resourceCulture);
             }
@@ -2753,7 +2753,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Мин. частота обновления экрана.
         /// </summary>
-        internal static string HardwareProperty_MinRefreshRate {
+        public static string HardwareProperty_MinRefreshRate {
             get {
                 return ResourceManager.GetString("HardwareProperty_MinRefreshRate", resourceCulture);
             }
@@ -2762,7 +2762,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Модель.
         /// </summary>
-        internal static string HardwareProperty_Model {
+        public static string HardwareProperty_Model {
             get {
                 return ResourceManager.GetString("HardwareProperty_Model", resourceCulture);
             }
@@ -2771,7 +2771,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип монитора.
         /// </summary>
-        internal static string HardwareProperty_MonitorType {
+        public static string HardwareProperty_MonitorType {
             get {
                 return ResourceManager.GetString("HardwareProperty_MonitorType", resourceCulture);
             }
@@ -2780,7 +2780,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Черно-белый.
         /// </summary>
-        internal static string HardwareProperty_Monochrome {
+        public static string HardwareProperty_Monochrome {
             get {
                 return ResourceManager.GetString("HardwareProperty_Monochrome", resourceCulture);
             }
@@ -2789,7 +2789,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Название.
         /// </summary>
-        internal static string HardwareProperty_Name {
+        public static string HardwareProperty_Name {
             get {
                 return ResourceManager.GetString("HardwareProperty_Name", resourceCulture);
             }
@@ -2798,7 +2798,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Name Format.
         /// </summary>
-        internal static string HardwareProperty_NameFormat {
+        public static string HardwareProperty_NameFormat {
             get {
                 return ResourceManager.GetString("HardwareProperty_NameFormat", resourceCulture);
             }
@@ -2807,7 +2807,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to NetConnection ID.
         /// </summary>
-        internal static string HardwareProperty_NetConnectionID {
+        public static string HardwareProperty_NetConnectionID {
             get {
                 return ResourceManager.GetString("HardwareProperty_NetConnectionID", resourceCulture);
             }
@@ -2816,7 +2816,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Состояние соединения.
         /// </summary>
-        internal static string HardwareProperty_NetConnectionStatus {
+        public static string HardwareProperty_NetConnectionStatus {
             get {
                 return ResourceManager.GetString("HardwareProperty_NetConnectionStatus", resourceCulture);
             }
@@ -2825,7 +2825,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Состояние.
         /// </summary>
-        internal static string HardwareProperty_NetEnabled {
+        public static string HardwareProperty_NetEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_NetEnabled", resourceCulture);
             }
@@ -2834,7 +2834,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сеть.
         /// </summary>
-        internal static string HardwareProperty_Network {
+        public static string HardwareProperty_Network {
             get {
                 return ResourceManager.GetString("HardwareProperty_Network", resourceCulture);
             }
@@ -2843,7 +2843,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Номер.
         /// </summary>
-        internal static string HardwareProperty_Number {
+        public static string HardwareProperty_Number {
             get {
                 return ResourceManager.GetString("HardwareProperty_Number", resourceCulture);
             }
@@ -2852,7 +2852,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Количество блоков.
         /// </summary>
-        internal static string HardwareProperty_NumberOfBlocks {
+        public static string HardwareProperty_NumberOfBlocks {
             get {
                 return ResourceManager.GetString("HardwareProperty_NumberOfBlocks", resourceCulture);
             }
@@ -2861,7 +2861,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Количество блоков.
         /// </summary>
-        internal static string HardwareProperty_NumberOfBlocks1 {
+        public static string HardwareProperty_NumberOfBlocks1 {
             get {
                 return ResourceManager.GetString("HardwareProperty_NumberOfBlocks1", resourceCulture);
             }
@@ -2870,7 +2870,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Количество ядер P.
         /// </summary>
-        internal static string HardwareProperty_NumberOfCores {
+        public static string HardwareProperty_NumberOfCores {
             get {
                 return ResourceManager.GetString("HardwareProperty_NumberOfCores", resourceCulture);
             }
@@ -2879,7 +2879,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Number Of Function Keys.
         /// </summary>
-        internal static string HardwareProperty_NumberOfFunctionKeys {
+        public static string HardwareProperty_NumberOfFunctionKeys {
             get {
                 return ResourceManager.GetString("HardwareProperty_NumberOfFunctionKeys", resourceCulture);
             }
@@ -2888,7 +2888,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Количество ядер L.
         /// </summary>
-        internal static string HardwareProperty_NumberOfLogicalProcessors {
+        public static string HardwareProperty_NumberOfLogicalProcessors {
             get {
                 return ResourceManager.GetString("HardwareProperty_NumberOfLogicalProcessors", resourceCulture);
             }
@@ -2897,7 +2897,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Paper Sizes Supported.
         /// </summary>
-        internal static string HardwareProperty_PaperSizesSupported {
+        public static string HardwareProperty_PaperSizesSupported {
             get {
                 return ResourceManager.GetString("HardwareProperty_PaperSizesSupported", resourceCulture);
             }
@@ -2906,7 +2906,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Paper Types Available.
         /// </summary>
-        internal static string HardwareProperty_PaperTypesAvailable {
+        public static string HardwareProperty_PaperTypesAvailable {
             get {
                 return ResourceManager.GetString("HardwareProperty_PaperTypesAvailable", resourceCulture);
             }
@@ -2915,7 +2915,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Partitions.
         /// </summary>
-        internal static string HardwareProperty_Partitions {
+        public static string HardwareProperty_Partitions {
             get {
                 return ResourceManager.GetString("HardwareProperty_Partitions", resourceCulture);
             }
@@ -2924,7 +2924,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Part Number.
         /// </summary>
-        internal static string HardwareProperty_PartNumber {
+        public static string HardwareProperty_PartNumber {
             get {
                 return ResourceManager.GetString("HardwareProperty_PartNumber", resourceCulture);
             }
@@ -2933,7 +2933,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Physical Adapter.
         /// </summary>
-        internal static string HardwareProperty_PhysicalAdapter {
+        public static string HardwareProperty_PhysicalAdapter {
             get {
                 return ResourceManager.GetString("HardwareProperty_PhysicalAdapter", resourceCulture);
             }
@@ -2942,7 +2942,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Pixels Per XLogical Inch.
         /// </summary>
-        internal static string HardwareProperty_PixelsPerXLogicalInch {
+        public static string HardwareProperty_PixelsPerXLogicalInch {
             get {
                 return ResourceManager.GetString("HardwareProperty_PixelsPerXLogicalInch", resourceCulture);
             }
@@ -2951,7 +2951,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Pixels Per YLogical Inch.
         /// </summary>
-        internal static string HardwareProperty_PixelsPerYLogicalInch {
+        public static string HardwareProperty_PixelsPerYLogicalInch {
             get {
                 return ResourceManager.GetString("HardwareProperty_PixelsPerYLogicalInch", resourceCulture);
             }
@@ -2960,7 +2960,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to PMESignal.
         /// </summary>
-        internal static string HardwareProperty_PMESignal {
+        public static string HardwareProperty_PMESignal {
             get {
                 return ResourceManager.GetString("HardwareProperty_PMESignal", resourceCulture);
             }
@@ -2969,7 +2969,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Pointing Type.
         /// </summary>
-        internal static string HardwareProperty_PointingType {
+        public static string HardwareProperty_PointingType {
             get {
                 return ResourceManager.GetString("HardwareProperty_PointingType", resourceCulture);
             }
@@ -2978,7 +2978,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Port Name.
         /// </summary>
-        internal static string HardwareProperty_PortName {
+        public static string HardwareProperty_PortName {
             get {
                 return ResourceManager.GetString("HardwareProperty_PortName", resourceCulture);
             }
@@ -2987,7 +2987,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Position In Row.
         /// </summary>
-        internal static string HardwareProperty_PositionInRow {
+        public static string HardwareProperty_PositionInRow {
             get {
                 return ResourceManager.GetString("HardwareProperty_PositionInRow", resourceCulture);
             }
@@ -2996,7 +2996,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Запитан.
         /// </summary>
-        internal static string HardwareProperty_PoweredOn {
+        public static string HardwareProperty_PoweredOn {
             get {
                 return ResourceManager.GetString("HardwareProperty_PoweredOn", resourceCulture);
             }
@@ -3005,7 +3005,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Power Management Supported.
         /// </summary>
-        internal static string HardwareProperty_PowerManagementSupported {
+        public static string HardwareProperty_PowerManagementSupported {
             get {
                 return ResourceManager.GetString("HardwareProperty_PowerManagementSupported", resourceCulture);
             }
@@ -3014,7 +3014,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Primary Partition.
         /// </summary>
-        internal static string HardwareProperty_PrimaryPartition {
+        public static string HardwareProperty_PrimaryPartition {
             get {
                 return ResourceManager.GetString("HardwareProperty_PrimaryPartition", resourceCulture);
             }
@@ -3023,7 +3023,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Printer State.
         /// </summary>
-        internal static string HardwareProperty_PrinterState {
+        public static string HardwareProperty_PrinterState {
             get {
                 return ResourceManager.GetString("HardwareProperty_PrinterState", resourceCulture);
             }
@@ -3032,7 +3032,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Printer Status.
         /// </summary>
-        internal static string HardwareProperty_PrinterStatus {
+        public static string HardwareProperty_PrinterStatus {
             get {
                 return ResourceManager.GetString("HardwareProperty_PrinterStatus", resourceCulture);
             }
@@ -3041,7 +3041,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип данных задания.
         /// </summary>
-        internal static string HardwareProperty_PrintJobDataType {
+        public static string HardwareProperty_PrintJobDataType {
             get {
                 return ResourceManager.GetString("HardwareProperty_PrintJobDataType", resourceCulture);
             }
@@ -3050,7 +3050,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Print Processor.
         /// </summary>
-        internal static string HardwareProperty_PrintProcessor {
+        public static string HardwareProperty_PrintProcessor {
             get {
                 return ResourceManager.GetString("HardwareProperty_PrintProcessor", resourceCulture);
             }
@@ -3059,7 +3059,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Приоритет.
         /// </summary>
-        internal static string HardwareProperty_Priority {
+        public static string HardwareProperty_Priority {
             get {
                 return ResourceManager.GetString("HardwareProperty_Priority", resourceCulture);
             }
@@ -3068,7 +3068,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to ID процессора.
         /// </summary>
-        internal static string HardwareProperty_ProcessorId {
+        public static string HardwareProperty_ProcessorId {
             get {
                 return ResourceManager.GetString("HardwareProperty_ProcessorId", resourceCulture);
             }
@@ -3077,7 +3077,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип процессора.
         /// </summary>
-        internal static string HardwareProperty_ProcessorType {
+        public static string HardwareProperty_ProcessorType {
             get {
                 return ResourceManager.GetString("HardwareProperty_ProcessorType", resourceCulture);
             }
@@ -3086,7 +3086,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Продукт.
         /// </summary>
-        internal static string HardwareProperty_Product {
+        public static string HardwareProperty_Product {
             get {
                 return ResourceManager.GetString("HardwareProperty_Product", resourceCulture);
             }
@@ -3095,7 +3095,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Название продукта.
         /// </summary>
-        internal static string HardwareProperty_ProductName {
+        public static string HardwareProperty_ProductName {
             get {
                 return ResourceManager.GetString("HardwareProperty_ProductName", resourceCulture);
             }
@@ -3104,7 +3104,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Protocol Supported.
         /// </summary>
-        internal static string HardwareProperty_ProtocolSupported {
+        public static string HardwareProperty_ProtocolSupported {
             get {
                 return ResourceManager.GetString("HardwareProperty_ProtocolSupported", resourceCulture);
             }
@@ -3113,7 +3113,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Provider Type.
         /// </summary>
-        internal static string HardwareProperty_ProviderType {
+        public static string HardwareProperty_ProviderType {
             get {
                 return ResourceManager.GetString("HardwareProperty_ProviderType", resourceCulture);
             }
@@ -3122,7 +3122,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Опубликована.
         /// </summary>
-        internal static string HardwareProperty_Published {
+        public static string HardwareProperty_Published {
             get {
                 return ResourceManager.GetString("HardwareProperty_Published", resourceCulture);
             }
@@ -3131,7 +3131,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Purpose.
         /// </summary>
-        internal static string HardwareProperty_Purpose {
+        public static string HardwareProperty_Purpose {
             get {
                 return ResourceManager.GetString("HardwareProperty_Purpose", resourceCulture);
             }
@@ -3140,7 +3140,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Queued.
         /// </summary>
-        internal static string HardwareProperty_Queued {
+        public static string HardwareProperty_Queued {
             get {
                 return ResourceManager.GetString("HardwareProperty_Queued", resourceCulture);
             }
@@ -3149,7 +3149,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Квоты отключены.
         /// </summary>
-        internal static string HardwareProperty_QuotasDisabled {
+        public static string HardwareProperty_QuotasDisabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_QuotasDisabled", resourceCulture);
             }
@@ -3158,7 +3158,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Квоты неполны.
         /// </summary>
-        internal static string HardwareProperty_QuotasIncomplete {
+        public static string HardwareProperty_QuotasIncomplete {
             get {
                 return ResourceManager.GetString("HardwareProperty_QuotasIncomplete", resourceCulture);
             }
@@ -3167,7 +3167,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Квоты пересобираются.
         /// </summary>
-        internal static string HardwareProperty_QuotasRebuilding {
+        public static string HardwareProperty_QuotasRebuilding {
             get {
                 return ResourceManager.GetString("HardwareProperty_QuotasRebuilding", resourceCulture);
             }
@@ -3176,7 +3176,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Том квот.
         /// </summary>
-        internal static string HardwareProperty_QuotaVolume {
+        public static string HardwareProperty_QuotaVolume {
             get {
                 return ResourceManager.GetString("HardwareProperty_QuotaVolume", resourceCulture);
             }
@@ -3185,7 +3185,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Raw Only.
         /// </summary>
-        internal static string HardwareProperty_RawOnly {
+        public static string HardwareProperty_RawOnly {
             get {
                 return ResourceManager.GetString("HardwareProperty_RawOnly", resourceCulture);
             }
@@ -3194,7 +3194,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Дата выхода процессора.
         /// </summary>
-        internal static string HardwareProperty_ReleaseDate {
+        public static string HardwareProperty_ReleaseDate {
             get {
                 return ResourceManager.GetString("HardwareProperty_ReleaseDate", resourceCulture);
             }
@@ -3203,7 +3203,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Извлекаемый носитель.
         /// </summary>
-        internal static string HardwareProperty_Removable {
+        public static string HardwareProperty_Removable {
             get {
                 return ResourceManager.GetString("HardwareProperty_Removable", resourceCulture);
             }
@@ -3212,7 +3212,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Заменитель.
         /// </summary>
-        internal static string HardwareProperty_Replaceable {
+        public static string HardwareProperty_Replaceable {
             get {
                 return ResourceManager.GetString("HardwareProperty_Replaceable", resourceCulture);
             }
@@ -3221,7 +3221,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Requires Daughter Board.
         /// </summary>
-        internal static string HardwareProperty_RequiresDaughterBoard {
+        public static string HardwareProperty_RequiresDaughterBoard {
             get {
                 return ResourceManager.GetString("HardwareProperty_RequiresDaughterBoard", resourceCulture);
             }
@@ -3230,7 +3230,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Revision.
         /// </summary>
-        internal static string HardwareProperty_Revision {
+        public static string HardwareProperty_Revision {
             get {
                 return ResourceManager.GetString("HardwareProperty_Revision", resourceCulture);
             }
@@ -3239,7 +3239,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Role.
         /// </summary>
-        internal static string HardwareProperty_Role {
+        public static string HardwareProperty_Role {
             get {
                 return ResourceManager.GetString("HardwareProperty_Role", resourceCulture);
             }
@@ -3248,7 +3248,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Screen Height.
         /// </summary>
-        internal static string HardwareProperty_ScreenHeight {
+        public static string HardwareProperty_ScreenHeight {
             get {
                 return ResourceManager.GetString("HardwareProperty_ScreenHeight", resourceCulture);
             }
@@ -3257,7 +3257,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Screen Width.
         /// </summary>
-        internal static string HardwareProperty_ScreenWidth {
+        public static string HardwareProperty_ScreenWidth {
             get {
                 return ResourceManager.GetString("HardwareProperty_ScreenWidth", resourceCulture);
             }
@@ -3266,7 +3266,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SCSI Bus.
         /// </summary>
-        internal static string HardwareProperty_SCSIBus {
+        public static string HardwareProperty_SCSIBus {
             get {
                 return ResourceManager.GetString("HardwareProperty_SCSIBus", resourceCulture);
             }
@@ -3275,7 +3275,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SCSI Logical Unit.
         /// </summary>
-        internal static string HardwareProperty_SCSILogicalUnit {
+        public static string HardwareProperty_SCSILogicalUnit {
             get {
                 return ResourceManager.GetString("HardwareProperty_SCSILogicalUnit", resourceCulture);
             }
@@ -3284,7 +3284,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SCSI Port.
         /// </summary>
-        internal static string HardwareProperty_SCSIPort {
+        public static string HardwareProperty_SCSIPort {
             get {
                 return ResourceManager.GetString("HardwareProperty_SCSIPort", resourceCulture);
             }
@@ -3293,7 +3293,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SCSI TargetId.
         /// </summary>
-        internal static string HardwareProperty_SCSITargetId {
+        public static string HardwareProperty_SCSITargetId {
             get {
                 return ResourceManager.GetString("HardwareProperty_SCSITargetId", resourceCulture);
             }
@@ -3302,7 +3302,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Sectors Per Track.
         /// </summary>
-        internal static string HardwareProperty_SectorsPerTrack {
+        public static string HardwareProperty_SectorsPerTrack {
             get {
                 return ResourceManager.GetString("HardwareProperty_SectorsPerTrack", resourceCulture);
             }
@@ -3311,7 +3311,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Serial Number.
         /// </summary>
-        internal static string HardwareProperty_SerialNumber {
+        public static string HardwareProperty_SerialNumber {
             get {
                 return ResourceManager.GetString("HardwareProperty_SerialNumber", resourceCulture);
             }
@@ -3320,7 +3320,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя компьютера.
         /// </summary>
-        internal static string HardwareProperty_ServerName {
+        public static string HardwareProperty_ServerName {
             get {
                 return ResourceManager.GetString("HardwareProperty_ServerName", resourceCulture);
             }
@@ -3329,7 +3329,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя сервиса.
         /// </summary>
-        internal static string HardwareProperty_ServiceName {
+        public static string HardwareProperty_ServiceName {
             get {
                 return ResourceManager.GetString("HardwareProperty_ServiceName", resourceCulture);
             }
@@ -3338,7 +3338,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Setting ID.
         /// </summary>
-        internal static string HardwareProperty_SettingID {
+        public static string HardwareProperty_SettingID {
             get {
                 return ResourceManager.GetString("HardwareProperty_SettingID", resourceCulture);
             }
@@ -3347,7 +3347,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Общий ресурс.
         /// </summary>
-        internal static string HardwareProperty_Shared {
+        public static string HardwareProperty_Shared {
             get {
                 return ResourceManager.GetString("HardwareProperty_Shared", resourceCulture);
             }
@@ -3356,7 +3356,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя ресурса.
         /// </summary>
-        internal static string HardwareProperty_ShareName {
+        public static string HardwareProperty_ShareName {
             get {
                 return ResourceManager.GetString("HardwareProperty_ShareName", resourceCulture);
             }
@@ -3365,7 +3365,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Signature.
         /// </summary>
-        internal static string HardwareProperty_Signature {
+        public static string HardwareProperty_Signature {
             get {
                 return ResourceManager.GetString("HardwareProperty_Signature", resourceCulture);
             }
@@ -3374,7 +3374,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Размер (GB).
         /// </summary>
-        internal static string HardwareProperty_Size {
+        public static string HardwareProperty_Size {
             get {
                 return ResourceManager.GetString("HardwareProperty_Size", resourceCulture);
             }
@@ -3383,7 +3383,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SKU Number.
         /// </summary>
-        internal static string HardwareProperty_SKUNumber {
+        public static string HardwareProperty_SKUNumber {
             get {
                 return ResourceManager.GetString("HardwareProperty_SKUNumber", resourceCulture);
             }
@@ -3392,7 +3392,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Slot Designation.
         /// </summary>
-        internal static string HardwareProperty_SlotDesignation {
+        public static string HardwareProperty_SlotDesignation {
             get {
                 return ResourceManager.GetString("HardwareProperty_SlotDesignation", resourceCulture);
             }
@@ -3401,7 +3401,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Socket Designation.
         /// </summary>
-        internal static string HardwareProperty_SocketDesignation {
+        public static string HardwareProperty_SocketDesignation {
             get {
                 return ResourceManager.GetString("HardwareProperty_SocketDesignation", resourceCulture);
             }
@@ -3410,7 +3410,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Software Element ID.
         /// </summary>
-        internal static string HardwareProperty_SoftwareElementID {
+        public static string HardwareProperty_SoftwareElementID {
             get {
                 return ResourceManager.GetString("HardwareProperty_SoftwareElementID", resourceCulture);
             }
@@ -3419,7 +3419,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Software Element State.
         /// </summary>
-        internal static string HardwareProperty_SoftwareElementState {
+        public static string HardwareProperty_SoftwareElementState {
             get {
                 return ResourceManager.GetString("HardwareProperty_SoftwareElementState", resourceCulture);
             }
@@ -3428,7 +3428,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Скорость адаптера.
         /// </summary>
-        internal static string HardwareProperty_SpeedNetworkAdapter {
+        public static string HardwareProperty_SpeedNetworkAdapter {
             get {
                 return ResourceManager.GetString("HardwareProperty_SpeedNetworkAdapter", resourceCulture);
             }
@@ -3437,7 +3437,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Speed.
         /// </summary>
-        internal static string HardwareProperty_SpeedPhysicalMemory {
+        public static string HardwareProperty_SpeedPhysicalMemory {
             get {
                 return ResourceManager.GetString("HardwareProperty_SpeedPhysicalMemory", resourceCulture);
             }
@@ -3446,7 +3446,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Spool Enabled.
         /// </summary>
-        internal static string HardwareProperty_SpoolEnabled {
+        public static string HardwareProperty_SpoolEnabled {
             get {
                 return ResourceManager.GetString("HardwareProperty_SpoolEnabled", resourceCulture);
             }
@@ -3455,7 +3455,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Starting Offset.
         /// </summary>
-        internal static string HardwareProperty_StartingOffset {
+        public static string HardwareProperty_StartingOffset {
             get {
                 return ResourceManager.GetString("HardwareProperty_StartingOffset", resourceCulture);
             }
@@ -3464,7 +3464,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Статус.
         /// </summary>
-        internal static string HardwareProperty_Status {
+        public static string HardwareProperty_Status {
             get {
                 return ResourceManager.GetString("HardwareProperty_Status", resourceCulture);
             }
@@ -3473,7 +3473,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Status Info.
         /// </summary>
-        internal static string HardwareProperty_StatusInfo {
+        public static string HardwareProperty_StatusInfo {
             get {
                 return ResourceManager.GetString("HardwareProperty_StatusInfo", resourceCulture);
             }
@@ -3482,7 +3482,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Supports Disk Quotas.
         /// </summary>
-        internal static string HardwareProperty_SupportsDiskQuotas {
+        public static string HardwareProperty_SupportsDiskQuotas {
             get {
                 return ResourceManager.GetString("HardwareProperty_SupportsDiskQuotas", resourceCulture);
             }
@@ -3491,7 +3491,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Supports File-Based Compression.
         /// </summary>
-        internal static string HardwareProperty_SupportsFileBasedCompression {
+        public static string HardwareProperty_SupportsFileBasedCompression {
             get {
                 return ResourceManager.GetString("HardwareProperty_SupportsFileBasedCompression", resourceCulture);
             }
@@ -3500,7 +3500,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Supports Hot Plug.
         /// </summary>
-        internal static string HardwareProperty_SupportsHotPlug {
+        public static string HardwareProperty_SupportsHotPlug {
             get {
                 return ResourceManager.GetString("HardwareProperty_SupportsHotPlug", resourceCulture);
             }
@@ -3509,7 +3509,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Tag.
         /// </summary>
-        internal static string HardwareProperty_Tag {
+        public static string HardwareProperty_Tag {
             get {
                 return ResourceManager.GetString("HardwareProperty_Tag", resourceCulture);
             }
@@ -3518,7 +3518,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Tcpip Netbios Options.
         /// </summary>
-        internal static string HardwareProperty_TcpipNetbiosOptions {
+        public static string HardwareProperty_TcpipNetbiosOptions {
             get {
                 return ResourceManager.GetString("HardwareProperty_TcpipNetbiosOptions", resourceCulture);
             }
@@ -3527,7 +3527,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Tcp Window Size.
         /// </summary>
-        internal static string HardwareProperty_TcpWindowSize {
+        public static string HardwareProperty_TcpWindowSize {
             get {
                 return ResourceManager.GetString("HardwareProperty_TcpWindowSize", resourceCulture);
             }
@@ -3536,7 +3536,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Time Of Last Reset.
         /// </summary>
-        internal static string HardwareProperty_TimeOfLastReset {
+        public static string HardwareProperty_TimeOfLastReset {
             get {
                 return ResourceManager.GetString("HardwareProperty_TimeOfLastReset", resourceCulture);
             }
@@ -3545,7 +3545,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total Cylinders.
         /// </summary>
-        internal static string HardwareProperty_TotalCylinders {
+        public static string HardwareProperty_TotalCylinders {
             get {
                 return ResourceManager.GetString("HardwareProperty_TotalCylinders", resourceCulture);
             }
@@ -3554,7 +3554,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total Heads.
         /// </summary>
-        internal static string HardwareProperty_TotalHeads {
+        public static string HardwareProperty_TotalHeads {
             get {
                 return ResourceManager.GetString("HardwareProperty_TotalHeads", resourceCulture);
             }
@@ -3563,7 +3563,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total Sectors.
         /// </summary>
-        internal static string HardwareProperty_TotalSectors {
+        public static string HardwareProperty_TotalSectors {
             get {
                 return ResourceManager.GetString("HardwareProperty_TotalSectors", resourceCulture);
             }
@@ -3572,7 +3572,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total Tracks.
         /// </summary>
-        internal static string HardwareProperty_TotalTracks {
+        public static string HardwareProperty_TotalTracks {
             get {
                 return ResourceManager.GetString("HardwareProperty_TotalTracks", resourceCulture);
             }
@@ -3581,7 +3581,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Total Width.
         /// </summary>
-        internal static string HardwareProperty_TotalWidth {
+        public static string HardwareProperty_TotalWidth {
             get {
                 return ResourceManager.GetString("HardwareProperty_TotalWidth", resourceCulture);
             }
@@ -3590,7 +3590,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Tracks Per Cylinder.
         /// </summary>
-        internal static string HardwareProperty_TracksPerCylinder {
+        public static string HardwareProperty_TracksPerCylinder {
             get {
                 return ResourceManager.GetString("HardwareProperty_TracksPerCylinder", resourceCulture);
             }
@@ -3599,7 +3599,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип.
         /// </summary>
-        internal static string HardwareProperty_Type {
+        public static string HardwareProperty_Type {
             get {
                 return ResourceManager.GetString("HardwareProperty_Type", resourceCulture);
             }
@@ -3608,7 +3608,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип детализации.
         /// </summary>
-        internal static string HardwareProperty_TypeDetail {
+        public static string HardwareProperty_TypeDetail {
             get {
                 return ResourceManager.GetString("HardwareProperty_TypeDetail", resourceCulture);
             }
@@ -3617,7 +3617,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Пользователь.
         /// </summary>
-        internal static string HardwareProperty_User {
+        public static string HardwareProperty_User {
             get {
                 return ResourceManager.GetString("HardwareProperty_User", resourceCulture);
             }
@@ -3626,7 +3626,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to UUID.
         /// </summary>
-        internal static string HardwareProperty_UUID {
+        public static string HardwareProperty_UUID {
             get {
                 return ResourceManager.GetString("HardwareProperty_UUID", resourceCulture);
             }
@@ -3635,7 +3635,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Производитель.
         /// </summary>
-        internal static string HardwareProperty_Vendor {
+        public static string HardwareProperty_Vendor {
             get {
                 return ResourceManager.GetString("HardwareProperty_Vendor", resourceCulture);
             }
@@ -3644,7 +3644,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Версия.
         /// </summary>
-        internal static string HardwareProperty_Version {
+        public static string HardwareProperty_Version {
             get {
                 return ResourceManager.GetString("HardwareProperty_Version", resourceCulture);
             }
@@ -3653,7 +3653,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Вертикальное разрешение.
         /// </summary>
-        internal static string HardwareProperty_VerticalResolution {
+        public static string HardwareProperty_VerticalResolution {
             get {
                 return ResourceManager.GetString("HardwareProperty_VerticalResolution", resourceCulture);
             }
@@ -3662,7 +3662,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Video Architecture.
         /// </summary>
-        internal static string HardwareProperty_VideoArchitecture {
+        public static string HardwareProperty_VideoArchitecture {
             get {
                 return ResourceManager.GetString("HardwareProperty_VideoArchitecture", resourceCulture);
             }
@@ -3671,7 +3671,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Video Memory Type.
         /// </summary>
-        internal static string HardwareProperty_VideoMemoryType {
+        public static string HardwareProperty_VideoMemoryType {
             get {
                 return ResourceManager.GetString("HardwareProperty_VideoMemoryType", resourceCulture);
             }
@@ -3680,7 +3680,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Video Mode.
         /// </summary>
-        internal static string HardwareProperty_VideoMode {
+        public static string HardwareProperty_VideoMode {
             get {
                 return ResourceManager.GetString("HardwareProperty_VideoMode", resourceCulture);
             }
@@ -3689,7 +3689,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Video Mode Description.
         /// </summary>
-        internal static string HardwareProperty_VideoModeDescription {
+        public static string HardwareProperty_VideoModeDescription {
             get {
                 return ResourceManager.GetString("HardwareProperty_VideoModeDescription", resourceCulture);
             }
@@ -3698,7 +3698,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Video Processor.
         /// </summary>
-        internal static string HardwareProperty_VideoProcessor {
+        public static string HardwareProperty_VideoProcessor {
             get {
                 return ResourceManager.GetString("HardwareProperty_VideoProcessor", resourceCulture);
             }
@@ -3707,7 +3707,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Volume Dirty.
         /// </summary>
-        internal static string HardwareProperty_VolumeDirty {
+        public static string HardwareProperty_VolumeDirty {
             get {
                 return ResourceManager.GetString("HardwareProperty_VolumeDirty", resourceCulture);
             }
@@ -3716,7 +3716,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Имя тома.
         /// </summary>
-        internal static string HardwareProperty_VolumeName {
+        public static string HardwareProperty_VolumeName {
             get {
                 return ResourceManager.GetString("HardwareProperty_VolumeName", resourceCulture);
             }
@@ -3725,7 +3725,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Serial Number.
         /// </summary>
-        internal static string HardwareProperty_VolumeSerialNumber {
+        public static string HardwareProperty_VolumeSerialNumber {
             get {
                 return ResourceManager.GetString("HardwareProperty_VolumeSerialNumber", resourceCulture);
             }
@@ -3734,7 +3734,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Warning Limit.
         /// </summary>
-        internal static string HardwareProperty_WarningLimit {
+        public static string HardwareProperty_WarningLimit {
             get {
                 return ResourceManager.GetString("HardwareProperty_WarningLimit", resourceCulture);
             }
@@ -3743,7 +3743,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Work Offline.
         /// </summary>
-        internal static string HardwareProperty_WorkOffline {
+        public static string HardwareProperty_WorkOffline {
             get {
                 return ResourceManager.GetString("HardwareProperty_WorkOffline", resourceCulture);
             }
@@ -3752,7 +3752,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Write Policy.
         /// </summary>
-        internal static string HardwareProperty_WritePolicy {
+        public static string HardwareProperty_WritePolicy {
             get {
                 return ResourceManager.GetString("HardwareProperty_WritePolicy", resourceCulture);
             }
@@ -3761,7 +3761,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Системная плата.
         /// </summary>
-        internal static string HardwareType_BaseBoard {
+        public static string HardwareType_BaseBoard {
             get {
                 return ResourceManager.GetString("HardwareType_BaseBoard", resourceCulture);
             }
@@ -3770,7 +3770,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to BIOS.
         /// </summary>
-        internal static string HardwareType_BIOS {
+        public static string HardwareType_BIOS {
             get {
                 return ResourceManager.GetString("HardwareType_BIOS", resourceCulture);
             }
@@ -3779,7 +3779,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Шина.
         /// </summary>
-        internal static string HardwareType_Bus {
+        public static string HardwareType_Bus {
             get {
                 return ResourceManager.GetString("HardwareType_Bus", resourceCulture);
             }
@@ -3788,7 +3788,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Кэш-память.
         /// </summary>
-        internal static string HardwareType_CacheMemory {
+        public static string HardwareType_CacheMemory {
             get {
                 return ResourceManager.GetString("HardwareType_CacheMemory", resourceCulture);
             }
@@ -3797,7 +3797,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компьютер.
         /// </summary>
-        internal static string HardwareType_ComputerSystemProduct {
+        public static string HardwareType_ComputerSystemProduct {
             get {
                 return ResourceManager.GetString("HardwareType_ComputerSystemProduct", resourceCulture);
             }
@@ -3806,7 +3806,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Монитор.
         /// </summary>
-        internal static string HardwareType_DesktopMonitor {
+        public static string HardwareType_DesktopMonitor {
             get {
                 return ResourceManager.GetString("HardwareType_DesktopMonitor", resourceCulture);
             }
@@ -3815,7 +3815,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Физический диск.
         /// </summary>
-        internal static string HardwareType_DiskDrive {
+        public static string HardwareType_DiskDrive {
             get {
                 return ResourceManager.GetString("HardwareType_DiskDrive", resourceCulture);
             }
@@ -3824,7 +3824,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Раздел диска.
         /// </summary>
-        internal static string HardwareType_DiskPartition {
+        public static string HardwareType_DiskPartition {
             get {
                 return ResourceManager.GetString("HardwareType_DiskPartition", resourceCulture);
             }
@@ -3833,7 +3833,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Диск.
         /// </summary>
-        internal static string HardwareType_DiskQuota {
+        public static string HardwareType_DiskQuota {
             get {
                 return ResourceManager.GetString("HardwareType_DiskQuota", resourceCulture);
             }
@@ -3842,7 +3842,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Контроллер IDE.
         /// </summary>
-        internal static string HardwareType_IDEController {
+        public static string HardwareType_IDEController {
             get {
                 return ResourceManager.GetString("HardwareType_IDEController", resourceCulture);
             }
@@ -3851,7 +3851,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Клавиатура.
         /// </summary>
-        internal static string HardwareType_Keyboard {
+        public static string HardwareType_Keyboard {
             get {
                 return ResourceManager.GetString("HardwareType_Keyboard", resourceCulture);
             }
@@ -3860,7 +3860,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Логический диск.
         /// </summary>
-        internal static string HardwareType_LogicalDisk {
+        public static string HardwareType_LogicalDisk {
             get {
                 return ResourceManager.GetString("HardwareType_LogicalDisk", resourceCulture);
             }
@@ -3869,7 +3869,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Адаптер сети.
         /// </summary>
-        internal static string HardwareType_NetworkAdapter {
+        public static string HardwareType_NetworkAdapter {
             get {
                 return ResourceManager.GetString("HardwareType_NetworkAdapter", resourceCulture);
             }
@@ -3878,7 +3878,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Network Adapter Configuration.
         /// </summary>
-        internal static string HardwareType_NetworkAdapterConfiguration {
+        public static string HardwareType_NetworkAdapterConfiguration {
             get {
                 return ResourceManager.GetString("HardwareType_NetworkAdapterConfiguration", resourceCulture);
             }
@@ -3887,7 +3887,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Привод компакт-дисков.
         /// </summary>
-        internal static string HardwareType_OpticalDrive {
+        public static string HardwareType_OpticalDrive {
             get {
                 return ResourceManager.GetString("HardwareType_OpticalDrive", resourceCulture);
             }
@@ -3896,7 +3896,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Параллельный порт.
         /// </summary>
-        internal static string HardwareType_ParallelPort {
+        public static string HardwareType_ParallelPort {
             get {
                 return ResourceManager.GetString("HardwareType_ParallelPort", resourceCulture);
             }
@@ -3905,7 +3905,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Модуль памяти.
         /// </summary>
-        internal static string HardwareType_PhysicalMemory {
+        public static string HardwareType_PhysicalMemory {
             get {
                 return ResourceManager.GetString("HardwareType_PhysicalMemory", resourceCulture);
             }
@@ -3914,7 +3914,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Устройство указывания.
         /// </summary>
-        internal static string HardwareType_PointingDevice {
+        public static string HardwareType_PointingDevice {
             get {
                 return ResourceManager.GetString("HardwareType_PointingDevice", resourceCulture);
             }
@@ -3923,7 +3923,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Printer.
         /// </summary>
-        internal static string HardwareType_Printer {
+        public static string HardwareType_Printer {
             get {
                 return ResourceManager.GetString("HardwareType_Printer", resourceCulture);
             }
@@ -3932,7 +3932,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Процессор.
         /// </summary>
-        internal static string HardwareType_Processor {
+        public static string HardwareType_Processor {
             get {
                 return ResourceManager.GetString("HardwareType_Processor", resourceCulture);
             }
@@ -3941,7 +3941,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последовательный порт.
         /// </summary>
-        internal static string HardwareType_SerialPort {
+        public static string HardwareType_SerialPort {
             get {
                 return ResourceManager.GetString("HardwareType_SerialPort", resourceCulture);
             }
@@ -3950,7 +3950,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Звуковое устройство.
         /// </summary>
-        internal static string HardwareType_SoundDevice {
+        public static string HardwareType_SoundDevice {
             get {
                 return ResourceManager.GetString("HardwareType_SoundDevice", resourceCulture);
             }
@@ -3959,7 +3959,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Системный разъем.
         /// </summary>
-        internal static string HardwareType_SystemSlot {
+        public static string HardwareType_SystemSlot {
             get {
                 return ResourceManager.GetString("HardwareType_SystemSlot", resourceCulture);
             }
@@ -3968,7 +3968,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Контроллер USB.
         /// </summary>
-        internal static string HardwareType_USBController {
+        public static string HardwareType_USBController {
             get {
                 return ResourceManager.GetString("HardwareType_USBController", resourceCulture);
             }
@@ -3977,7 +3977,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Концентратор USB.
         /// </summary>
-        internal static string HardwareType_USBHub {
+        public static string HardwareType_USBHub {
             get {
                 return ResourceManager.GetString("HardwareType_USBHub", resourceCulture);
             }
@@ -3986,7 +3986,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Видеоконтроллер.
         /// </summary>
-        internal static string HardwareType_VideoController {
+        public static string HardwareType_VideoController {
             get {
                 return ResourceManager.GetString("HardwareType_VideoController", resourceCulture);
             }
@@ -3995,7 +3995,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Результат.
         /// </summary>
-        internal static string Inventorisation_Result {
+        public static string Inventorisation_Result {
             get {
                 return ResourceManager.GetString("Inventorisation_Result", resourceCulture);
             }
@@ -4004,7 +4004,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка ограничений для демо - версии.
         /// </summary>
-        internal static string InventoryLicense_HeaderDemoVersion {
+        public static string InventoryLicense_HeaderDemoVersion {
             get {
                 return ResourceManager.GetString("InventoryLicense_HeaderDemoVersion", resourceCulture);
             }
@@ -4013,7 +4013,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка ограничений для полной лицензии.
         /// </summary>
-        internal static string InventoryLicense_HeaderUnlimitedVersion {
+        public static string InventoryLicense_HeaderUnlimitedVersion {
             get {
                 return ResourceManager.GetString("InventoryLicense_HeaderUnlimitedVersion", resourceCulture);
             }
@@ -4022,7 +4022,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Условия продажи.
         /// </summary>
-        internal static string InventoryLicense_LimitationActivityDays {
+        public static string InventoryLicense_LimitationActivityDays {
             get {
                 return ResourceManager.GetString("InventoryLicense_LimitationActivityDays", resourceCulture);
             }
@@ -4031,7 +4031,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Условия продажи.
         /// </summary>
-        internal static string InventoryLicense_LimitationMaxComputers {
+        public static string InventoryLicense_LimitationMaxComputers {
             get {
                 return ResourceManager.GetString("InventoryLicense_LimitationMaxComputers", resourceCulture);
             }
@@ -4040,7 +4040,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Лицензия неактивна.
         /// </summary>
-        internal static string InventoryLicense_StatusExpired {
+        public static string InventoryLicense_StatusExpired {
             get {
                 return ResourceManager.GetString("InventoryLicense_StatusExpired", resourceCulture);
             }
@@ -4049,7 +4049,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Лицензия активна.
         /// </summary>
-        internal static string InventoryLicense_StatusOk {
+        public static string InventoryLicense_StatusOk {
             get {
                 return ResourceManager.GetString("InventoryLicense_StatusOk", resourceCulture);
             }
@@ -4058,7 +4058,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ограничения.
         /// </summary>
-        internal static string InventoryLicense_SubHeaderRestrictions {
+        public static string InventoryLicense_SubHeaderRestrictions {
             get {
                 return ResourceManager.GetString("InventoryLicense_SubHeaderRestrictions", resourceCulture);
             }
@@ -4067,7 +4067,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключение дополнительных номенклатур.
         /// </summary>
-        internal static string LicanseData_AddedProducts {
+        public static string LicanseData_AddedProducts {
             get {
                 return ResourceManager.GetString("LicanseData_AddedProducts", resourceCulture);
             }
@@ -4076,7 +4076,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Адрес:.
         /// </summary>
-        internal static string License_Adress {
+        public static string License_Adress {
             get {
                 return ResourceManager.GetString("License_Adress", resourceCulture);
             }
@@ -4085,7 +4085,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Расширенные настройки.
         /// </summary>
-        internal static string License_AdvancesSettings {
+        public static string License_AdvancesSettings {
             get {
                 return ResourceManager.GetString("License_AdvancesSettings", resourceCulture);
             }
@@ -4094,7 +4094,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все права защищены. Использование независимой программы rentaDor подразумевает полное согласие пользователя с правилами её использования..
         /// </summary>
-        internal static string License_Copyright {
+        public static string License_Copyright {
             get {
                 return ResourceManager.GetString("License_Copyright", resourceCulture);
             }
@@ -4103,7 +4103,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Факс:.
         /// </summary>
-        internal static string License_Fax {
+        public static string License_Fax {
             get {
                 return ResourceManager.GetString("License_Fax", resourceCulture);
             }
@@ -4112,7 +4112,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключить лицензию:.
         /// </summary>
-        internal static string License_LicenseDescription {
+        public static string License_LicenseDescription {
             get {
                 return ResourceManager.GetString("License_LicenseDescription", resourceCulture);
             }
@@ -4121,7 +4121,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Полезные ссылки.
         /// </summary>
-        internal static string License_Links {
+        public static string License_Links {
             get {
                 return ResourceManager.GetString("License_Links", resourceCulture);
             }
@@ -4130,7 +4130,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компания:.
         /// </summary>
-        internal static string License_Name {
+        public static string License_Name {
             get {
                 return ResourceManager.GetString("License_Name", resourceCulture);
             }
@@ -4139,7 +4139,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Вы используете:.
         /// </summary>
-        internal static string License_Name0 {
+        public static string License_Name0 {
             get {
                 return ResourceManager.GetString("License_Name0", resourceCulture);
             }
@@ -4148,7 +4148,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Телефон:.
         /// </summary>
-        internal static string License_Phone {
+        public static string License_Phone {
             get {
                 return ResourceManager.GetString("License_Phone", resourceCulture);
             }
@@ -4157,7 +4157,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сайт:.
         /// </summary>
-        internal static string License_Site {
+        public static string License_Site {
             get {
                 return ResourceManager.GetString("License_Site", resourceCulture);
             }
@@ -4166,7 +4166,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Дата активации.
         /// </summary>
-        internal static string LicenseData_ActivationDate {
+        public static string LicenseData_ActivationDate {
             get {
                 return ResourceManager.GetString("LicenseData_ActivationDate", resourceCulture);
             }
@@ -4175,7 +4175,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключение дополнительных номенклатур.
         /// </summary>
-        internal static string LicenseData_AddedProducts {
+        public static string LicenseData_AddedProducts {
             get {
                 return ResourceManager.GetString("LicenseData_AddedProducts", resourceCulture);
             }
@@ -4184,7 +4184,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Новая лицензия.
         /// </summary>
-        internal static string LicenseData_AddLicense {
+        public static string LicenseData_AddLicense {
             get {
                 return ResourceManager.GetString("LicenseData_AddLicense", resourceCulture);
             }
@@ -4193,7 +4193,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Расширенные настройки.
         /// </summary>
-        internal static string LicenseData_AdvancedSettings {
+        public static string LicenseData_AdvancedSettings {
             get {
                 return ResourceManager.GetString("LicenseData_AdvancedSettings", resourceCulture);
             }
@@ -4202,7 +4202,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to По умолчанию доступны все номенклатуры.
         /// </summary>
-        internal static string LicenseData_AllProducts {
+        public static string LicenseData_AllProducts {
             get {
                 return ResourceManager.GetString("LicenseData_AllProducts", resourceCulture);
             }
@@ -4211,7 +4211,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to ИНН.
         /// </summary>
-        internal static string LicenseData_CompanyInn {
+        public static string LicenseData_CompanyInn {
             get {
                 return ResourceManager.GetString("LicenseData_CompanyInn", resourceCulture);
             }
@@ -4220,7 +4220,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to КПП.
         /// </summary>
-        internal static string LicenseData_CompanyKpp {
+        public static string LicenseData_CompanyKpp {
             get {
                 return ResourceManager.GetString("LicenseData_CompanyKpp", resourceCulture);
             }
@@ -4229,7 +4229,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Юридический адрес.
         /// </summary>
-        internal static string LicenseData_CompanyLegalAddress {
+        public static string LicenseData_CompanyLegalAddress {
             get {
                 return ResourceManager.GetString("LicenseData_CompanyLegalAddress", resourceCulture);
             }
@@ -4238,7 +4238,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Компания.
         /// </summary>
-        internal static string LicenseData_CompanyName {
+        public static string LicenseData_CompanyName {
             get {
                 return ResourceManager.GetString("LicenseData_CompanyName", resourceCulture);
             }
@@ -4247,7 +4247,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Дата истечения.
         /// </summary>
-        internal static string LicenseData_ExpirationDate {
+        public static string LicenseData_ExpirationDate {
             get {
                 return ResourceManager.GetString("LicenseData_ExpirationDate", resourceCulture);
             }
@@ -4256,7 +4256,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Факс.
         /// </summary>
-        internal static string LicenseData_Fax {
+        public static string LicenseData_Fax {
             get {
                 return ResourceManager.GetString("LicenseData_Fax", resourceCulture);
             }
@@ -4265,7 +4265,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Лицензионный ключ.
         /// </summary>
-        internal static string LicenseData_LicenseKey {
+        public static string LicenseData_LicenseKey {
             get {
                 return ResourceManager.GetString("LicenseData_LicenseKey", resourceCulture);
             }
@@ -4274,7 +4274,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Количество лицензий.
         /// </summary>
-        internal static string LicenseData_LicenseQuantity {
+        public static string LicenseData_LicenseQuantity {
             get {
                 return ResourceManager.GetString("LicenseData_LicenseQuantity", resourceCulture);
             }
@@ -4283,7 +4283,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип лицензии.
         /// </summary>
-        internal static string LicenseData_LicenseType {
+        public static string LicenseData_LicenseType {
             get {
                 return ResourceManager.GetString("LicenseData_LicenseType", resourceCulture);
             }
@@ -4292,7 +4292,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Тип лицензирования.
         /// </summary>
-        internal static string LicenseData_LicensongType {
+        public static string LicenseData_LicensongType {
             get {
                 return ResourceManager.GetString("LicenseData_LicensongType", resourceCulture);
             }
@@ -4301,7 +4301,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Название.
         /// </summary>
-        internal static string LicenseData_Name {
+        public static string LicenseData_Name {
             get {
                 return ResourceManager.GetString("LicenseData_Name", resourceCulture);
             }
@@ -4310,7 +4310,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Название (обязательное поле).
         /// </summary>
-        internal static string LicenseData_Name_Necessarily {
+        public static string LicenseData_Name_Necessarily {
             get {
                 return ResourceManager.GetString("LicenseData_Name_Necessarily", resourceCulture);
             }
@@ -4319,7 +4319,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Примечание.
         /// </summary>
-        internal static string LicenseData_Note {
+        public static string LicenseData_Note {
             get {
                 return ResourceManager.GetString("LicenseData_Note", resourceCulture);
             }
@@ -4328,7 +4328,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Не установлено.
         /// </summary>
-        internal static string LicenseData_NotSet {
+        public static string LicenseData_NotSet {
             get {
                 return ResourceManager.GetString("LicenseData_NotSet", resourceCulture);
             }
@@ -4337,7 +4337,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Перпетуал.
         /// </summary>
-        internal static string LicenseData_Perpetual {
+        public static string LicenseData_Perpetual {
             get {
                 return ResourceManager.GetString("LicenseData_Perpetual", resourceCulture);
             }
@@ -4346,7 +4346,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Телефон.
         /// </summary>
-        internal static string LicenseData_Phone {
+        public static string LicenseData_Phone {
             get {
                 return ResourceManager.GetString("LicenseData_Phone", resourceCulture);
             }
@@ -4355,7 +4355,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ресурс лицензии.
         /// </summary>
-        internal static string LicenseData_QuantityRights {
+        public static string LicenseData_QuantityRights {
             get {
                 return ResourceManager.GetString("LicenseData_QuantityRights", resourceCulture);
             }
@@ -4364,7 +4364,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to SKU.
         /// </summary>
-        internal static string LicenseData_SKU {
+        public static string LicenseData_SKU {
             get {
                 return ResourceManager.GetString("LicenseData_SKU", resourceCulture);
             }
@@ -4373,7 +4373,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Поставщик.
         /// </summary>
-        internal static string LicenseData_Supplier {
+        public static string LicenseData_Supplier {
             get {
                 return ResourceManager.GetString("LicenseData_Supplier", resourceCulture);
             }
@@ -4382,7 +4382,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Вендор.
         /// </summary>
-        internal static string LicenseData_Vendor {
+        public static string LicenseData_Vendor {
             get {
                 return ResourceManager.GetString("LicenseData_Vendor", resourceCulture);
             }
@@ -4391,7 +4391,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Информация о программе.
         /// </summary>
-        internal static string MainSettingsData_AboutDivisionHeader {
+        public static string MainSettingsData_AboutDivisionHeader {
             get {
                 return ResourceManager.GetString("MainSettingsData_AboutDivisionHeader", resourceCulture);
             }
@@ -4400,7 +4400,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Справочники.
         /// </summary>
-        internal static string MainSettingsData_Dictionaries {
+        public static string MainSettingsData_Dictionaries {
             get {
                 return ResourceManager.GetString("MainSettingsData_Dictionaries", resourceCulture);
             }
@@ -4409,7 +4409,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки.
         /// </summary>
-        internal static string MainSettingsData_GeneralParameters {
+        public static string MainSettingsData_GeneralParameters {
             get {
                 return ResourceManager.GetString("MainSettingsData_GeneralParameters", resourceCulture);
             }
@@ -4418,7 +4418,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Юридические лица.
         /// </summary>
-        internal static string MainSettingsData_LegalEntityCatalogHeader {
+        public static string MainSettingsData_LegalEntityCatalogHeader {
             get {
                 return ResourceManager.GetString("MainSettingsData_LegalEntityCatalogHeader", resourceCulture);
             }
@@ -4427,7 +4427,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Места размещения.
         /// </summary>
-        internal static string MainSettingsData_LegalEntityCatalogName {
+        public static string MainSettingsData_LegalEntityCatalogName {
             get {
                 return ResourceManager.GetString("MainSettingsData_LegalEntityCatalogName", resourceCulture);
             }
@@ -4436,7 +4436,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Местоположения.
         /// </summary>
-        internal static string MainSettingsData_LocationsCatalogHeader {
+        public static string MainSettingsData_LocationsCatalogHeader {
             get {
                 return ResourceManager.GetString("MainSettingsData_LocationsCatalogHeader", resourceCulture);
             }
@@ -4445,7 +4445,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки программы.
         /// </summary>
-        internal static string MainSettingsData_SettingsDivisionHeader {
+        public static string MainSettingsData_SettingsDivisionHeader {
             get {
                 return ResourceManager.GetString("MainSettingsData_SettingsDivisionHeader", resourceCulture);
             }
@@ -4454,7 +4454,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to О программе.
         /// </summary>
-        internal static string Menu_About {
+        public static string Menu_About {
             get {
                 return ResourceManager.GetString("Menu_About", resourceCulture);
             }
@@ -4463,7 +4463,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доступ к компьютерам есть: {0}.
         /// </summary>
-        internal static string Message_Allowed {
+        public static string Message_Allowed {
             get {
                 return ResourceManager.GetString("Message_Allowed", resourceCulture);
             }
@@ -4472,7 +4472,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Внимание.
         /// </summary>
-        internal static string Message_Attantion {
+        public static string Message_Attantion {
             get {
                 return ResourceManager.GetString("Message_Attantion", resourceCulture);
             }
@@ -4481,7 +4481,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка доступа к компьютерам: {0} из {1}.
         /// </summary>
-        internal static string Message_CheckForAllow {
+        public static string Message_CheckForAllow {
             get {
                 return ResourceManager.GetString("Message_CheckForAllow", resourceCulture);
             }
@@ -4490,7 +4490,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Происходит сбор данных.
         /// </summary>
-        internal static string Message_CollectingData {
+        public static string Message_CollectingData {
             get {
                 return ResourceManager.GetString("Message_CollectingData", resourceCulture);
             }
@@ -4499,7 +4499,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Успешно записано.
         /// </summary>
-        internal static string Message_ComputerSaveSucces {
+        public static string Message_ComputerSaveSucces {
             get {
                 return ResourceManager.GetString("Message_ComputerSaveSucces", resourceCulture);
             }
@@ -4508,7 +4508,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to  записано успешно.
         /// </summary>
-        internal static string Message_ComputerSaveSuccesIsBeginInvent {
+        public static string Message_ComputerSaveSuccesIsBeginInvent {
             get {
                 return ResourceManager.GetString("Message_ComputerSaveSuccesIsBeginInvent", resourceCulture);
             }
@@ -4518,7 +4518,7 @@ namespace rentaDor.Properties {
         ///   Looks up a localized string similar to записан успешно. 
         ///Осталось .
         /// </summary>
-        internal static string Message_ComputerSaveSuccesIsBeginInvent1 {
+        public static string Message_ComputerSaveSuccesIsBeginInvent1 {
             get {
                 return ResourceManager.GetString("Message_ComputerSaveSuccesIsBeginInvent1", resourceCulture);
             }
@@ -4527,7 +4527,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to компьютера.
         /// </summary>
-        internal static string Message_ComputerSaveSuccesIsBeginInvent2 {
+        public static string Message_ComputerSaveSuccesIsBeginInvent2 {
             get {
                 return ResourceManager.GetString("Message_ComputerSaveSuccesIsBeginInvent2", resourceCulture);
             }
@@ -4536,7 +4536,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Соединение с базой данных.
         /// </summary>
-        internal static string Message_Connecting {
+        public static string Message_Connecting {
             get {
                 return ResourceManager.GetString("Message_Connecting", resourceCulture);
             }
@@ -4545,7 +4545,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Идет получение данных.
         /// </summary>
-        internal static string Message_DataCollect {
+        public static string Message_DataCollect {
             get {
                 return ResourceManager.GetString("Message_DataCollect", resourceCulture);
             }
@@ -4554,7 +4554,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Определены следующие IP адреса: {0}.
         /// </summary>
-        internal static string Message_Definitioned {
+        public static string Message_Definitioned {
             get {
                 return ResourceManager.GetString("Message_Definitioned", resourceCulture);
             }
@@ -4563,7 +4563,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Определение IP адресов для диапазона: {0} из {1}.
         /// </summary>
-        internal static string Message_DefinitionNetNames {
+        public static string Message_DefinitionNetNames {
             get {
                 return ResourceManager.GetString("Message_DefinitionNetNames", resourceCulture);
             }
@@ -4572,7 +4572,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Удаление компьютеров.
         /// </summary>
-        internal static string Message_DeleteConfirm {
+        public static string Message_DeleteConfirm {
             get {
                 return ResourceManager.GetString("Message_DeleteConfirm", resourceCulture);
             }
@@ -4581,7 +4581,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Вы действительно хотите удалить выбранные вами компьютеры?.
         /// </summary>
-        internal static string Message_DeleteConfirmText {
+        public static string Message_DeleteConfirmText {
             get {
                 return ResourceManager.GetString("Message_DeleteConfirmText", resourceCulture);
             }
@@ -4590,7 +4590,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Происходит удаление.
         /// </summary>
-        internal static string Message_Deleting {
+        public static string Message_Deleting {
             get {
                 return ResourceManager.GetString("Message_Deleting", resourceCulture);
             }
@@ -4599,7 +4599,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to ВАС.
         /// </summary>
-        internal static string Message_ElapsedTime {
+        public static string Message_ElapsedTime {
             get {
                 return ResourceManager.GetString("Message_ElapsedTime", resourceCulture);
             }
@@ -4608,7 +4608,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Экспортирование данных.
         /// </summary>
-        internal static string Message_ExportData {
+        public static string Message_ExportData {
             get {
                 return ResourceManager.GetString("Message_ExportData", resourceCulture);
             }
@@ -4617,7 +4617,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Происходит загрузка данных на портал.
         /// </summary>
-        internal static string Message_ExportingDataToThePortal {
+        public static string Message_ExportingDataToThePortal {
             get {
                 return ResourceManager.GetString("Message_ExportingDataToThePortal", resourceCulture);
             }
@@ -4626,7 +4626,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Выгрузка данных на портал $login$ завершена успешно.
         /// </summary>
-        internal static string Message_ExportToPortalCompleted {
+        public static string Message_ExportToPortalCompleted {
             get {
                 return ResourceManager.GetString("Message_ExportToPortalCompleted", resourceCulture);
             }
@@ -4635,7 +4635,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Загрузка данных на портал.
         /// </summary>
-        internal static string Message_ExportToPortalTitle {
+        public static string Message_ExportToPortalTitle {
             get {
                 return ResourceManager.GetString("Message_ExportToPortalTitle", resourceCulture);
             }
@@ -4644,7 +4644,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Файл успешно сохранен.
         /// </summary>
-        internal static string Message_FileSaveSucces {
+        public static string Message_FileSaveSucces {
             get {
                 return ResourceManager.GetString("Message_FileSaveSucces", resourceCulture);
             }
@@ -4653,7 +4653,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Получение данных.
         /// </summary>
-        internal static string Message_GetNetData {
+        public static string Message_GetNetData {
             get {
                 return ResourceManager.GetString("Message_GetNetData", resourceCulture);
             }
@@ -4662,7 +4662,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Данные успешно получены.
         /// </summary>
-        internal static string Message_GettedNetData {
+        public static string Message_GettedNetData {
             get {
                 return ResourceManager.GetString("Message_GettedNetData", resourceCulture);
             }
@@ -4671,7 +4671,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Инвентаизация: {0}.
         /// </summary>
-        internal static string Message_Inventorisation {
+        public static string Message_Inventorisation {
             get {
                 return ResourceManager.GetString("Message_Inventorisation", resourceCulture);
             }
@@ -4680,7 +4680,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to результат сканирования сети.
         /// </summary>
-        internal static string Message_NavigateScanNetResult {
+        public static string Message_NavigateScanNetResult {
             get {
                 return ResourceManager.GetString("Message_NavigateScanNetResult", resourceCulture);
             }
@@ -4689,7 +4689,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование остановлено.
         /// </summary>
-        internal static string Message_NetScanStop {
+        public static string Message_NetScanStop {
             get {
                 return ResourceManager.GetString("Message_NetScanStop", resourceCulture);
             }
@@ -4698,7 +4698,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Нет.
         /// </summary>
-        internal static string Message_No {
+        public static string Message_No {
             get {
                 return ResourceManager.GetString("Message_No", resourceCulture);
             }
@@ -4707,7 +4707,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to собрано записей.
         /// </summary>
-        internal static string Message_RecordsCollected {
+        public static string Message_RecordsCollected {
             get {
                 return ResourceManager.GetString("Message_RecordsCollected", resourceCulture);
             }
@@ -4716,7 +4716,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Успешно сохранено.
         /// </summary>
-        internal static string Message_Saved {
+        public static string Message_Saved {
             get {
                 return ResourceManager.GetString("Message_Saved", resourceCulture);
             }
@@ -4725,7 +4725,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить или просмотреть.
         /// </summary>
-        internal static string Message_SaveOrView {
+        public static string Message_SaveOrView {
             get {
                 return ResourceManager.GetString("Message_SaveOrView", resourceCulture);
             }
@@ -4734,7 +4734,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранить результат сканирования сети в файл?.
         /// </summary>
-        internal static string Message_SaveScanNetResults {
+        public static string Message_SaveScanNetResults {
             get {
                 return ResourceManager.GetString("Message_SaveScanNetResults", resourceCulture);
             }
@@ -4743,7 +4743,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сохранение.
         /// </summary>
-        internal static string Message_Saving {
+        public static string Message_Saving {
             get {
                 return ResourceManager.GetString("Message_Saving", resourceCulture);
             }
@@ -4752,7 +4752,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Происходит сохранение данных.
         /// </summary>
-        internal static string Message_SavingData {
+        public static string Message_SavingData {
             get {
                 return ResourceManager.GetString("Message_SavingData", resourceCulture);
             }
@@ -4761,7 +4761,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование сети завершено: {0}.
         /// </summary>
-        internal static string Message_ScanComplated {
+        public static string Message_ScanComplated {
             get {
                 return ResourceManager.GetString("Message_ScanComplated", resourceCulture);
             }
@@ -4771,7 +4771,7 @@ namespace rentaDor.Properties {
         ///   Looks up a localized string similar to Сканирование сети завершено.
         ///Просканировано , найдено , не определено .
         /// </summary>
-        internal static string Message_ScanComplated1 {
+        public static string Message_ScanComplated1 {
             get {
                 return ResourceManager.GetString("Message_ScanComplated1", resourceCulture);
             }
@@ -4780,7 +4780,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Инвентаризация ПО.
         /// </summary>
-        internal static string Message_SoftwareInventorisation {
+        public static string Message_SoftwareInventorisation {
             get {
                 return ResourceManager.GetString("Message_SoftwareInventorisation", resourceCulture);
             }
@@ -4789,7 +4789,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to запущено успешно.
         /// </summary>
-        internal static string Message_StartScaning {
+        public static string Message_StartScaning {
             get {
                 return ResourceManager.GetString("Message_StartScaning", resourceCulture);
             }
@@ -4798,7 +4798,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ожидание.
         /// </summary>
-        internal static string Message_Waiting {
+        public static string Message_Waiting {
             get {
                 return ResourceManager.GetString("Message_Waiting", resourceCulture);
             }
@@ -4807,7 +4807,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Да.
         /// </summary>
-        internal static string Message_Yes {
+        public static string Message_Yes {
             get {
                 return ResourceManager.GetString("Message_Yes", resourceCulture);
             }
@@ -4816,7 +4816,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Для учета необходимо выбрать хотя бы один компьютер.
         /// </summary>
-        internal static string MessageError_ComputersForInventError {
+        public static string MessageError_ComputersForInventError {
             get {
                 return ResourceManager.GetString("MessageError_ComputersForInventError", resourceCulture);
             }
@@ -4825,7 +4825,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Для сохранения необходимо выбрать хотя бы один компьютер.
         /// </summary>
-        internal static string MessageError_ComputersForSaveError {
+        public static string MessageError_ComputersForSaveError {
             get {
                 return ResourceManager.GetString("MessageError_ComputersForSaveError", resourceCulture);
             }
@@ -4834,7 +4834,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ошибка подключения к БД.
         /// </summary>
-        internal static string MessageError_ConnectError {
+        public static string MessageError_ConnectError {
             get {
                 return ResourceManager.GetString("MessageError_ConnectError", resourceCulture);
             }
@@ -4843,7 +4843,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Нет данных для выгрузки.
         /// </summary>
-        internal static string MessageError_DataForExport {
+        public static string MessageError_DataForExport {
             get {
                 return ResourceManager.GetString("MessageError_DataForExport", resourceCulture);
             }
@@ -4852,7 +4852,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Нет доступных для работы компьютеров.
         /// </summary>
-        internal static string MessageError_NoAllowComputers {
+        public static string MessageError_NoAllowComputers {
             get {
                 return ResourceManager.GetString("MessageError_NoAllowComputers", resourceCulture);
             }
@@ -4861,7 +4861,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Выделите компьютеры, которые хотите удалить.
         /// </summary>
-        internal static string MessageError_NoComputersToDelete {
+        public static string MessageError_NoComputersToDelete {
             get {
                 return ResourceManager.GetString("MessageError_NoComputersToDelete", resourceCulture);
             }
@@ -4870,7 +4870,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Демо-версия.
         /// </summary>
-        internal static string Redaction_Demo {
+        public static string Redaction_Demo {
             get {
                 return ResourceManager.GetString("Redaction_Demo", resourceCulture);
             }
@@ -4879,7 +4879,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Подключить лицензию:.
         /// </summary>
-        internal static string Redaction_LicenseDescriptionDemo {
+        public static string Redaction_LicenseDescriptionDemo {
             get {
                 return ResourceManager.GetString("Redaction_LicenseDescriptionDemo", resourceCulture);
             }
@@ -4888,7 +4888,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Стандартная лицензия бессрочной подписки (отсутствует максимальное количество лицензий, есть ограничения по времени до {0}, Перепетуал).
         /// </summary>
-        internal static string Redaction_LicenseDescriptionStandardTimeUnlimetedWithLicensiar {
+        public static string Redaction_LicenseDescriptionStandardTimeUnlimetedWithLicensiar {
             get {
                 return ResourceManager.GetString("Redaction_LicenseDescriptionStandardTimeUnlimetedWithLicensiar", resourceCulture);
             }
@@ -4897,7 +4897,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Стандартная лицензия бессрочной подписки (отсутствует максимальное количество лицензий, есть ограничения по времени до {0}).
         /// </summary>
-        internal static string Redaction_LicenseDescriptionStandardTimeUnlimetedWithoutLicensiar {
+        public static string Redaction_LicenseDescriptionStandardTimeUnlimetedWithoutLicensiar {
             get {
                 return ResourceManager.GetString("Redaction_LicenseDescriptionStandardTimeUnlimetedWithoutLicensiar", resourceCulture);
             }
@@ -4906,7 +4906,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Стандартная бессрочная лицензия (отсутствует максимальное количество лицензий).
         /// </summary>
-        internal static string Redaction_LicenseDescriptionStandartUnlimited {
+        public static string Redaction_LicenseDescriptionStandartUnlimited {
             get {
                 return ResourceManager.GetString("Redaction_LicenseDescriptionStandartUnlimited", resourceCulture);
             }
@@ -4915,7 +4915,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Стандартная бессрочная лицензия.
         /// </summary>
-        internal static string Redaction_StandartUnlimited {
+        public static string Redaction_StandartUnlimited {
             get {
                 return ResourceManager.GetString("Redaction_StandartUnlimited", resourceCulture);
             }
@@ -4924,7 +4924,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Разрешить.
         /// </summary>
-        internal static string ScanData_Allow {
+        public static string ScanData_Allow {
             get {
                 return ResourceManager.GetString("ScanData_Allow", resourceCulture);
             }
@@ -4933,7 +4933,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверенно.
         /// </summary>
-        internal static string ScanData_Checked {
+        public static string ScanData_Checked {
             get {
                 return ResourceManager.GetString("ScanData_Checked", resourceCulture);
             }
@@ -4942,7 +4942,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP конец.
         /// </summary>
-        internal static string ScanData_IPEnd {
+        public static string ScanData_IPEnd {
             get {
                 return ResourceManager.GetString("ScanData_IPEnd", resourceCulture);
             }
@@ -4951,7 +4951,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP адрес.
         /// </summary>
-        internal static string ScanData_IPOne {
+        public static string ScanData_IPOne {
             get {
                 return ResourceManager.GetString("ScanData_IPOne", resourceCulture);
             }
@@ -4960,7 +4960,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Диапазон адресов.
         /// </summary>
-        internal static string ScanData_IPRange {
+        public static string ScanData_IPRange {
             get {
                 return ResourceManager.GetString("ScanData_IPRange", resourceCulture);
             }
@@ -4969,7 +4969,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to IP начало.
         /// </summary>
-        internal static string ScanData_IPStart {
+        public static string ScanData_IPStart {
             get {
                 return ResourceManager.GetString("ScanData_IPStart", resourceCulture);
             }
@@ -4978,7 +4978,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сеть.
         /// </summary>
-        internal static string ScanData_Network {
+        public static string ScanData_Network {
             get {
                 return ResourceManager.GetString("ScanData_Network", resourceCulture);
             }
@@ -4987,7 +4987,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Параметры.
         /// </summary>
-        internal static string ScanData_Parameters {
+        public static string ScanData_Parameters {
             get {
                 return ResourceManager.GetString("ScanData_Parameters", resourceCulture);
             }
@@ -4996,7 +4996,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканировать.
         /// </summary>
-        internal static string ScanData_Scan {
+        public static string ScanData_Scan {
             get {
                 return ResourceManager.GetString("ScanData_Scan", resourceCulture);
             }
@@ -5005,7 +5005,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Случай сканирования.
         /// </summary>
-        internal static string ScanData_ScanCase {
+        public static string ScanData_ScanCase {
             get {
                 return ResourceManager.GetString("ScanData_ScanCase", resourceCulture);
             }
@@ -5014,7 +5014,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Сканирование сети.
         /// </summary>
-        internal static string ScanData_Title {
+        public static string ScanData_Title {
             get {
                 return ResourceManager.GetString("ScanData_Title", resourceCulture);
             }
@@ -5023,7 +5023,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Автоматическая проверка обновлений.
         /// </summary>
-        internal static string Settings_AutoCheckUpdate {
+        public static string Settings_AutoCheckUpdate {
             get {
                 return ResourceManager.GetString("Settings_AutoCheckUpdate", resourceCulture);
             }
@@ -5032,7 +5032,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Установить.
         /// </summary>
-        internal static string Settings_ButtonInstall {
+        public static string Settings_ButtonInstall {
             get {
                 return ResourceManager.GetString("Settings_ButtonInstall", resourceCulture);
             }
@@ -5041,7 +5041,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверить.
         /// </summary>
-        internal static string Settings_ButtonLoad {
+        public static string Settings_ButtonLoad {
             get {
                 return ResourceManager.GetString("Settings_ButtonLoad", resourceCulture);
             }
@@ -5050,7 +5050,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to #.
         /// </summary>
-        internal static string Settings_ButtonLoading {
+        public static string Settings_ButtonLoading {
             get {
                 return ResourceManager.GetString("Settings_ButtonLoading", resourceCulture);
             }
@@ -5059,7 +5059,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Повторить.
         /// </summary>
-        internal static string Settings_ButtonReload {
+        public static string Settings_ButtonReload {
             get {
                 return ResourceManager.GetString("Settings_ButtonReload", resourceCulture);
             }
@@ -5068,7 +5068,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to никогда.
         /// </summary>
-        internal static string Settings_LastTimeUpdateDefault {
+        public static string Settings_LastTimeUpdateDefault {
             get {
                 return ResourceManager.GetString("Settings_LastTimeUpdateDefault", resourceCulture);
             }
@@ -5077,7 +5077,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Перезагрузите путку для изменения языка.
         /// </summary>
-        internal static string Settings_MessageLanguageChanged {
+        public static string Settings_MessageLanguageChanged {
             get {
                 return ResourceManager.GetString("Settings_MessageLanguageChanged", resourceCulture);
             }
@@ -5086,7 +5086,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки.
         /// </summary>
-        internal static string Settings_ToolTip {
+        public static string Settings_ToolTip {
             get {
                 return ResourceManager.GetString("Settings_ToolTip", resourceCulture);
             }
@@ -5095,7 +5095,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновление.
         /// </summary>
-        internal static string Settings_Update_Title {
+        public static string Settings_Update_Title {
             get {
                 return ResourceManager.GetString("Settings_Update_Title", resourceCulture);
             }
@@ -5104,7 +5104,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверить обновления.
         /// </summary>
-        internal static string Settings_UpdateButtonCaption {
+        public static string Settings_UpdateButtonCaption {
             get {
                 return ResourceManager.GetString("Settings_UpdateButtonCaption", resourceCulture);
             }
@@ -5113,7 +5113,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Последняя проверка:.
         /// </summary>
-        internal static string Settings_UpdateDateCaption {
+        public static string Settings_UpdateDateCaption {
             get {
                 return ResourceManager.GetString("Settings_UpdateDateCaption", resourceCulture);
             }
@@ -5122,7 +5122,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Статус:.
         /// </summary>
-        internal static string Settings_UpdateStatusCaption {
+        public static string Settings_UpdateStatusCaption {
             get {
                 return ResourceManager.GetString("Settings_UpdateStatusCaption", resourceCulture);
             }
@@ -5131,7 +5131,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Язык приложения:.
         /// </summary>
-        internal static string Settings_User_Language {
+        public static string Settings_User_Language {
             get {
                 return ResourceManager.GetString("Settings_User_Language", resourceCulture);
             }
@@ -5140,7 +5140,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Настройки программы.
         /// </summary>
-        internal static string Settings_User_Title {
+        public static string Settings_User_Title {
             get {
                 return ResourceManager.GetString("Settings_User_Title", resourceCulture);
             }
@@ -5149,7 +5149,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Доступно.
         /// </summary>
-        internal static string SettingsMessages_Available {
+        public static string SettingsMessages_Available {
             get {
                 return ResourceManager.GetString("SettingsMessages_Available", resourceCulture);
             }
@@ -5158,7 +5158,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ошибка при проверке обновления. Повторите позже.
         /// </summary>
-        internal static string SettingsMessages_ErrorCheck {
+        public static string SettingsMessages_ErrorCheck {
             get {
                 return ResourceManager.GetString("SettingsMessages_ErrorCheck", resourceCulture);
             }
@@ -5167,7 +5167,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Ошибка при загрузке обновления. Повторите позже.
         /// </summary>
-        internal static string SettingsMessages_ErrorLoad {
+        public static string SettingsMessages_ErrorLoad {
             get {
                 return ResourceManager.GetString("SettingsMessages_ErrorLoad", resourceCulture);
             }
@@ -5176,7 +5176,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Установлено.
         /// </summary>
-        internal static string SettingsMessages_Installed {
+        public static string SettingsMessages_Installed {
             get {
                 return ResourceManager.GetString("SettingsMessages_Installed", resourceCulture);
             }
@@ -5185,7 +5185,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновление загружено.
         /// </summary>
-        internal static string SettingsMessages_InstalledLast {
+        public static string SettingsMessages_InstalledLast {
             get {
                 return ResourceManager.GetString("SettingsMessages_InstalledLast", resourceCulture);
             }
@@ -5194,7 +5194,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Загружено.
         /// </summary>
-        internal static string SettingsMessages_Loaded {
+        public static string SettingsMessages_Loaded {
             get {
                 return ResourceManager.GetString("SettingsMessages_Loaded", resourceCulture);
             }
@@ -5203,7 +5203,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Загрузка.
         /// </summary>
-        internal static string SettingsMessages_Loading {
+        public static string SettingsMessages_Loading {
             get {
                 return ResourceManager.GetString("SettingsMessages_Loading", resourceCulture);
             }
@@ -5212,7 +5212,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Обновлений не найдено.
         /// </summary>
-        internal static string SettingsMessages_NoUpdates {
+        public static string SettingsMessages_NoUpdates {
             get {
                 return ResourceManager.GetString("SettingsMessages_NoUpdates", resourceCulture);
             }
@@ -5221,7 +5221,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Поиск обновлений.
         /// </summary>
-        internal static string SettingsMessages_SearchUpdates {
+        public static string SettingsMessages_SearchUpdates {
             get {
                 return ResourceManager.GetString("SettingsMessages_SearchUpdates", resourceCulture);
             }
@@ -5230,7 +5230,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Все ПО.
         /// </summary>
-        internal static string Software_All {
+        public static string Software_All {
             get {
                 return ResourceManager.GetString("Software_All", resourceCulture);
             }
@@ -5239,7 +5239,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Категория.
         /// </summary>
-        internal static string Software_Category {
+        public static string Software_Category {
             get {
                 return ResourceManager.GetString("Software_Category", resourceCulture);
             }
@@ -5248,7 +5248,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Microsoft Updates.
         /// </summary>
-        internal static string Software_Category_MSUpdate {
+        public static string Software_Category_MSUpdate {
             get {
                 return ResourceManager.GetString("Software_Category_MSUpdate", resourceCulture);
             }
@@ -5257,7 +5257,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Operation System.
         /// </summary>
-        internal static string Software_Category_OS {
+        public static string Software_Category_OS {
             get {
                 return ResourceManager.GetString("Software_Category_OS", resourceCulture);
             }
@@ -5266,7 +5266,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Software.
         /// </summary>
-        internal static string Software_Category_Software {
+        public static string Software_Category_Software {
             get {
                 return ResourceManager.GetString("Software_Category_Software", resourceCulture);
             }
@@ -5275,7 +5275,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Установлена.
         /// </summary>
-        internal static string Software_Installed {
+        public static string Software_Installed {
             get {
                 return ResourceManager.GetString("Software_Installed", resourceCulture);
             }
@@ -5284,7 +5284,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Установлена.
         /// </summary>
-        internal static string Software_Installed1 {
+        public static string Software_Installed1 {
             get {
                 return ResourceManager.GetString("Software_Installed1", resourceCulture);
             }
@@ -5293,7 +5293,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Результат инвентарезации.
         /// </summary>
-        internal static string Software_InventorisationResult {
+        public static string Software_InventorisationResult {
             get {
                 return ResourceManager.GetString("Software_InventorisationResult", resourceCulture);
             }
@@ -5302,7 +5302,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Издатель.
         /// </summary>
-        internal static string Software_Manufacturer {
+        public static string Software_Manufacturer {
             get {
                 return ResourceManager.GetString("Software_Manufacturer", resourceCulture);
             }
@@ -5311,7 +5311,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Издатель.
         /// </summary>
-        internal static string Software_Manufacturer1 {
+        public static string Software_Manufacturer1 {
             get {
                 return ResourceManager.GetString("Software_Manufacturer1", resourceCulture);
             }
@@ -5320,7 +5320,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Програма.
         /// </summary>
-        internal static string Software_Name {
+        public static string Software_Name {
             get {
                 return ResourceManager.GetString("Software_Name", resourceCulture);
             }
@@ -5329,7 +5329,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Програма.
         /// </summary>
-        internal static string Software_Name1 {
+        public static string Software_Name1 {
             get {
                 return ResourceManager.GetString("Software_Name1", resourceCulture);
             }
@@ -5338,7 +5338,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Программа (фильтр).
         /// </summary>
-        internal static string Software_OneTitle {
+        public static string Software_OneTitle {
             get {
                 return ResourceManager.GetString("Software_OneTitle", resourceCulture);
             }
@@ -5347,7 +5347,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Программа (фильтр).
         /// </summary>
-        internal static string Software_OneTitle1 {
+        public static string Software_OneTitle1 {
             get {
                 return ResourceManager.GetString("Software_OneTitle1", resourceCulture);
             }
@@ -5356,7 +5356,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Версия.
         /// </summary>
-        internal static string Software_Version {
+        public static string Software_Version {
             get {
                 return ResourceManager.GetString("Software_Version", resourceCulture);
             }
@@ -5365,7 +5365,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Версия.
         /// </summary>
-        internal static string Software_Version1 {
+        public static string Software_Version1 {
             get {
                 return ResourceManager.GetString("Software_Version1", resourceCulture);
             }
@@ -5374,7 +5374,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to .
         /// </summary>
-        internal static string test {
+        public static string test {
             get {
                 return ResourceManager.GetString("test", resourceCulture);
             }
@@ -5383,7 +5383,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Добавление новой лицензии.
         /// </summary>
-        internal static string Wizard_AddLicense_Step01_Description {
+        public static string Wizard_AddLicense_Step01_Description {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step01_Description", resourceCulture);
             }
@@ -5392,7 +5392,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Новая лицензия.
         /// </summary>
-        internal static string Wizard_AddLicense_Step01_Name {
+        public static string Wizard_AddLicense_Step01_Name {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step01_Name", resourceCulture);
             }
@@ -5401,7 +5401,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Добавление новой лицензии. Проверка работоспособности.
         /// </summary>
-        internal static string Wizard_AddLicense_Step02_Description {
+        public static string Wizard_AddLicense_Step02_Description {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step02_Description", resourceCulture);
             }
@@ -5410,7 +5410,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Проверка информации.
         /// </summary>
-        internal static string Wizard_AddLicense_Step02_Name {
+        public static string Wizard_AddLicense_Step02_Name {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step02_Name", resourceCulture);
             }
@@ -5419,7 +5419,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Добавление новой лицензии. Регистрация.
         /// </summary>
-        internal static string Wizard_AddLicense_Step03_Description {
+        public static string Wizard_AddLicense_Step03_Description {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step03_Description", resourceCulture);
             }
@@ -5428,7 +5428,7 @@ namespace rentaDor.Properties {
         /// <summary>
         ///   Looks up a localized string similar to Авторизация на сервере.
         /// </summary>
-        internal static string Wizard_AddLicense_Step03_Name {
+        public static string Wizard_AddLicense_Step03_Name {
             get {
                 return ResourceManager.GetString("Wizard_AddLicense_Step03_Name", resourceCulture);
             }
