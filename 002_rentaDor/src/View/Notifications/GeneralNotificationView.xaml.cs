@@ -1,7 +1,9 @@
 /*
  * The window of the shared notification: the header, sub-header and content of
- * GeneralNotificationViewModel.WindowContent, each content shown through its data template.
+ * GeneralNotificationViewModel.WindowContent, each content shown through its data template. It
+ * closes only when its view model closes it.
  */
+using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using rentaDor.Model;
@@ -13,6 +15,18 @@ namespace rentaDor.View.Notifications
         public GeneralNotificationView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Set by GeneralNotificationViewModel.Close(); a close asked for through the window itself
+        /// (Alt+F4, the system menu) is refused. The application's shutdown closes it regardless.
+        /// </summary>
+        public bool ClosedByViewModel { get; set; }
+
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            e.Cancel = !ClosedByViewModel;
+            base.OnClosing(e);
         }
 
         /// <summary>

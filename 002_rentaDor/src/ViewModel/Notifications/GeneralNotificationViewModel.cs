@@ -1,7 +1,8 @@
 /*
  * The shared notification window: it shows one content at a time, modally over the main window,
- * and its content can be swapped while it is open. The window has no close box, so only the
- * content's own buttons end it.
+ * and its content can be swapped while it is open. The window has no close box and refuses a close
+ * asked for through itself (Alt+F4, the system menu), so only the content's own buttons, through
+ * Close(), end it; the application's shutdown still closes it.
  */
 using System.Windows;
 using rentaDor.Abstractions.Notifications;
@@ -12,7 +13,7 @@ namespace rentaDor.ViewModel.Notifications
     public class GeneralNotificationViewModel : BaseViewModel
     {
         private BaseNotificationContentViewModel _windowContent;
-        private Window _window;
+        private GeneralNotificationView _window;
 
         public GeneralNotificationViewModel(BaseNotificationContentViewModel content)
         {
@@ -50,7 +51,10 @@ namespace rentaDor.ViewModel.Notifications
             var window = _window;
             _window = null;
             if (window != null)
+            {
+                window.ClosedByViewModel = true;
                 window.Close();
+            }
         }
     }
 }
