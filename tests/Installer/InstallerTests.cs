@@ -187,5 +187,17 @@ namespace rentaDor.Tests
             Assert.Null(Value(UninstallKey, "InstallLocation"));
             Assert.False(File.Exists(Path.Combine(folder, "home", "Desktop", Name + ".lnk")));
         }
+
+        [Fact]
+        public void AFileThatCannotBeExtractedLeavesNothingRegistered()
+        {
+            Directory.CreateDirectory(Installed("rentaDor.exe"));
+
+            Install();
+
+            Assert.Null(Value(UninstallKey, "InstallLocation"));
+            Assert.Null(Value(Path.Combine(Keys, "run/values.xml"), Name + " Standard"));
+            Assert.False(File.Exists(Path.Combine(folder, "home", "Desktop", Name + ".lnk")));
+        }
     }
 }

@@ -90,6 +90,7 @@ namespace rentaDor.View
                 DataGridColumn col = DGMain.Columns[1];
                 DataGridSortingEventArgs arg = new DataGridSortingEventArgs(col);
                 DGMain.Items.SortDescriptions.Add(new System.ComponentModel.SortDescription(col.SortMemberPath, ListSortDirection.Ascending));
+                col.SortDirection = ListSortDirection.Ascending;
                 DGMain_Sorting(DGMain, arg);
             };
             timer.Start();

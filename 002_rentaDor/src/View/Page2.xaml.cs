@@ -99,6 +99,7 @@ namespace rentaDor.View
         // the ascending first-column sort now on the grid.
         DataGridSortingEventArgs sortingEventArgs = new DataGridSortingEventArgs(dataGridColumn);
         DGMain.Items.SortDescriptions.Add(new SortDescription(dataGridColumn.SortMemberPath, ListSortDirection.Ascending));
+        dataGridColumn.SortDirection = ListSortDirection.Ascending;
         DGMain_Sorting(DGMain, sortingEventArgs);
       };
       timer.Start();

@@ -1985,6 +1985,11 @@ namespace Installer.DordeRexAgentForms
                             resfail = false;
                         }));
 
+                if (resfail)
+                {
+                    return;
+                }
+
                 ExtractionResult.Add(string.Format("Создание раздела реестра SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0}", FInstaller00.DordeRexAgentParam.RegProjectName));
                 ExtractionResult.Add(IO.WriteRegistryValue(string.Format("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0}", FInstaller00.DordeRexAgentParam.RegProjectName), "DisplayName", FInstaller00.DordeRexAgentParam.RegProjectName));
                 ExtractionResult.Add(IO.WriteRegistryValue(string.Format("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0}", FInstaller00.DordeRexAgentParam.RegProjectName), "DisplayIcon", INSTALLPATH + "rentaDor.exe"));
@@ -2323,6 +2328,11 @@ namespace Installer.DordeRexAgentForms
                             ExtractionResult.Clear();
                             resfail = false;
                         }));
+
+                if (resfail)
+                {
+                    return;
+                }
 
                 ExtractionResult.Add(string.Format("Создание раздела реестра SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0}", FInstaller00.DordeRexAgentParam.RegProjectName));
                 ExtractionResult.Add(IO.WriteRegistryValue(string.Format("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0}", FInstaller00.DordeRexAgentParam.RegProjectName), "DisplayName", FInstaller00.DordeRexAgentParam.RegProjectName));

@@ -420,7 +420,7 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
             ScanNetViewModel.Ip10 = Ip00;
             ScanNetViewModel.Ip11 = Ip01;
             // если класс одинаковый 
-            if (Convert.ToInt32(Ip02) == Convert.ToInt32(Ip12))
+            if (ScanType == 1 && Convert.ToInt32(Ip02) == Convert.ToInt32(Ip12))
             {
                 if (Convert.ToInt32(Ip03) > Convert.ToInt32(Ip13))
                 {
@@ -429,14 +429,14 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
                     Ip13 = temp;
                 }
             }
-            else if (Convert.ToInt32(Ip02) > Convert.ToInt32(Ip12))
+            else if (ScanType == 1 && Convert.ToInt32(Ip02) > Convert.ToInt32(Ip12))
             {
                 string temp1 = Ip02, temp2 = Ip03;
                 Ip02 = Ip12; Ip12 = temp1;
                 Ip03 = Ip13; Ip13 = temp2;
             }
-            // Written after ordering, so the saved values always hold start ≤ end in the last two
-            // octets.
+            // Written after ordering, so a range (ScanType 1) is saved with start ≤ end in the last
+            // two octets; one address keeps its start row whatever the hidden end row holds.
             ScanNetViewModel.Ip02 = Ip02;
             ScanNetViewModel.Ip03 = Ip03;
             ScanNetViewModel.Ip12 = Ip12;

@@ -361,8 +361,9 @@ namespace rentaDor.ViewModel.Details.LicenseDetails
 		public void CancelButtonMethod()
 		{
             CurrentDetailsType = DetailsType.View;
-            // Re-reads the licence from the repository's list to drop unsaved field edits, then
-            // rewrites the displayed values from it.
+            // Re-reads the licence through a new repository to drop unsaved field edits (the old
+            // context would hand back the edited instance), then rewrites the displayed values from it.
+            ReInitDataBase();
             GetLicense(Item.Id);
             RefreshDivisionsFields();
 
