@@ -84,7 +84,7 @@ namespace Telerik.Windows.Controls
         /// <summary>
         /// How many pages Source fills; at least 1.
         /// </summary>
-        public int PageCount { get; private set; } = 1;
+        private int PageCount { get; set; } = 1;
 
         private static void OnSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

@@ -16,11 +16,13 @@ namespace rentaDor.Tests
         [Fact]
         public void LogLinesGoToTheFileOfTheirTypeBesideTheProgram()
         {
+            // The program's folder ends in a separator, as LogDirectory needs; the test host's may not.
+            var folder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            Logging.LogDirectory = folder;
             var message = Guid.NewGuid().ToString();
             Logging.WriteLog(LogTypeEnum.Info, message);
             Logging.WriteLog(LogTypeEnum.LogEvents, message);
 
-            var folder = AppDomain.CurrentDomain.BaseDirectory;
             Assert.Contains(message, File.ReadAllText(Path.Combine(folder, "log.txt")));
             Assert.Contains(message, File.ReadAllText(Path.Combine(folder, $"logEvents_{DateTime.Now:yyyy.MM.dd}.txt")));
         }

@@ -165,15 +165,18 @@ namespace rentaDor.Tests
             licence = licences.AddProductListToLicense(licence, new[] { libraries["Office"], libraries["Windows 10"] });
             licences.CreateUpdateLicenseInfo(licence);
             var item = licences.Licenses.First(l => l.Id == licence.Id);
+            item.NameForCustom = "Office 365";
+            item.NumberRightsCustom = 10;
             item = licences.AddProductListToLicense(item, new[] { libraries["Office"], libraries["7-Zip"] });
             licences.CreateUpdateLicenseInfo(item);
 
             var reread = NewRepository();
             var saved = reread.LicensesInfoOperation.Licenses.Single();
+            Assert.Equal(new object[] { "Office 365", 10 }, new object[] { saved.Name, saved.NumberRights });
             Assert.Equal(new[] { "7-Zip", "Office" }, reread.SoftwareLibraryCatalog.GetSoftwareLibraryByLicense(saved).Select(l => l.Name).OrderBy(n => n));
             var filters = reread.SoftwareInstallationOperations.FileOperation;
             filters.SearchString = "office";
-            Assert.Equal(5, filters.GetDataSearch((int)SoftwareStatus.Normal).Single(s => s.DisplayName == "Office").LicenseQuontity);
+            Assert.Equal(10, filters.GetDataSearch((int)SoftwareStatus.Normal).Single(s => s.DisplayName == "Office").LicenseQuontity);
             reread.LicensesInfoOperation.DeleteLicense(saved.Id);
             Assert.Equal(0, filters.GetDataSearch((int)SoftwareStatus.Normal).Single(s => s.DisplayName == "Office").LicenseQuontity);
             Assert.True(NewRepository().LicensesInfoOperation.Licenses.Single().IsArchive);

@@ -292,7 +292,7 @@ namespace Installer
                     NeedDialog = false;
                 }
             }
-            if (NeedDialog && autoinstallpar.SilentInstall == "" && !AutoUpdateAgent)
+            if (NeedDialog && autoinstallpar.SilentInstall == "")
             {
                 //обьявляем новую форму выбора языка
                 FLanguageSelect FLSel = new FLanguageSelect();
@@ -512,7 +512,6 @@ namespace Installer
                 {
                     //Path
                     autoinstallpar.InstallPath = autoinstallpar.InstallPath.Trim();
-                    if (autoinstallpar.InstallPath == "") { autoinstallpar.InstallPath = FInstaller00.DordeRexAgentParam.InstallPath; }
                     if (autoinstallpar.InstallPath[autoinstallpar.InstallPath.Length - 1] != '\\')
                     {
                         autoinstallpar.InstallPath = autoinstallpar.InstallPath + "\\";
@@ -580,7 +579,7 @@ namespace Installer
             }
 
             //Обновляем агент
-            if (AutoUpdateAgent && FInstaller00.StatusInstall == "Update")
+            if (AutoUpdateAgent)
             {
                 F00BNext_Click(null, e);
             }

@@ -1,6 +1,6 @@
 /*
  * Writes Cyrillic text in Latin letters, letter by letter; other characters pass unchanged.
- * ISO follows ISO 9 system B (plain ASCII), Gost the older GOST 16876-71 spelling.
+ * It follows ISO 9 system B (plain ASCII), the only type its caller asks for.
  */
 using System.Text;
 
@@ -10,11 +10,9 @@ namespace Transliteration
     {
         private static readonly string[] Cyrillic = { "а", "б", "в", "г", "д", "е", "ё", "ж", "з", "и", "й", "к", "л", "м", "н", "о", "п", "р", "с", "т", "у", "ф", "х", "ц", "ч", "ш", "щ", "ъ", "ы", "ь", "э", "ю", "я" };
         private static readonly string[] Iso = { "a", "b", "v", "g", "d", "e", "yo", "zh", "z", "i", "j", "k", "l", "m", "n", "o", "p", "r", "s", "t", "u", "f", "x", "cz", "ch", "sh", "shh", "``", "y`", "`", "e`", "yu", "ya" };
-        private static readonly string[] Gost = { "a", "b", "v", "g", "d", "e", "jo", "zh", "z", "i", "jj", "k", "l", "m", "n", "o", "p", "r", "s", "t", "u", "f", "kh", "c", "ch", "sh", "shh", "\"", "y", "'", "eh", "ju", "ja" };
 
         public static string Front(string text, TransliterationType type)
         {
-            string[] latin = type == TransliterationType.ISO ? Iso : Gost;
             var result = new StringBuilder();
             foreach (char c in text)
             {
@@ -25,7 +23,7 @@ namespace Transliteration
                 }
                 else
                 {
-                    result.Append(char.IsUpper(c) ? char.ToUpper(latin[i][0]) + latin[i].Substring(1) : latin[i]);
+                    result.Append(char.IsUpper(c) ? char.ToUpper(Iso[i][0]) + Iso[i].Substring(1) : Iso[i]);
                 }
             }
             return result.ToString();

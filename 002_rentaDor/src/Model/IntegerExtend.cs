@@ -10,8 +10,8 @@ namespace rentaDor.Model
         /// </summary>
         /// <param name="num">Число</param>
         /// <param name="nominative">Существительное в именительном падеже</param>
-        /// <param name="singular">Существительное в родительном падеже единственного числа</param>
         /// <param name="plural">Существительное в родительном падеже множественного числа</param>
+        /// <param name="singular">Существительное в родительном падеже единственного числа</param>
         public static string Decline(this int num, string nominative, string plural, string singular)
         {
             // When the last two digits are 11 to 19, the plural form is always used: for 112, 112

@@ -4,7 +4,8 @@
  * counts and category. It also holds the string-valued brushes, image paths and visibility used
  * for display. The constructor fills the display defaults from CurrentTheme, building the default
  * and selected image paths by appending theme suffixes to one shared pack URI prefix. Notifying
- * setters raise BaseModel's PropertyChanged on every assignment, even when the value is unchanged.
+ * setters raise this class's own PropertyChanged through its private helper on every assignment,
+ * even when the value is unchanged.
  */
 using System.ComponentModel;
 using System.Windows;
@@ -14,7 +15,7 @@ namespace rentaDor.Model
     /// <summary>
     /// Программа
     /// </summary>
-    public class Program : BaseModel
+    public class Program : BaseModel, INotifyPropertyChanged
     {
 
         #region Properties
@@ -291,5 +292,15 @@ namespace rentaDor.Model
         public string ImageSelected { get; set; }
         public string ImageDefault { get; set; }
         #endregion        
+        #region Private
+        private void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            // The local copy keeps the handler from becoming null between the check and the call;
+            // with no subscribers nothing is raised.
+            if (handler != null) handler(this, new PropertyChangedEventArgs(propertyName));
+        }
+        public event PropertyChangedEventHandler PropertyChanged;
+        #endregion
     }
 }

@@ -179,8 +179,8 @@ namespace rentaDor.ViewModel
 
 
         /// <summary>
-        /// Codes 0, 1 and 2 come from picking a card, and 100, 101 and 102 from picking a tile in
-        /// the same cards. Any other value falls through the switch and nothing
+        /// Codes 0, 1 and 2 come from picking a card, and 100, 101 and 201 are accepted as
+        /// alternates for the same cards. Any other value falls through the switch and nothing
         /// happens. The page opened is always AllPages at the card index plus one. It gets
         /// SelectedItemIndex + 1, so "no tile" (-1) becomes 0 and the first tile becomes 1.
         /// </summary>
@@ -210,7 +210,7 @@ namespace rentaDor.ViewModel
                     MainWindowViewModel.NavigateToPage(page, DashBoardCollection[1].SelectedItemIndex + 1);
                     break;
                 case 2:
-                case 102:
+                case 201:
                     MainWindowViewModel.CurrentIndex = 2;
                     if (Convert.ToInt32(par) == 2 && DashBoardCollection[2].SelectedItemIndex != -1) return;
                     page = MainWindowViewModel.AllPages[3];

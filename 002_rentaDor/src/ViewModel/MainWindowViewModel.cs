@@ -771,8 +771,14 @@ namespace rentaDor.ViewModel
         {
             // The database is not initialised when the settings hold no connection string or one
             // whose database doesn't open.
-            try { ReInitDataBase(); }
-            catch (Exception) { DateBaseIsInit = false; }
+            try
+            {
+                ReInitDataBase();
+            }
+            catch (Exception)
+            {
+                DateBaseIsInit = false;
+            }
             // When the database is not initialised, the creation prompt is shown and its
             // confirmation calls DashboardFirstRun. Otherwise the dashboard opens at once.
             if (!DateBaseIsInit)

@@ -356,7 +356,11 @@ namespace rentaDor.ViewModel
             #region Command Init
             CommandFilterChanged = new Command(arg => FilterChanged());
             CommandSearchClear = new Command(arg => SearchClear());
-            CommandViewTypeChanged = new Command(arg => ViewTypeChanged(MainWindowViewModel.ProgramsViewType = (string)arg));
+            CommandViewTypeChanged = new Command(arg =>
+            {
+                MainWindowViewModel.ProgramsViewType = (string)arg;
+                ViewTypeChanged(arg);
+            });
             CommandTableMouseDoubleClick = new Command(arg => TableMouseDoubleClick());
 
             CommandLocalActionMouseDown = new Command(arg => LocalActionMouseDown(arg));

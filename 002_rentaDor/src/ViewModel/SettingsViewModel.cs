@@ -571,8 +571,7 @@ namespace rentaDor.ViewModel
                     CurrentUpdateStatus = UpdateStatus.Load;
                     return;
                 }
-                // The client is disposed when the download has ended (OnDownloadFileCompleted).
-                WebClient wc = new WebClient();
+                using (WebClient wc = new WebClient())
                 {
                     CredentialCache credentials = new CredentialCache();
                     Uri uri = new Uri(url, UriKind.Absolute);
@@ -596,7 +595,6 @@ namespace rentaDor.ViewModel
 
         void OnDownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            ((WebClient)sender).Dispose();
             try
             {
                 if (e.Error != null)

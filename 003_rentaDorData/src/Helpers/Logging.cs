@@ -60,7 +60,9 @@ namespace rentaDor.Data.Helpers
 
             try
             {
-                File.AppendAllText(Path.Combine(LogDirectory, logFile),
+                // Directory and file name are joined by plain concatenation, so LogDirectory needs
+                // a trailing separator.
+                File.AppendAllText(LogDirectory + logFile,
                     $"{DateTime.Now.ToString("yyyy.MM.dd HH-mm-ss")}: {message}{Environment.NewLine}");
             }
             catch (Exception)

@@ -1156,7 +1156,6 @@ namespace Installer.DordeRexAgentForms
         /// </param>
         private void _installworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Error != null) { installcorrect = 2; this.BClose.Enabled = true; }
             switch (installcorrect)
             {
                 case 0:
@@ -1207,7 +1206,7 @@ namespace Installer.DordeRexAgentForms
                 this.F00BNext_Click(null, null);
             }
 
-            else if (FInstaller00.AutoUpdateAgent)
+            if (FInstaller00.AutoUpdateAgent)
             {
                 Thread.Sleep(1000);
                 this.F00BNext_Click(null, null);

@@ -27,7 +27,13 @@ namespace rentaDor.Abstractions.BaseClass
         public IDataRepository DataRepository
         {
             get => repository;
-            set { if (repository == null) repository = value; }
+            set
+            {
+                if (repository == null)
+                {
+                    repository = value;
+                }
+            }
         }
 
         /// <summary>

@@ -12,17 +12,12 @@ namespace rentaDor.Helpers.Registry
 {
     public enum baseKey : uint
     {
-        HKEY_CLASSES_ROOT = 0x80000000,
-        HKEY_CURRENT_USER = 0x80000001,
-        HKEY_LOCAL_MACHINE = 0x80000002,
-        HKEY_USERS = 0x80000003,
-        HKEY_CURRENT_CONFIG = 0x80000005
+        HKEY_LOCAL_MACHINE = 0x80000002
     }
 
     public enum valueType
     {
-        STRING,
-        EXPANDED_STRING
+        STRING
     }
 
     public static class RegistryConnection
@@ -67,8 +62,7 @@ namespace rentaDor.Helpers.Registry
 
         public string GetValue(baseKey hive, string subKey, string valueName, valueType type)
         {
-            var method = type == valueType.EXPANDED_STRING ? "GetExpandedStringValue" : "GetStringValue";
-            return Invoke(method, hive, subKey, valueName)["sValue"] as string;
+            return Invoke("GetStringValue", hive, subKey, valueName)["sValue"] as string;
         }
 
         private ManagementBaseObject Invoke(string method, baseKey hive, string subKey, string valueName)

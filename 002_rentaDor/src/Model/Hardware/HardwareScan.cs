@@ -372,11 +372,11 @@ namespace rentaDor.Model.Hardware
 				{
 					managementObjectSearcher = new ManagementObjectSearcher(query);
 				}
+				// Get runs before the try block below, so an error it raises goes to the caller
+				// instead of being swallowed.
+				ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 				try
 				{
-					// A kind the computer can't answer for gives no records; the other kinds are
-					// still read.
-					ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 					if (objectCollection != null)
 					{
 						foreach (ManagementObject q in objectCollection)

@@ -87,8 +87,14 @@ namespace rentaDor.Data.Implementation.Sqlite
             {
                 var lic = updateLicense.LicenseProducts.FirstOrDefault(lp => lp.SoftwareLibraryId == action);
                 // A licence not yet saved (the add-licence wizard) holds its links only in memory.
-                if (lic.EntityState == System.Data.Entity.EntityState.Detached) updateLicense.LicenseProducts.Remove(lic);
-                else _Context.LicenseProducts.DeleteObject(lic);
+                if (lic.EntityState == System.Data.Entity.EntityState.Detached)
+                {
+                    updateLicense.LicenseProducts.Remove(lic);
+                }
+                else
+                {
+                    _Context.LicenseProducts.DeleteObject(lic);
+                }
             });
 
             // Except also drops repeated ids, so each new product is linked once; nothing is saved
