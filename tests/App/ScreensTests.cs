@@ -8,15 +8,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using rentaDor.Data.Abstractions;
-using rentaDor.Data.Enumerators;
 using rentaDor.Data.Implementation;
 using rentaDor.Data.Implementation.Sqlite;
 using rentaDor.Data.Model;
 using rentaDor.Helpers;
 using rentaDor.Model;
 using Xunit;
-using Computer = rentaDor.Data.Model.Computer;
 
 namespace rentaDor.Tests
 {
@@ -44,34 +41,6 @@ namespace rentaDor.Tests
             ComputerName = name, OSName = "Windows 10 Pro", OSVersion = "10.0.19045", OSManufacturer = "Microsoft Corporation",
             MACAddress = "AA-BB-CC", UserName = "admin"
         };
-
-        // Stores a software inventory as WScanPOViewModel does: the computer with its details as
-        // OsInfo, then the OS entry (the details again) and the programs as its installations.
-        private static long Inventory(Repository repository, ComputerDetails details, DateTime createdAt, params ISoftLibraryItem[] programs)
-        {
-            var json = JsonConvert.SerializeObject(details);
-            repository.ComputerOperations.CreateOrUpdateComputerByName(new Computer
-            {
-                Name = details.ComputerName, ProcessorType = "", LastupdateAt = DateTime.Now, AgentStatusId = 0,
-                MACAdress = details.MACAddress, OsInfo = json, ComputerStatus = (int)ComputerStatus.Inventoried
-            }, true);
-            var id = repository.ComputerOperations.GetComputerIdByName(details.ComputerName);
-            var os = repository.SoftwareLibraryCatalog.GetSoftwareLibraryItem(new SoftLibraryOsItem(details.OSName, details.OSManufacturer, details.OSVersion));
-            var installations = new List<SoftwareInstallation>
-            {
-                new SoftwareInstallation { LastupdateAt = DateTime.Now, CreatedAt = createdAt, ProgramPath = "", UninstallString = "", AdditionalInformation = json, SoftwareLibraryId = os.Id }
-            };
-            installations.AddRange(programs.Select(program => new SoftwareInstallation
-            {
-                LastupdateAt = DateTime.Now, CreatedAt = createdAt, ProgramPath = "", UninstallString = "", AdditionalInformation = "",
-                SoftwareLibraryId = repository.SoftwareLibraryCatalog.GetSoftwareLibraryItem(program).Id
-            }));
-            repository.SoftwareInstallationOperations.UpdateAllSoftwareInstallationInComputer(id, installations);
-            return id;
-        }
-
-        private static ISoftLibraryItem Office => new SoftLibraryProductItem("Office", "Microsoft", "16.0.4266");
-        private static ISoftLibraryItem Zip => new SoftLibraryProductItem("7-Zip", "Igor Pavlov", "19.00");
 
         [Fact]
         public void OsFieldsComeFromTheInventoriedRecordAndAreEmptyWhenItIsMissingOrBroken()
@@ -107,7 +76,7 @@ namespace rentaDor.Tests
         public void AddLicenceWizardSavesTheLicenceWithItsProducts()
         {
             var repository = NewRepository();
-            Inventory(repository, Windows("PC-01"), DateTime.Now, Office, Zip);
+            RepositoryTests.Scan(repository, "PC-01", DateTime.Now, RepositoryTests.Office, RepositoryTests.Zip);
 
             // Step 2 picks products and hands them to the licence through its own repository; the
             // last step saves through the wizard's.

@@ -30,7 +30,7 @@ namespace rentaDor.Tests
 
         // Saves one computer's software scan as the inventory does: the computer by name, the
         // catalogue row of each item, then the computer's whole installation list.
-        private static long Scan(Repository repository, string computerName, DateTime createdAt, params ISoftLibraryItem[] items)
+        internal static long Scan(Repository repository, string computerName, DateTime createdAt, params ISoftLibraryItem[] items)
         {
             repository.ComputerOperations.CreateOrUpdateComputerByName(new Computer { Name = computerName, ProcessorType = "", AgentStatusId = 0, ComputerStatus = 1 }, true);
             var id = repository.ComputerOperations.GetComputerIdByName(computerName);
@@ -44,8 +44,8 @@ namespace rentaDor.Tests
         }
 
         private static ISoftLibraryItem Os => new SoftLibraryOsItem("Windows 10", "Microsoft", "10.0.19045");
-        private static ISoftLibraryItem Office => new SoftLibraryProductItem("Office", "Microsoft", "16.0.4266");
-        private static ISoftLibraryItem Zip => new SoftLibraryProductItem("7-Zip", "Igor Pavlov", "19.00");
+        internal static ISoftLibraryItem Office => new SoftLibraryProductItem("Office", "Microsoft", "16.0.4266");
+        internal static ISoftLibraryItem Zip => new SoftLibraryProductItem("7-Zip", "Igor Pavlov", "19.00");
         private static ISoftLibraryItem Patch => new SoftLibraryUpdateItem("KB5001", "Microsoft", "1.0");
 
         [Fact]
