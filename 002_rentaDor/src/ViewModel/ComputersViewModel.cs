@@ -1631,8 +1631,8 @@ namespace rentaDor.ViewModel
         }
 
         /// <summary>
-        /// Raised on the UI thread that started the worker. It clears the busy indicator and always
-        /// shows the completion alert, whether or not e.Error is set.
+        /// Raised on the UI thread that started the worker. It clears the busy indicator and shows
+        /// the completion alert with the account's e-mail, or the error that ended the upload.
         /// </summary>
         private void _workerExport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -1642,7 +1642,7 @@ namespace rentaDor.ViewModel
                 Owner = Application.Current.MainWindow,
                 DialogStartupLocation = WindowStartupLocation.CenterOwner,
                 Header = Properties.Resources.Message_ExportToPortalTitle,
-                Content = new ContentPresenter {   Content = Properties.Resources.Message_ExportToPortalCompleted.Replace("$login$", (string)e.Result)}
+                Content = new ContentPresenter {   Content = e.Error != null ? e.Error.Message : Properties.Resources.Message_ExportToPortalCompleted.Replace("$login$", (string)e.Result)}
             }); 
         }
 
