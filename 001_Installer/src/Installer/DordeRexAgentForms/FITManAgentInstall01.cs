@@ -14,6 +14,8 @@ namespace Installer.DordeRexAgentForms {
 
         private static bool closeapp = true;
 
+        private static bool startUpShown = false;
+
         public void CreateLTransparent(int w, int h, int x, int y, string text, string fontname, int fontsize) {
 
             var LabelEx = new TransparentLabel();
@@ -46,7 +48,10 @@ namespace Installer.DordeRexAgentForms {
                 CheckStartUp.Checked = true;
             } else if (FInstaller00.ProjectName == FInstaller00.ITMANAGENT) {
                 CheckStartUp.Visible = true;
-                CheckStartUp.Checked = true;
+                if (!startUpShown) {
+                    CheckStartUp.Checked = true;
+                    startUpShown = true;
+                }
             }
 
             if (FInstaller00.DordeRexAgentParam.ProjectName == FInstaller00.ITMANAGENTONLINE) {
