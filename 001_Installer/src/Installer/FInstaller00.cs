@@ -97,7 +97,10 @@ namespace Installer
                 myDirectorySecurity.AddAccessRule(myFileSystemAccessRule);
                 myDirectoryInfo.SetAccessControl(myDirectorySecurity);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", dirname, ex);
+            }
         }
 
         //Инициализация фоновой картинки
@@ -579,7 +582,7 @@ namespace Installer
             }
 
             //Обновляем агент
-            if (AutoUpdateAgent)
+            if (AutoUpdateAgent && !(autoinstallpar.SilentInstall.ToLower().Contains(@"install")))
             {
                 F00BNext_Click(null, e);
             }
