@@ -98,8 +98,10 @@ namespace Installer
             try
             {
                 RegistryKey rk_key = Registry.LocalMachine;
-                RegistryKey sk_key = rk_key.CreateSubKey(SubKeyName);
-                sk_key.SetValue(ValueName, (object)Value);
+                using (RegistryKey sk_key = rk_key.CreateSubKey(SubKeyName))
+                {
+                    sk_key.SetValue(ValueName, (object)Value);
+                }
 
                 return "Добавение параметра " + ValueName;
 
@@ -115,8 +117,10 @@ namespace Installer
             try
             {
                 RegistryKey rk_key = Registry.LocalMachine;
-                RegistryKey sk_key = rk_key.OpenSubKey(SubKeyName);
-                RegValueName = sk_key.GetValue(ValueName).ToString();
+                using (RegistryKey sk_key = rk_key.OpenSubKey(SubKeyName))
+                {
+                    RegValueName = sk_key.GetValue(ValueName).ToString();
+                }
                 return RegValueName;
             }
             catch (Exception ex)
@@ -129,8 +133,10 @@ namespace Installer
             try
             {
                 RegistryKey rk_key = Registry.LocalMachine;
-                RegistryKey sk_key = rk_key.CreateSubKey(SubKeyName);
-                sk_key.DeleteValue(ValueName);
+                using (RegistryKey sk_key = rk_key.CreateSubKey(SubKeyName))
+                {
+                    sk_key.DeleteValue(ValueName);
+                }
                 return "Запись удалена.";
             }
             catch (ArgumentException)
@@ -808,10 +814,20 @@ namespace Installer
                 // version is the key name on versions 1 through 4
                 foreach (string versionName in versionNames)
                 {
-                    GetDotNetVersion(installedVersions.OpenSubKey(versionName), versionName, Versions);
-                    GetDotNetVersion(installedVersions.OpenSubKey(versionName).OpenSubKey("Client"), versionName, Versions);
-                    GetDotNetVersion(installedVersions.OpenSubKey(versionName).OpenSubKey("Full"), versionName, Versions);
+                    using (RegistryKey versionKey = installedVersions.OpenSubKey(versionName))
+                    {
+                        GetDotNetVersion(versionKey, versionName, Versions);
+                        using (RegistryKey clientKey = versionKey.OpenSubKey("Client"))
+                        {
+                            GetDotNetVersion(clientKey, versionName, Versions);
+                        }
+                        using (RegistryKey fullKey = versionKey.OpenSubKey("Full"))
+                        {
+                            GetDotNetVersion(fullKey, versionName, Versions);
+                        }
+                    }
                 }
+                installedVersions.Close();
             }
             return Versions;
         }
@@ -875,8 +891,10 @@ namespace Installer
                            AccessControlType.Allow));
                 FileInfo01.SetAccessControl(fileSecurity);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for file '{0}': {1}", filename, ex);
+            }
         }
         /// <summary>
         /// Установка прав доступа к папке
@@ -899,8 +917,10 @@ namespace Installer
                            AccessControlType.Allow));
                 DirInfo.SetAccessControl(dirSecurity);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", dirname, ex);
+            }
 
         }
         #endregion Установка прав доступа к файлу
