@@ -51,10 +51,12 @@ namespace Installer
                         break;
                 }
 
-                Stream stream = thisExe.GetManifestResourceStream(resource_path);
-                byte[] data = new byte[stream.Length];
-                stream.Read(data, 0, data.Length);
-                return System.Reflection.Assembly.Load(data);
+                using (Stream stream = thisExe.GetManifestResourceStream(resource_path))
+                {
+                    byte[] data = new byte[stream.Length];
+                    stream.Read(data, 0, data.Length);
+                    return System.Reflection.Assembly.Load(data);
+                }
             }
 
             try
@@ -62,36 +64,36 @@ namespace Installer
                 switch (resourceNames[0])
                 {
                     case "Interop.IWshRuntimeLibrary":
+                        using (Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Interop.IWshRuntimeLibrary.dll"))
                         {
-                            Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Interop.IWshRuntimeLibrary.dll");
                             byte[] data = new byte[stream.Length];
                             stream.Read(data, 0, data.Length);
                             return System.Reflection.Assembly.Load(data);
                         }
                     case "Interop.NetFwTypeLib":
+                        using (Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Interop.NetFwTypeLib.dll"))
                         {
-                            Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Interop.NetFwTypeLib.dll");
                             byte[] data = new byte[stream.Length];
                             stream.Read(data, 0, data.Length);
                             return System.Reflection.Assembly.Load(data);
                         }
                     case "Newtonsoft.Json":
+                        using (Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Newtonsoft.Json.dll"))
                         {
-                            Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Newtonsoft.Json.dll");
                             byte[] data = new byte[stream.Length];
                             stream.Read(data, 0, data.Length);
                             return System.Reflection.Assembly.Load(data);
                         }
                     case "Microsoft.CSharp":
+                        using (Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Microsoft.CSharp.dll"))
                         {
-                            Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Microsoft.CSharp.dll");
                             byte[] data = new byte[stream.Length];
                             stream.Read(data, 0, data.Length);
                             return System.Reflection.Assembly.Load(data);
                         }
                     case "Settings":
+                        using (Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Settings.dll"))
                         {
-                            Stream stream = thisExe.GetManifestResourceStream("Installer.DllResources.Settings.dll");
                             byte[] data = new byte[stream.Length];
                             stream.Read(data, 0, data.Length);
                             return System.Reflection.Assembly.Load(data);
