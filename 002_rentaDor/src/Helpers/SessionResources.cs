@@ -18,7 +18,7 @@ namespace rentaDor.Helpers
 
         public static object GetResource(string resourceName)
         {
-           return Application.Current.FindResource(resourceName) != null ?  Application.Current.Resources[resourceName] : null;     
+           return Application.Current.TryFindResource(resourceName) != null ?  Application.Current.Resources[resourceName] : null;     
         }
        
     }
