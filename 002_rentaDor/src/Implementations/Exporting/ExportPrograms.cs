@@ -31,9 +31,9 @@ namespace rentaDor.Implementations.Exporting
                 // date or flag.
                 csvlist.Add(new List<string>
                     {
-                        "\"" + value.DisplayName + "\"",
-                        "\"" + value.DisplayVersion + "\"",
-                        "\"" + value.Publisher + "\"",
+                        "\"" + value.DisplayName?.Replace("\"", "\"\"") + "\"",
+                        "\"" + value.DisplayVersion?.Replace("\"", "\"\"") + "\"",
+                        "\"" + value.Publisher?.Replace("\"", "\"\"") + "\"",
                         "\"" + value.CountInt + "\""
                     });
             }
