@@ -95,9 +95,10 @@ namespace rentaDor.Implementations.SaveLong {
                           }
                       }
                       catch (Exception ex) {
-                          // The message is kept only in a local variable, and the loop continues
-                          // with the next item.
+                          // The message is kept only in a local variable; the item is no longer
+                          // counted, and the loop continues with the next item.
                           var rezult = ex.Message;
+                          selectComputerCount--;
                       }
                   }
                   else
