@@ -82,7 +82,7 @@ namespace rentaDor.Implementations.Scan
             {
                 instances--;
 
-                if (e.Reply.Status == IPStatus.Success)
+                if (e.Reply != null && e.Reply.Status == IPStatus.Success)
                 {
                     PingOk.Add(string.Format("{0}", e.Reply.Address.ToString()));
                     resultsuccess++;
@@ -290,9 +290,8 @@ namespace rentaDor.Implementations.Scan
                 // Installed printers with Network true supply names for the printer filter. Errors
                 // from one printer or from the whole query are ignored, leaving the list partial
                 // or empty.
-                ManagementObjectSearcher searcher2 = new System.Management.ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Printer");
-                ManagementObjectCollection printersColilection = searcher2.Get();
-
+                using (ManagementObjectSearcher searcher2 = new System.Management.ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_Printer"))
+                using (ManagementObjectCollection printersColilection = searcher2.Get())
                 foreach (ManagementBaseObject printer in printersColilection)
                 {
                     try
@@ -422,6 +421,11 @@ namespace rentaDor.Implementations.Scan
                     }
                     catch (Exception)
                     {
+                        lock (@lock)
+                        {
+                            instances--;
+                        }
+                        index++;
                         continue;
                     }
                     // The pause spreads the requests out; a full batch of 1000 takes at least 5
