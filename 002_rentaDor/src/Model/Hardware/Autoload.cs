@@ -403,7 +403,7 @@ namespace rentaDor.Model.Hardware
                 { "Architecture", new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues, "Architecture", true) },
                 { "Availability", new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues, "Availability", false) },
                 {"CpuStatus", new HardwareWmiParameter(ParameterType.WmiUInt16Values, "CpuStatus", true) },
-                { "CurrentClockSpeed", new HardwareWmiParameter(ParameterType.WmiUInt16, "CurrentClockSpeed", true) },
+                { "CurrentClockSpeed", new HardwareWmiParameter(ParameterType.WmiUInt32, "CurrentClockSpeed", true) },
                 { "CurrentVoltage", new HardwareWmiParameter(ParameterType.WmiUInt16, "CurrentVoltage", false) },
                 { "DataWidth", new HardwareWmiParameter(ParameterType.WmiUInt16, "DataWidth", false) },
                 { "Description", new HardwareWmiParameter(ParameterType.WmiString, "Description", false) },
@@ -496,8 +496,8 @@ namespace rentaDor.Model.Hardware
         {
             Caption = "ParallelPort";
             WmiClass = "Win32_ParallelPort";
-            // ProtocolSupported is a coded 16-bit value with a value map; StatusInfo here uses the
-            // array form of that type.
+            // ProtocolSupported is a coded 16-bit value with a value map; StatusInfo uses the
+            // same single-value type.
             WmiParameters = new Dictionary<string, HardwareWmiParameter>
             {
                 {"Description", new HardwareWmiParameter(ParameterType.WmiString, "Description", false) },
@@ -507,7 +507,7 @@ namespace rentaDor.Model.Hardware
                 { "PowerManagementSupported",  new HardwareWmiParameter(ParameterType.WmiBoolean,"PowerManagementSupported",   false) },
                 { "ProtocolSupported",  new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues,"ProtocolSupported",   true) },
                 {"Status",  new HardwareWmiParameter(ParameterType.WmiString,"Status",   true) },
-                { "StatusInfo", new HardwareWmiParameter(ParameterType.WmiArrayUInt16ValueMapAndValues, "StatusInfo", false) }
+                { "StatusInfo", new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues, "StatusInfo", false) }
             };
         }
 
