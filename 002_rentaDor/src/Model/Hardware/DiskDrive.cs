@@ -79,10 +79,10 @@ namespace rentaDor.Model.Hardware
                            Summary = GetSummary()
                        };
             // This record belongs to the returned item. Here and in the copy below, Availability
-            // is stored as the constant "0", and Size already holds the GetSize result.
+            // is taken from the WMI value, and Size already holds the GetSize result.
             DataItem.DiskDrives.Add(new Data.Model.DiskDrive
                                     {
-                                        Availability = "0",
+                                        Availability = WmiParameters["Availability"].Value,
                                         BytesPerSector = WmiParameters["BytesPerSector"].Value,
                                         Description = WmiParameters["Description"].Value,
                                         DeviceID = WmiParameters["DeviceID"].Value,
@@ -115,7 +115,7 @@ namespace rentaDor.Model.Hardware
             // shared collection never hold the same DiskDrive instance.
             HardwareScan.DiskDrives.Add(new Data.Model.DiskDrive
                                       {
-                                          Availability = "0",
+                                          Availability = WmiParameters["Availability"].Value,
                                           BytesPerSector = WmiParameters["BytesPerSector"].Value,
                                           Description = WmiParameters["Description"].Value,
                                           DeviceID = WmiParameters["DeviceID"].Value,
