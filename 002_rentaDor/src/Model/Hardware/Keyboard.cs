@@ -14,8 +14,8 @@ namespace rentaDor.Model.Hardware
         {
             Caption = "Keyboard";
             WmiClass = "Win32_Keyboard";
-            // StatusInfo here uses WmiArrayUInt16ValueMapAndValues, the array form, where the
-            // other hardware classes use the single-value WmiUInt16ValueMapAndValues.
+            // StatusInfo here uses the single-value WmiUInt16ValueMapAndValues, as the
+            // other hardware classes do.
             // NumberOfFunctionKeys is the only numeric entry.
             WmiParameters = new Dictionary<string, HardwareWmiParameter>
                             {   
@@ -26,7 +26,7 @@ namespace rentaDor.Model.Hardware
                                 { "NumberOfFunctionKeys", new HardwareWmiParameter(ParameterType.WmiUInt16 , "NumberOfFunctionKeys", true) },
                                 { "PowerManagementSupported", new HardwareWmiParameter(ParameterType.WmiBoolean , "PowerManagementSupported", false) },
                                 { "Status", new HardwareWmiParameter(ParameterType.WmiString , "Status", true) },
-                                { "StatusInfo", new HardwareWmiParameter(ParameterType.WmiArrayUInt16ValueMapAndValues , "StatusInfo", false) }
+                                { "StatusInfo", new HardwareWmiParameter(ParameterType.WmiUInt16ValueMapAndValues , "StatusInfo", false) }
                             };
         }
 
