@@ -4,7 +4,7 @@
  * PropertyChanged through the inherited OnPropertyChanged. Two validity flags are kept for the
  * editor: FieldsIsCorrect follows whether Name is non-empty, and ProductsCollectionIsCorrect
  * follows whether Products holds any item. The products flag is recomputed when the collection is
- * replaced and on each CollectionChanged of the collection subscribed in the constructor.
+ * replaced and on each CollectionChanged of the collection currently held.
  * Assigning either flag invokes its matching Action callback.
  */
 using System;
@@ -304,7 +304,9 @@ namespace rentaDor.Model
             }
             set
             {
+                if (_products != null) _products.CollectionChanged -= ContentCollectionChanged;
                 _products = value;
+                if (_products != null) _products.CollectionChanged += ContentCollectionChanged;
                 OnPropertyChanged("Products");
                 // Replacing the collection recomputes the flag at once: null or an empty
                 // collection gives false, and any item gives true.
