@@ -1,8 +1,8 @@
 /*
  * Stand-in for Telerik UI for WPF's RadGridView and GridViewRow (Telerik.Windows.Controls.GridView.dll),
  * written from rentaDor's callers: Page5 shows a division's rows in a telerik:RadGridView, and the row
- * check boxes of Page1 and Page4 find their GridViewRow with ParentOfType and select its Item. The grid
- * is a WPF DataGrid whose rows are GridViewRows.
+ * check boxes of Page1 and Page4 find their row (a DataGridRow, a GridViewRow) with ParentOfType and
+ * select its Item. The grid is a WPF DataGrid whose rows are GridViewRows.
  */
 using System.Windows;
 using System.Windows.Controls;

@@ -105,7 +105,7 @@ namespace rentaDor.View
         {
             // Walks up from the clicked checkbox to its row and selects the row's item. An item
             // that is not a Computer sets SelectedItem to null.
-            GridViewRow row = ((System.Windows.Controls.CheckBox)sender).ParentOfType<GridViewRow>();
+            System.Windows.Controls.DataGridRow row = ((System.Windows.Controls.CheckBox)sender).ParentOfType<System.Windows.Controls.DataGridRow>();
             if (row != null)
             {
                 DGMain.SelectedItem = row.Item as Computer;
