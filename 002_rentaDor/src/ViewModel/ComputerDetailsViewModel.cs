@@ -705,9 +705,10 @@ namespace rentaDor.ViewModel
                             break;
                     }
 
-                    // BIOS gets no division of its own. Its items go into the division added most
-                    // recently before it, as the add below always targets the last division.
-                    if (hardwareDivisionCaption.Key != HardwareType.BIOS)
+                    // BIOS gets no division of its own unless no division exists yet. Its items go
+                    // into the division added most recently before it, as the add below always
+                    // targets the last division.
+                    if (hardwareDivisionCaption.Key != HardwareType.BIOS || HardwareDivisions.Count == 0)
                     {
                         HardwareDivisions.Add(new Model.Hardware.HardwareDivision(hardwareDivisionCaption.Value[0], hardwareDivisionCaption.Value[1]));
                     }
@@ -1265,9 +1266,9 @@ namespace rentaDor.ViewModel
                             {
                                 dataRecords.Add(new List<string>()
                                 {
-                                    $"\"{record.DisplayName}\"",
-                                    $"\"{record.DisplayVersion}\"",
-                                    $"\"{record.Publisher}\"",
+                                    $"\"{record.DisplayName?.Replace("\"", "\"\"")}\"",
+                                    $"\"{record.DisplayVersion?.Replace("\"", "\"\"")}\"",
+                                    $"\"{record.Publisher?.Replace("\"", "\"\"")}\"",
                                 });
                             }
                             break;
