@@ -443,6 +443,13 @@ namespace rentaDor.ViewModel.Notifications
                 // it from DataBaseCreationSettings, so it is the same name.
                 firstDataBaseScript.Start(creationSettings, connectionSettings.DataBaseName);
             };
+            // An exception that ends the worker is reported as a failed last step, so the log, the
+            // buttons and the result show the error as for a failed step.
+            worker.RunWorkerCompleted += (sender, args) =>
+            {
+                if (args.Error != null)
+                    firstDataBaseScript.ProcessResults(OperationStep.EndOperation, "Error: " + args.Error.Message);
+            };
             worker.RunWorkerAsync();
         }
         /// <summary>
