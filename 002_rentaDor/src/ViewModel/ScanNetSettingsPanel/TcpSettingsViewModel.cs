@@ -409,11 +409,15 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
         #region запуск сканирования
 
         /// <summary>
-        /// Reads the octets with Convert.ToInt32. Null gives 0, and non-numeric text throws
-        /// FormatException, which nothing here catches, so no scan starts.
+        /// Reads the octets of a range with Convert.ToInt32. Null gives 0, and non-numeric text
+        /// makes it return without saving anything, so no scan starts.
         /// </summary>
         public void ScanNetRun()
         {
+            if (ScanType == 1 && (!IsOctetText(Ip02) || !IsOctetText(Ip03) || !IsOctetText(Ip12) || !IsOctetText(Ip13)))
+            {
+                return;
+            }
             // сохраняем
             ScanNetViewModel.Ip00 = Ip00;
             ScanNetViewModel.Ip01 = Ip01;
@@ -446,6 +450,12 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
             // the flag and saved values change.
             ScanNetViewModel.NeedScanRun = true;
             StartScanAction?.Invoke();
+        }
+
+        private static bool IsOctetText(string s)
+        {
+            int n;
+            return s == null || int.TryParse(s, out n);
         }
 
         #endregion
