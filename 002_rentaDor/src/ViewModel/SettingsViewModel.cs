@@ -500,6 +500,7 @@ namespace rentaDor.ViewModel
                     }
                     catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -516,10 +517,13 @@ namespace rentaDor.ViewModel
                 FileInfo fileInfo = new FileInfo(filename);
                 FileSecurity fileSecurity = fileInfo.GetAccessControl();
                 SecurityIdentifier everyOne = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
-                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyOne, FileSystemRights.FullControl, AccessControlType.Allow));
+                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyOne, FileSystemRights.ReadAndExecute, AccessControlType.Allow));
                 fileInfo.SetAccessControl(fileSecurity);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for file '{0}': {1}", filename, ex);
+            }
         }
         /// <summary>
         /// Установить права доступа к папкам
@@ -532,10 +536,13 @@ namespace rentaDor.ViewModel
                 DirectoryInfo fileInfo = new DirectoryInfo(dirname);
                 DirectorySecurity fileSecurity = fileInfo.GetAccessControl();
                 SecurityIdentifier everyOne = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
-                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyOne, FileSystemRights.FullControl, AccessControlType.Allow));
+                fileSecurity.AddAccessRule(new FileSystemAccessRule(everyOne, FileSystemRights.ReadAndExecute, AccessControlType.Allow));
                 fileInfo.SetAccessControl(fileSecurity);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", dirname, ex);
+            }
         }
 
         /// <summary>
