@@ -278,12 +278,14 @@ namespace rentaDor.ViewModel
             // Swaps the ends so the range runs upward, comparing the third octet first and the
             // fourth only on a tie. For start x.x.5.20 and end x.x.3.10, 5 > 3 swaps both octets,
             // giving 3.10 to 5.20. For 7.40 and 7.10, only the fourth octets swap, giving 7.10 to
-            // 7.40. Convert.ToInt32 turns a null octet into 0 and throws FormatException on empty
-            // or non-numeric text. The comparison runs for every scan type, so the octets must
-            // parse even when the end row is hidden.
-            if (Convert.ToInt32(Ip02) == Convert.ToInt32(Ip12))
+            // 7.40. A null octet counts as 0. The comparison runs only for a range scan, and the
+            // ends are left as entered when an octet is empty or non-numeric.
+            int s2 = 0, e2 = 0, s3 = 0, e3 = 0;
+            var isValidRange = ScanType == 1 && TryOctet(Ip02, out s2) && TryOctet(Ip12, out e2)
+                && TryOctet(Ip03, out s3) && TryOctet(Ip13, out e3);
+            if (isValidRange && s2 == e2)
             {
-                if (Convert.ToInt32(Ip03) > Convert.ToInt32(Ip13))
+                if (s3 > e3)
                 {
                     string last = Ip03;
                     Ip03 = Ip13;
@@ -291,7 +293,7 @@ namespace rentaDor.ViewModel
                 }
             }
             else
-            if (Convert.ToInt32(Ip02) > Convert.ToInt32(Ip12))
+            if (isValidRange && s2 > e2)
             {
                 string last = Ip02;
                 string last2 = Ip03;
@@ -322,6 +324,12 @@ namespace rentaDor.ViewModel
         public void ScanNetCancel()
         {
             System.Windows.Application.Current.Windows[Application.Current.Windows.Count - 1].Close();
+        }
+
+        private static bool TryOctet(string text, out int value)
+        {
+            value = 0;
+            return text == null || int.TryParse(text, out value);
         }
         #endregion
     }
