@@ -142,9 +142,9 @@ namespace rentaDor.ViewModel
             if (par != null)
             {
                 // The parameter must be a DomainData, otherwise the cast throws. Selection copies
-                // the entry's Name, while the constructor uses its Value.
+                // the entry's Value, as the constructor does.
                 DomainData dd = (DomainData)par;
-                DomainName = dd.Name;
+                DomainName = dd.Value;
             }
         }
 
