@@ -55,7 +55,7 @@ namespace rentaDor.Tests
             var repository = NewRepository();
 
             Assert.True(repository.DatabaseExit());
-            Assert.Equal(new[] { "1:По умолчанию", "2:test" }, repository.AgentStatusOperations.AgentStatuses.Select(s => s.Id + ":" + s.Name));
+            Assert.Equal(new[] { "1:По умолчанию" }, repository.AgentStatusOperations.AgentStatuses.Select(s => s.Id + ":" + s.Name));
             Assert.Equal(new[] { "Бесплатное", "Платное" }, repository.context.LicensingTypes.OrderBy(t => t.Id).Select(t => t.Name));
             Assert.Equal("Без категории", repository.context.SoftwareCategories.Single().Name);
             repository.HardwareTypeOperations.HardwareTypes.ToList();

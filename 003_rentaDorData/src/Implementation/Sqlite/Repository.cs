@@ -68,8 +68,6 @@ namespace rentaDor.Data.Implementation.Sqlite
             AccountOperations = new Sqlite.AccountOperations(context);
             
             AgentStatusOperations = new Sqlite.AgentStatusOperations(context);
-            if (!context.AgentStatuses.Any(status => status.Id == 2))
-                AgentStatusOperations.CreateAgentStatus(new AgentStatus() { Name = "test" });
             ComputerAccountOperations = new Sqlite.ComputerAccountOperations(context);
             ComputerOperations = new Sqlite.ComputerOperations(context);
             DashBoardOperations = new Sqlite.DashBoardOperations(context);
