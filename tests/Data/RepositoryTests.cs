@@ -109,6 +109,8 @@ namespace rentaDor.Tests
             Assert.Equal(id, software.GetComputersListBySoftware("Office", "16.0", "Microsoft").Single().Id);
             var counts = reread.SoftwareLibraryCatalog.SoftwareLibrariesDictionary.ToDictionary(l => l.Name, l => l.InstallationCount + ":" + l.TypeSoftware);
             Assert.Equal(new[] { "1:2", "0:2", "0:3", "1:1" }, new[] { "Office", "7-Zip", "KB5001", "Windows 10" }.Select(n => counts[n]));
+            // A sync that can't be saved reaches the caller, which marks the scan's save as failed.
+            Assert.ThrowsAny<Exception>(() => software.UpdateAllSoftwareInstallationInComputer(-1, new List<SoftwareInstallation>()));
         }
 
         [Fact]

@@ -203,6 +203,7 @@ namespace rentaDor.Data.Implementation.Sqlite
                 }
                 catch (Exception e)
                 {
+                    context.SoftwareInstallations.Detach(item);
                     // Only the stack trace is logged. The item itself is then serialized to XML
                     // and logged separately, so its data can be looked at.
                     Logging.WriteLog(LogTypeEnum.LogEvents, "CreateSoftwareInstallationsListError: "+e.StackTrace);
@@ -324,17 +325,16 @@ namespace rentaDor.Data.Implementation.Sqlite
             }
             catch (Exception e)
             {
-                // Errors are logged and swallowed, so the caller cannot tell that nothing was
-                // saved.
+                // Errors are logged and then passed on to the caller.
                 Logging.WriteLog(LogTypeEnum.LogEvents, "UpdateAllSoftwareInstallationInComputerError: " + e.StackTrace);
+                throw;
             }
             
         }
         /// <summary>
         /// Same sync as the overload by id, but on a computer object the caller provides. It does
         /// not detach pending inserts. It stamps matching rows with DateTime.Today, which has no
-        /// time part, and it takes removed rows out of the computer's collection instead of calling
-        /// DeleteObject.
+        /// time part, and it deletes removed rows through the context.
         /// </summary>
         public void UpdateAllSoftwareInstallationInComputer(Computer computer, List<SoftwareInstallation> listitem)
         {
@@ -357,7 +357,7 @@ namespace rentaDor.Data.Implementation.Sqlite
                 }
                 sisToRemove.ForEach(action => {
                     var soft = computer.SoftwareInstallations.FirstOrDefault(si => si.SoftwareLibraryId == action);
-                    computer.SoftwareInstallations.Remove(soft);
+                    context.SoftwareInstallations.DeleteObject(soft);
                 });
                 sisToAdd.ForEach(action => {
                     var soft = listitem.FirstOrDefault(li => li.SoftwareLibraryId == action);
@@ -370,6 +370,7 @@ namespace rentaDor.Data.Implementation.Sqlite
             catch (Exception e)
             {
                 Logging.WriteLog(LogTypeEnum.LogEvents, "UpdateAllSoftwareInstallationInComputerError: " + e.StackTrace);
+                throw;
             }
         }
         /// <summary>
@@ -423,6 +424,7 @@ namespace rentaDor.Data.Implementation.Sqlite
                 context.SoftwareInstallations.Attach(si);
                 si.LastupdateAt = DateTime.Now;
                 context.SaveChanges();
+                return item.Id;
             }
             return -1;
         }
