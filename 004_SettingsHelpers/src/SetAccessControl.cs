@@ -33,8 +33,9 @@ namespace Settings.Helpers
                 // leaves the permissions as they were.
                 fInfo.SetAccessControl(fSecurity);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for file '{0}': {1}", fileName, ex);
             }
         }
 
@@ -54,8 +55,9 @@ namespace Settings.Helpers
                 dSecurity.AddAccessRule(new FileSystemAccessRule(authenticationSid, FileSystemRights.FullControl, AccessControlType.Allow));
                 dInfo.SetAccessControl(dSecurity);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", directoryName, ex);
             }
         }
 
