@@ -416,8 +416,10 @@ namespace Installer.DordeRexAgentForms
                                 InstallOperations IO = new InstallOperations();
                                 IO.DeleteRegistryKey(subkeyname);
                             }
+                            subkey.Close();
                         }
                     }
+                    basekey.Close();
                 }
             }
         }
