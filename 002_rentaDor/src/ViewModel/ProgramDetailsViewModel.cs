@@ -800,19 +800,19 @@ namespace rentaDor.ViewModel
                                 new List<string>
                                     {
                                         String.Format("\"{0}\"", Properties.Resources.Software_Name),
-                                        "\"" + CurrentProgram.DisplayName + "\""
+                                        "\"" + CurrentProgram.DisplayName?.Replace("\"", "\"\"") + "\""
                                     },
 
                                 new List<string>
                                     {
                                         String.Format("\"{0}\"", Properties.Resources.Software_Version),
-                                        "\"" + CurrentProgram.DisplayVersion + "\""
+                                        "\"" + CurrentProgram.DisplayVersion?.Replace("\"", "\"\"") + "\""
                                     },
 
                                 new List<string>
                                     {
                                         String.Format("\"{0}\"", Properties.Resources.Software_Manufacturer),
-                                        "\"" + CurrentProgram.Publisher+ "\""
+                                        "\"" + CurrentProgram.Publisher?.Replace("\"", "\"\"") + "\""
                                     }
                             };
 
