@@ -159,13 +159,13 @@ namespace rentaDor.ViewModel
                 // Keeps the clear button (SearchActions[0]) visible only while there is text. Vis
                 // is written only when it would change. For example, going from "" to "ab" makes
                 // it Visible, while going from "ab" to "abc" leaves it untouched.
-                if ((string.IsNullOrEmpty(_globalSearchString)) && (SearchActions[0].Vis != Visibility.Collapsed))
+                if ((string.IsNullOrEmpty(_globalSearchString)) && (SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis != Visibility.Collapsed))
                 {
-                    SearchActions[0].Vis = Visibility.Collapsed;
+                    SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis = Visibility.Collapsed;
                 }
-                else if ((!String.IsNullOrEmpty(_globalSearchString)) && (SearchActions[0].Vis != Visibility.Visible))
+                else if ((!String.IsNullOrEmpty(_globalSearchString)) && (SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis != Visibility.Visible))
                 {
-                    SearchActions[0].Vis = Visibility.Visible;
+                    SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis = Visibility.Visible;
                 }
             }
         }
@@ -658,7 +658,7 @@ namespace rentaDor.ViewModel
 
                         // After a search, the cancel button (3) is shown so the user can return to
                         // the full list.
-                        SearchActions[3].Vis = Visibility.Visible;
+                        SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Visible;
 
                         Computers.Clear();
                         Computers.InsertRange(GetComputers(GlobalSearchString));
@@ -678,8 +678,8 @@ namespace rentaDor.ViewModel
                 // both 2 and 3 are collapsed, the panel is visible and Computers holds every
                 // computer.
                 case 3:
-                    SearchActions[2].Vis = Visibility.Visible;
-                    SearchActions[3].Vis = Visibility.Collapsed;
+                    SearchActions[POSITION_SEARCH_ACTION_OPENSEARCHPANEL].Vis = Visibility.Visible;
+                    SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Collapsed;
                     GlobalSearchString = "";
 
                     Computers.Clear();
@@ -701,7 +701,7 @@ namespace rentaDor.ViewModel
                 {
                     LocalSearchPanelVis = Visibility.Collapsed;
 
-                    SearchActions[3].Vis = Visibility.Visible;
+                    SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Visible;
 
                     Computers.Clear();
                     Computers.InsertRange(GetComputers(GlobalSearchString));

@@ -304,13 +304,13 @@ namespace rentaDor.ViewModel
 
                 // Visibility is written only when it actually changes, which avoids change
                 // notifications for an unchanged state.
-                if (string.IsNullOrEmpty(_globalSearchString) && SearchActions[0].Vis != Visibility.Collapsed)
+                if (string.IsNullOrEmpty(_globalSearchString) && SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis != Visibility.Collapsed)
                 {
-                    SearchActions[0].Vis = Visibility.Collapsed;
+                    SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis = Visibility.Collapsed;
                 }
-                else if (!string.IsNullOrEmpty(_globalSearchString) && SearchActions[0].Vis != Visibility.Visible)
+                else if (!string.IsNullOrEmpty(_globalSearchString) && SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis != Visibility.Visible)
                 {
-                    SearchActions[0].Vis = Visibility.Visible;
+                    SearchActions[POSITION_SEARCH_ACTION_CLEAR].Vis = Visibility.Visible;
                 }
             }
         }
@@ -1235,7 +1235,7 @@ namespace rentaDor.ViewModel
                     if (!string.IsNullOrEmpty(GlobalSearchString))
                     {
                         LocalSearchPanelVis = Visibility.Collapsed;
-                        SearchActions[3].Vis = Visibility.Visible;
+                        SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Visible;
                         ReloadScanCollection();
                     }
                     
@@ -1252,8 +1252,8 @@ namespace rentaDor.ViewModel
                 // unfiltered list. The recursive call with 2 reopens the input panel right away,
                 // so SetSelectionActionsVis runs twice on this path.
                 case 3:
-                    SearchActions[2].Vis = Visibility.Visible;
-                    SearchActions[3].Vis = Visibility.Collapsed;
+                    SearchActions[POSITION_SEARCH_ACTION_OPENSEARCHPANEL].Vis = Visibility.Visible;
+                    SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Collapsed;
                     GlobalSearchString = "";
                     
                     ReloadScanCollection();
@@ -1273,7 +1273,7 @@ namespace rentaDor.ViewModel
             if (!string.IsNullOrEmpty(GlobalSearchString))
             {
                 LocalSearchPanelVis = Visibility.Collapsed;
-                SearchActions[3].Vis = Visibility.Visible;
+                SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Visible;
                 ReloadScanCollection();
             }
 
@@ -1316,8 +1316,8 @@ namespace rentaDor.ViewModel
             CurrentFilterIndex = 0;
             MainWindowViewModel.ScanNetCancelFlag = false;
 
-            SearchActions[2].Vis = Visibility.Visible;
-            SearchActions[3].Vis = Visibility.Collapsed;
+            SearchActions[POSITION_SEARCH_ACTION_OPENSEARCHPANEL].Vis = Visibility.Visible;
+            SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = Visibility.Collapsed;
             GlobalSearchString = "";
 
             // Clear runs before the CollectionChanged handler is attached in BeforeStart, so

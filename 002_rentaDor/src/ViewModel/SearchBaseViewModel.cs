@@ -58,8 +58,8 @@ namespace rentaDor.ViewModel
             {
                 // Global search shows the action at index 2 and hides the one at index 3; local
                 // search does the reverse.
-                SearchActions[2].Vis = isActiveGlobalSearch ? Visibility.Visible : Visibility.Collapsed;
-                SearchActions[3].Vis = isActiveGlobalSearch ? Visibility.Collapsed : Visibility.Visible;
+                SearchActions[POSITION_SEARCH_ACTION_OPENSEARCHPANEL].Vis = isActiveGlobalSearch ? Visibility.Visible : Visibility.Collapsed;
+                SearchActions[POSITION_SEARCH_ACTION_CANCEL].Vis = isActiveGlobalSearch ? Visibility.Collapsed : Visibility.Visible;
             }
         }
 
