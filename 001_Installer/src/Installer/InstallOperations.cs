@@ -100,7 +100,7 @@ namespace Installer
                 RegistryKey rk_key = Registry.LocalMachine;
                 using (RegistryKey sk_key = rk_key.CreateSubKey(SubKeyName))
                 {
-                    sk_key.SetValue(ValueName, (object)Value);
+                    sk_key.SetValue(ValueName, Value);
                 }
 
                 return "Добавение параметра " + ValueName;

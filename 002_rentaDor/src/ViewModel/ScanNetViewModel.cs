@@ -1165,12 +1165,12 @@ namespace rentaDor.ViewModel
             switch (Convert.ToInt32(par))
             {
                 case 0:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundFocus;                    
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundFocus;                    
                     break;
                 case 1:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundFocus;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundFocus;
                     break;
             }
         }
@@ -1183,14 +1183,14 @@ namespace rentaDor.ViewModel
             switch (Convert.ToInt32(par))
             {
                 case 0:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundMouseDown;
-                    SearchActions[(int)Convert.ToInt32(par)].Image =
-                        SearchActions[(int)Convert.ToInt32(par)].ImageMouseDown;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundMouseDown;
+                    SearchActions[Convert.ToInt32(par)].Image =
+                        SearchActions[Convert.ToInt32(par)].ImageMouseDown;
                     break;
                 case 1:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundMouseDown;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundMouseDown;
                     break;
             }
         }
@@ -1200,14 +1200,14 @@ namespace rentaDor.ViewModel
             switch (Convert.ToInt32(par))
             {
                 case 0:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundDefault;
-                    SearchActions[(int)Convert.ToInt32(par)].Image =
-                        SearchActions[(int)Convert.ToInt32(par)].ImageDefault;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundDefault;
+                    SearchActions[Convert.ToInt32(par)].Image =
+                        SearchActions[Convert.ToInt32(par)].ImageDefault;
                     break;
                 case 1:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundDefault;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundDefault;
                     break;
             }
         }
@@ -1223,15 +1223,15 @@ namespace rentaDor.ViewModel
             switch (Convert.ToInt32(par))
             {
                 case 0:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundFocus;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundFocus;
                     GlobalSearchString = "";
                     break;
                 case 1:
-                    SearchActions[(int)Convert.ToInt32(par)].Background =
-                        SearchActions[(int)Convert.ToInt32(par)].BackgroundFocus;
-                    SearchActions[(int)Convert.ToInt32(par)].Image =
-                        SearchActions[(int)Convert.ToInt32(par)].ImageDefault;
+                    SearchActions[Convert.ToInt32(par)].Background =
+                        SearchActions[Convert.ToInt32(par)].BackgroundFocus;
+                    SearchActions[Convert.ToInt32(par)].Image =
+                        SearchActions[Convert.ToInt32(par)].ImageDefault;
                     if (!string.IsNullOrEmpty(GlobalSearchString))
                     {
                         LocalSearchPanelVis = Visibility.Collapsed;
@@ -1243,7 +1243,7 @@ namespace rentaDor.ViewModel
                 case 2:
                     // Opens the search panel in place of the open button and pulses
                     // UserShouldEditValueNow from true back to false.
-                    SearchActions[(int)Convert.ToInt32(par)].Vis = Visibility.Collapsed;
+                    SearchActions[Convert.ToInt32(par)].Vis = Visibility.Collapsed;
                     LocalSearchPanelVis = Visibility.Visible;
                     UserShouldEditValueNow = true;
                     UserShouldEditValueNow = false;                    
