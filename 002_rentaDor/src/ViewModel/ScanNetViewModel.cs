@@ -124,6 +124,15 @@ namespace rentaDor.ViewModel
         public static string Ip12 = "107";
         public static string Ip13 = "120";
         /// <summary>
+        /// Reads an octet field as the scan settings do: null counts as 0, and false is returned
+        /// for empty or non-numeric text.
+        /// </summary>
+        internal static bool TryOctet(string text, out int value)
+        {
+            value = 0;
+            return text == null || int.TryParse(text, out value);
+        }
+        /// <summary>
         /// Set to true by GridSeachMouseLeave only while the search text is empty, and set back to
         /// false by GridSeachMouseEnter.
         /// </summary>

@@ -281,8 +281,9 @@ namespace rentaDor.ViewModel
             // 7.40. A null octet counts as 0. The comparison runs only for a range scan, and the
             // ends are left as entered when an octet is empty or non-numeric.
             int s2 = 0, e2 = 0, s3 = 0, e3 = 0;
-            var isValidRange = ScanType == 1 && TryOctet(Ip02, out s2) && TryOctet(Ip12, out e2)
-                && TryOctet(Ip03, out s3) && TryOctet(Ip13, out e3);
+            var isValidRange = ScanType == 1
+                && ScanNetViewModel.TryOctet(Ip02, out s2) && ScanNetViewModel.TryOctet(Ip12, out e2)
+                && ScanNetViewModel.TryOctet(Ip03, out s3) && ScanNetViewModel.TryOctet(Ip13, out e3);
             if (isValidRange && s2 == e2)
             {
                 if (s3 > e3)
@@ -324,12 +325,6 @@ namespace rentaDor.ViewModel
         public void ScanNetCancel()
         {
             System.Windows.Application.Current.Windows[Application.Current.Windows.Count - 1].Close();
-        }
-
-        private static bool TryOctet(string text, out int value)
-        {
-            value = 0;
-            return text == null || int.TryParse(text, out value);
         }
         #endregion
     }

@@ -414,7 +414,8 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
         /// </summary>
         public void ScanNetRun()
         {
-            if (ScanType == 1 && (!IsOctetText(Ip02) || !IsOctetText(Ip03) || !IsOctetText(Ip12) || !IsOctetText(Ip13)))
+            if (ScanType == 1 && !(ScanNetViewModel.TryOctet(Ip02, out _) && ScanNetViewModel.TryOctet(Ip03, out _)
+                && ScanNetViewModel.TryOctet(Ip12, out _) && ScanNetViewModel.TryOctet(Ip13, out _)))
             {
                 return;
             }
@@ -450,12 +451,6 @@ namespace rentaDor.ViewModel.ScanNetSettingsPanel
             // the flag and saved values change.
             ScanNetViewModel.NeedScanRun = true;
             StartScanAction?.Invoke();
-        }
-
-        private static bool IsOctetText(string s)
-        {
-            int n;
-            return s == null || int.TryParse(s, out n);
         }
 
         #endregion
