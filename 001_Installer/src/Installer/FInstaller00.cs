@@ -88,19 +88,8 @@ namespace Installer
         public static void SetDirAccessControl(String dirname)
         {
             //Предоставление разрешений на выбранную папку для авторизованных пользователей
-            try
-            {
-                DirectoryInfo myDirectoryInfo = new DirectoryInfo(dirname);
-                DirectorySecurity myDirectorySecurity = myDirectoryInfo.GetAccessControl();
-                SecurityIdentifier myGroupSid = new SecurityIdentifier(WellKnownSidType.AuthenticatedUserSid, null);
-                FileSystemAccessRule myFileSystemAccessRule = new FileSystemAccessRule(myGroupSid, FileSystemRights.FullControl, AccessControlType.Allow);
-                myDirectorySecurity.AddAccessRule(myFileSystemAccessRule);
-                myDirectoryInfo.SetAccessControl(myDirectorySecurity);
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", dirname, ex);
-            }
+            using (var setAccessControl = new Settings.Helpers.SetAccessControl())
+                setAccessControl.SetDirectoryAccessControl(dirname);
         }
 
         //Инициализация фоновой картинки

@@ -877,24 +877,8 @@ namespace Installer
         /// <param name="filename"></param>
         public void SetFileAccessControl(string filename)
         {
-            try
-            {
-                FileInfo FileInfo01 = new FileInfo(filename);
-                FileSecurity fileSecurity = FileInfo01.GetAccessControl();
-                SecurityIdentifier sid = new
-                           SecurityIdentifier
-                           (WellKnownSidType.AuthenticatedUserSid,
-                                         null);
-                fileSecurity.AddAccessRule(new
-                           FileSystemAccessRule(sid,
-                           FileSystemRights.FullControl,
-                           AccessControlType.Allow));
-                FileInfo01.SetAccessControl(fileSecurity);
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Trace.TraceWarning("Could not set access control for file '{0}': {1}", filename, ex);
-            }
+            using (var setAccessControl = new Settings.Helpers.SetAccessControl())
+                setAccessControl.SetFileAccessControl(filename);
         }
         /// <summary>
         /// Установка прав доступа к папке
@@ -902,26 +886,8 @@ namespace Installer
         /// <param name="dirname"></param>
         public void SetDirAccessControl(string dirname)
         {
-            try
-            {
-                DirectoryInfo DirInfo = new DirectoryInfo(dirname);
-                DirectorySecurity dirSecurity = DirInfo.GetAccessControl();
-
-                SecurityIdentifier sid = new
-                           SecurityIdentifier
-                           (WellKnownSidType.AuthenticatedUserSid,
-                                         null);
-                dirSecurity.AddAccessRule(new 
-                           FileSystemAccessRule(sid,
-                           FileSystemRights.FullControl,
-                           AccessControlType.Allow));
-                DirInfo.SetAccessControl(dirSecurity);
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Trace.TraceWarning("Could not set access control for directory '{0}': {1}", dirname, ex);
-            }
-
+            using (var setAccessControl = new Settings.Helpers.SetAccessControl())
+                setAccessControl.SetDirectoryAccessControl(dirname);
         }
         #endregion Установка прав доступа к файлу
     }
