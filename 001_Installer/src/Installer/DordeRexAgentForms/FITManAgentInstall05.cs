@@ -1158,6 +1158,14 @@ namespace Installer.DordeRexAgentForms
         /// </param>
         private void _installworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                installcorrect = 2;
+                this.LInstallCorrect.Text = this.resources.GetString(FInstaller00.StatusInstall == "Update" ? "LInstallCorrectTextUpdateError" : "LInstallCorrectTextInstallError");
+                this.LInstallCorrect.Visible = true;
+                this.BClose.Enabled = true;
+            }
+
             switch (installcorrect)
             {
                 case 0:
@@ -1406,6 +1414,11 @@ namespace Installer.DordeRexAgentForms
                                 resfail = false;
                             }
                         ));
+
+                if (resfail)
+                {
+                    return;
+                }
 
                 ExtractionResult.Add("Создание раздела реестра SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + FInstaller00.DordeRexAgentParam.RegProjectName);
                 if (FInstaller00.DordeRexAgentParam.ProjectName == FInstaller00.ITMANAGENTONLINE)
@@ -1737,6 +1750,11 @@ namespace Installer.DordeRexAgentForms
                             this.GetPngResult("Installer.InstallerResources.ResultOk.png", this.PicDirCopy);
                             Application.DoEvents();
                         }));
+
+                if (resfail)
+                {
+                    return;
+                }
 
                 ExtractionResult.Clear();
                 resfail = false;
