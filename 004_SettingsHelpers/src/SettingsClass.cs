@@ -32,7 +32,7 @@ namespace Settings
         /// <summary>
         /// Address of the update server.
         /// </summary>
-        public string UpdateAddress { get; set; } = "http://updates.example";
+        public string UpdateAddress { get; set; } = "https://updates.example";
 
         /// <summary>
         /// The account signed in to the portal, null when none is.

@@ -52,7 +52,7 @@ namespace rentaDor.Tests
             {
                 Assert.Equal(Language.Ru, read.Language);
                 Assert.Equal("-", read.LastTimeUpdate);
-                Assert.Equal(new[] { "https://app.portal.example", "http://updates.example", null }, new[] { read.PortalAddress, read.UpdateAddress, read.Account });
+                Assert.Equal(new[] { "https://app.portal.example", "https://updates.example", null }, new[] { read.PortalAddress, read.UpdateAddress, read.Account });
             }
         }
 
