@@ -4,6 +4,7 @@
  */
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using ScanOperations.Abstractions.BaseClass;
 using Xunit;
 
@@ -17,11 +18,14 @@ namespace rentaDor.Tests
             var collection = new RangeEnabledObservableCollection<string> { "a" };
             var changes = new List<NotifyCollectionChangedAction>();
             collection.CollectionChanged += (sender, e) => changes.Add(e.Action);
+            var properties = new List<string>();
+            ((INotifyPropertyChanged)collection).PropertyChanged += (sender, e) => properties.Add(e.PropertyName);
 
             collection.InsertRange(new[] { "b", "c" });
 
             Assert.Equal(new[] { "a", "b", "c" }, collection);
             Assert.Equal(NotifyCollectionChangedAction.Reset, Assert.Single(changes));
+            Assert.Equal(new[] { "Count", "Item[]" }, properties);
         }
     }
 }

@@ -5,6 +5,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 namespace ScanOperations.Abstractions.BaseClass
 {
     /// <summary>
@@ -29,8 +30,10 @@ namespace ScanOperations.Abstractions.BaseClass
                 Items.Add(item);
             }
 
-            // A single Reset makes bound views re-read the whole list; it is raised even when
-            // nothing was added.
+            // Count and the indexer change as Add reports them; a single Reset makes bound views
+            // re-read the whole list. All are raised even when nothing was added.
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
     }
