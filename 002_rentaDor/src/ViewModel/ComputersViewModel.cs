@@ -1145,8 +1145,7 @@ namespace rentaDor.ViewModel
 
         /// <summary>
         /// Cases 0 and 1 take a direct meaning: 0 clears every row and 1 selects every row. Cases
-        /// 100 and 101 are the button ids. Case 100 highlights button 0 and marks every row
-        /// selected.
+        /// 100 and 101 are the button ids. Case 100 highlights button 0 and clears every row.
         /// </summary>
         private void SelectionActionsVariator(object par)
         {
@@ -1166,8 +1165,8 @@ namespace rentaDor.ViewModel
                     SelectionActions[Convert.ToInt32(par)-100].Background = SelectionActions[Convert.ToInt32(par)-100].BackgroundFocus;
         
                         foreach (var item in DataCollection)
-                            if (!item.IsSelected)
-                                item.IsSelected = true;
+                            if (item.IsSelected)
+                                item.IsSelected = false;
                     
                     break;
                 // The toggle first restores Image to ImageDefault, which SetLocalActionsPanelVis

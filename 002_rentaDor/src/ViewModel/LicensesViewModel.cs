@@ -873,7 +873,7 @@ namespace rentaDor.ViewModel
                     foreach (var licenseForCheckers in DataCollection)
                     {
                         var s = licenseForCheckers;
-                        if (!s.IsSelected) s.IsSelected = true;
+                        if (s.IsSelected) s.IsSelected = false;
                     }
                     break;
                 // Toggle: SetLocalActionsPanelVis sets ImageDefault to the select-all icon when
