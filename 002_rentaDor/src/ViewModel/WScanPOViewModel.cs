@@ -766,7 +766,7 @@ namespace rentaDor.ViewModel
                     Application.Current.Dispatcher.Invoke(() => { computer.TitleReg32Result = ex.Message; });
                 }
 
-                if (reg.Caption != null)
+                if (reg != null && reg.Caption != null)
                 {
                     // All subkey names are first turned into full paths; the next loop reads each
                     // path and checks for cancellation before each one.
@@ -1044,7 +1044,7 @@ namespace rentaDor.ViewModel
                 }
 
                 // saveError gathers failures from every save step. It stops none of the later
-                // steps and only adds payload logging at the end.
+                // steps; at the end it adds payload logging and the error suffix.
                 bool saveError = false;
                 // When no programs were collected, for example because both registry passes
                 // failed, nothing is saved: neither the computer, its hardware nor the
@@ -1197,7 +1197,7 @@ namespace rentaDor.ViewModel
                 }
 
                 //new save hardware
-                if (allHardware != null && allHardware.Count() > 0)
+                if (foundComputer != null && allHardware != null && allHardware.Count() > 0)
                 {
                     foreach (var hardware in allHardware)
                     {
@@ -1242,13 +1242,13 @@ namespace rentaDor.ViewModel
                         new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.None, TypeNameAssemblyFormat = FormatterAssemblyStyle.Simple }));
                 }
 
-                // The Saved suffix is set whether or not saveError is true; save failures show
-                // only in the log.
+                // A save failure shows the database error suffix instead of Saved.
+                var saved = saveError ? rentaDor.Properties.Resources.MessageError_ConnectError : rentaDor.Properties.Resources.Message_Saved;
                 Application.Current.Dispatcher.Invoke(() => {                
-                computer.TitleOSResult = tempStatuses[0] + " " + rentaDor.Properties.Resources.Message_Saved;
-                computer.TitleReg32Result = tempStatuses[1] + " " + rentaDor.Properties.Resources.Message_Saved;
-                computer.TitleReg64Result = tempStatuses[2] + " " + rentaDor.Properties.Resources.Message_Saved;
-                computer.TitleHardwareResult = tempStatuses[3] + " " + rentaDor.Properties.Resources.Message_Saved;
+                computer.TitleOSResult = tempStatuses[0] + " " + saved;
+                computer.TitleReg32Result = tempStatuses[1] + " " + saved;
+                computer.TitleReg64Result = tempStatuses[2] + " " + saved;
+                computer.TitleHardwareResult = tempStatuses[3] + " " + saved;
                 });
                                     
                 }
@@ -1263,6 +1263,10 @@ namespace rentaDor.ViewModel
         private void _workerScanPO_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             string _status = "";
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+            }
         }
         #endregion
 
