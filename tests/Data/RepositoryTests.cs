@@ -259,6 +259,7 @@ namespace rentaDor.Tests
             repository.ComputerAccountOperations.CreateComputerAccount(new ComputerAccount { ComputerId = removed, AccountId = account, Key = "key" });
 
             repository.ComputerOperations.RemoveComputersListByName(new List<string> { "PC-01", "none" });
+            Assert.False(repository.ComputerOperations.RemoveComputerByName("none"));
 
             var context = NewRepository().context;
             Assert.Equal("PC-02", context.Computers.Single().Name);

@@ -191,6 +191,8 @@ namespace rentaDor.Data.Implementation.Sqlite {
 
 		public bool RemoveComputerByName(string name) {
 			var toRemove = context.Computers.FirstOrDefault(r => r.Name == name);
+			if (toRemove == null)
+				return false;
 			context.DeleteObject(toRemove);
 			context.SaveChanges();
 			return true;
